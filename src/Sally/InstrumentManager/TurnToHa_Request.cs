@@ -1,0 +1,161 @@
+namespace Brimeto.Sally.InstrumentManager
+{
+    using System;
+    using System.IO;
+    using Brimeto.Types;
+    using Brimeto.Types.Devices;
+
+    /// <summary>
+    /// Represents the service request.
+    /// </summary>
+    [Request]
+    internal class TurnToHa_Request : DeviceRequest<TurnToHa_Request>
+    {
+        #region Constants
+
+        /// <summary>
+        /// The service identifier 
+        /// </summary>
+        public const byte Id = 24;
+
+        #endregion
+
+        #region Instance Fields
+
+        /// <summary>
+        /// hAngle 
+        /// </summary>
+        private TD64 hAngle;
+
+        /// <summary>
+        /// accuracy 
+        /// </summary>
+        private TD64 accuracy;
+
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TurnToHa_Request"/> class.
+        /// </summary>
+        public TurnToHa_Request()
+        {
+            // Both values start as new TD64 instances so a default request serializes without a
+            // null reference.
+            this.hAngle = new TD64();
+            this.accuracy = new TD64();
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TurnToHa_Request"/> class.
+        /// </summary>
+        /// <param name="hAngle">hAngle</param>
+        /// <param name="accuracy">accuracy</param>
+        public TurnToHa_Request(TD64 hAngle, TD64 accuracy)
+        {
+            // Angle and accuracy are stored as given; the type itself does not say what units they
+            // carry.
+            this.hAngle = hAngle;
+            this.accuracy = accuracy;
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// hAngle 
+        /// </summary>
+        public TD64 HAngle
+        {
+            get { return this.hAngle; } set { this.hAngle = value; }
+        }
+        /// <summary>
+        /// accuracy 
+        /// </summary>
+        public TD64 Accuracy
+        {
+            get { return this.accuracy; } set { this.accuracy = value; }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether internal
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false)]
+        public override bool IsInternal { get { return false; } }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Gets the service identifier.
+        /// </summary>
+        public override byte Func_Id { get { return Id; } }
+
+        /// <summary>
+        /// Gets the service name.
+        /// </summary>
+        public override string Func_Name { get { return @"TurnToHa"; } }
+
+        /// <summary>
+        /// Gets the interface identifier.
+        /// </summary>
+        public override byte Func_InterfaceId { get { return 14; } }
+
+        /// <summary>
+        /// Gets the default time out.
+        /// </summary>
+        public override TU16 DefaultTimeOut { get { return 0; } }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Serializes the payload to the specified CalrivoBinaryWriter instance.
+        /// </summary>
+        /// <param name="writer">The writer instance.</param>
+        public override void ToBinaryStream(BinaryWriter writer)
+        {
+            try
+            {
+                // The angle is written before the accuracy. Both are TD64, so swapping them in
+                // only one of the two methods would go undetected.
+                this.hAngle.ToBinaryStream(writer);
+                this.accuracy.ToBinaryStream(writer);
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Parses the payload from the specified CalrivoBinaryReader instance.
+        /// </summary>
+        /// <param name="reader">The reader instance.</param>
+        /// <param name="count">count value</param>
+        public override void ParseBinaryStream(BinaryReader reader, int count)
+        {
+            try
+            {
+                // Reads angle then accuracy, matching ToBinaryStream.
+                Globals.UnPack(reader, out this.hAngle);
+                Globals.UnPack(reader, out this.accuracy);
+                // Complete is set only after both values have been read.
+                this.Parsed = ParsedStatus.Complete;
+            }
+            catch (Exception ex)
+            {
+                // Failed is set before the rethrow, so a half-read request is never reported as
+                // parsed.
+                this.Parsed = ParsedStatus.Failed;
+                throw;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using System.IO;
+
+using Brimeto.Types;
+using Brimeto.Types.Times;
+using Brimeto.Types.Angles;
+using Brimeto.Types.Devices;
+using Brimeto.Types.IVariables;
+using Brimeto.Sally.SXSeries;
+using Brimeto.Sally.InstrumentManager;
+using System.ComponentModel;
+
+namespace Brimeto.Sally.InstrumentManagerService
+{
+    /// <summary>
+    /// Request with no payload; the instrument answers with GetSurveyInstrumentData_Response under
+    /// the same Id 27.
+    /// </summary>
+    [Request()]
+    class GetSurveyInstrumentData_Request : DeviceRequest<GetSurveyInstrumentData_Request>
+    {
+        #region Private variables
+        /// <summary>
+        /// Shared with GetSurveyInstrumentData_Response so that request and reply are paired.
+        /// </summary>
+        public const byte Id = 27;
+        #endregion
+
+        #region Constructors
+        ///<summary>
+        ///       Creates a new GetSurveyInstrumentData_Request Type.
+        /// </summary>
+        public GetSurveyInstrumentData_Request()
+        {
+        }
+        #endregion
+
+        #region Public Override Properties
+
+        /// <summary>
+        /// For Internal Use Only
+        /// Returns the IsInternal flag
+        /// This function will return whether the functionID is an internal 
+        /// command which is not shared to customers
+        /// </summary>
+        [DefaultValue(false)]
+        public override bool IsInternal
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Gets the Request ID for Serialization and Deserialization .
+        /// </summary>
+        public override byte Func_Id
+        {
+            get { return Id; }
+        }
+
+        /// <summary>
+        /// Gets the name of function for debugging purposes
+        /// </summary>
+        public override string Func_Name
+        {
+            get { return "GetSurveyInstrumentData"; }
+        }
+
+        /// <summary>
+        /// Returns the IBrimeto ID .
+        /// </summary>
+        public override byte Func_InterfaceId
+        {
+            get { return 48; }
+        }
+
+        /// <summary>
+        /// Specifies the DefaultTimeOut in ms.
+        /// </summary>
+        public override TU16 DefaultTimeOut
+        {
+            get { return 0; }
+        }
+
+        #endregion
+
+        #region Public Override methods
+
+        /// <summary>
+        /// Converts the Request object to a byte stream using the BinaryWriter.
+        /// </summary>
+        /// <param name="writer">BinaryWriter.</param>
+        public override void ToBinaryStream(BinaryWriter writer)
+        {
+        }
+
+        /// <summary>
+        /// Parses the Message from the BinaryReader	
+        /// </summary>
+        /// <param name="reader">BinaryReader Reader object</param>
+        /// <param name="count">Number of tokens</param>
+        public override void ParseBinaryStream(BinaryReader reader, int count)
+        {
+            try
+            {
+                // No fields are read, so parsing is marked Complete without touching the reader.
+                this.Parsed = ParsedStatus.Complete;
+            }
+            catch (Exception ex)
+            {
+                // Cannot be reached by the assignment above; kept in the same form as the messages
+                // that read fields.
+                this.Parsed = ParsedStatus.Failed;
+                throw;
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using Brimeto.Types;
+using Brimeto.Sally.SXSeries;
+
+using Brimeto.Types.Devices;
+using System.ComponentModel;
+
+
+namespace Brimeto.Sally.InstrumentManagerService
+{
+    /// <summary>
+    /// Acknowledgement for StartBubbleTilt_Request with no payload.
+    /// </summary>
+    [Response()]
+    class StartBubbleTilt_Response : DeviceResponse<StartBubbleTilt_Response>
+    {
+        #region Private variables
+        /// <summary>
+        /// Must equal StartBubbleTilt_Request.Id.
+        /// </summary>
+        public const byte Id = 30;
+        #endregion
+
+        #region Constructors
+        ///<summary>
+        ///       Creates a new StartBubbleTilt_Response Type.
+        /// </summary>
+        public StartBubbleTilt_Response()
+        {
+        }
+        #endregion
+
+        #region Public Override Properties
+
+        /// <summary>
+        /// For Internal Use Only
+        /// Returns the IsInternal flag
+        /// This function will return whether the functionID is an internal 
+        /// command which is not shared to customers
+        /// </summary>
+        [DefaultValue(false)]
+        public override bool IsInternal
+        {
+            get { return false; }
+        }
+
+        /// <summary>
+        /// Gets the Response ID for Serialization and Deserialization .
+        /// </summary>
+        public override byte Func_Id
+        {
+            get { return Id; }
+        }
+
+        /// <summary>
+        /// Gets the name of function for debugging purposes
+        /// </summary>
+        public override string Func_Name
+        {
+            get { return "StartBubbleTilt"; }
+        }
+
+        /// <summary>
+        /// Returns the IBrimeto ID .
+        /// </summary>
+        public override byte Func_InterfaceId
+        {
+            get { return 48; }
+        }
+
+        /// <summary>
+        /// Specifies the DefaultTimeOut in ms.
+        /// </summary>
+        public override TU16 DefaultTimeOut
+        {
+            get { return 0; }
+        }
+
+        #endregion
+
+        #region Public Override methods
+
+        /// <summary>
+        /// Converts the Response object to a byte stream using the BinaryWriter.
+        /// </summary>
+        /// <param name="writer">BinaryWriter.</param>
+        public override void ToBinaryStream(BinaryWriter writer)
+        {
+        }
+
+        /// <summary>
+        /// Parses the Message from the BinaryReader	
+        /// </summary>
+        /// <param name="reader">BinaryReader Reader object</param>
+        /// <param name="count">Number of tokens</param>
+        public override void ParseBinaryStream(BinaryReader reader, int count)
+        {
+            try
+            {
+                // No fields are read; parsing always completes without consuming bytes.
+                this.Parsed = ParsedStatus.Complete;
+            }
+            catch (Exception ex)
+            {
+                // Cannot be reached by the assignment above; kept in the common form.
+                this.Parsed = ParsedStatus.Failed;
+                throw;
+            }
+        }
+        #endregion
+    }
+}

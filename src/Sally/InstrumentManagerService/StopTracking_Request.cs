@@ -1,0 +1,85 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using Brimeto.Types;
+using Brimeto.Types.Devices;
+
+namespace Brimeto.Sally.InstrumentManagerService
+{
+    /// <summary>
+    /// Request with no payload that ends tracking started by StartTracking_Request.
+    /// </summary>
+    [Brimeto.Types.Request]
+    internal class StopTracking_Request : Brimeto.Types.Devices.DeviceRequest<StopTracking_Request>
+    {
+        #region Constants
+
+        /// <summary>
+        /// Must equal Func_Id and the Id of StopTracking_Response.
+        /// </summary>
+        public const byte Id = 4;
+
+        #endregion Constants
+
+        #region Fields
+        #endregion Fields
+
+        #region Constructors
+
+        public StopTracking_Request()
+        {
+        }
+
+        #endregion Constructors
+
+        #region Properties
+
+        [DefaultValue(false)]
+        public override bool IsInternal { get { return false; } }
+
+        public override byte Func_Id { get { return 4; } }
+
+        public override string Func_Name { get { return "StopTracking"; } }
+
+        public override byte Func_InterfaceId { get { return 48; } }
+
+        public override Brimeto.Types.TU16 DefaultTimeOut { get { return (TU16)(ushort)0; } }
+
+        #endregion Properties
+
+        #region Methods
+
+        /// <summary>
+        /// Writes no bytes; the function and interface ids alone make up the request.
+        /// </summary>
+        public override void ToBinaryStream(BinaryWriter writer)
+        {
+            try
+            {
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Reads no bytes, so parsing always reaches Complete.
+        /// </summary>
+        public override void ParseBinaryStream(BinaryReader reader, int count)
+        {
+            try
+            {
+                Parsed = ParsedStatus.Complete;
+            }
+            catch (Exception ex)
+            {
+               // Failed is set before the rethrow to keep Parsed in step with the outcome.
+               Parsed =  ParsedStatus.Failed;
+               throw;
+            }
+        }
+
+        #endregion Methods
+    }
+}

@@ -1,0 +1,10 @@
+namespace Brimeto.Types.Devices
+{
+    /// <summary>
+    /// Root of the definition tree; holds every device.
+    /// </summary>
+    internal interface IProtocolDefinition
+    {
+        DeviceDefinition[] ProtocolDevices { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Brimeto.Types
+{
+    /// <summary>
+    /// Only None is defined.
+    /// </summary>
+    internal enum PrepareOptions
+    {
+        None = 0,
+    }
+}
