@@ -4,10 +4,6 @@ using System.ComponentModel;
 using Brimeto;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
-using Brimeto.Packets;
-using Brimeto.Contracts;
-using Brimeto.Utils;
-using Core;
 
 namespace Brimeto.Core.CommonDiagnostics
 {

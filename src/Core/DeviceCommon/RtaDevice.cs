@@ -44,6 +44,7 @@ namespace Brimeto.Core.DeviceCommon
 
     internal enum BounceMode : uint
     {
+        NoBounce = 0x00000000,
         Single = 0x00000001,
         Continuous = 0x00000002,
     }
@@ -55,6 +56,7 @@ namespace Brimeto.Core.DeviceCommon
     {
         Command = 0x00000001,
         Background = 0x00000002,
+        AutomaticTargetRecognition = 0x00000004,
         All = 0x000000FF,
     }
 

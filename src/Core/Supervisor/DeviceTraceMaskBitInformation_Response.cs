@@ -29,7 +29,7 @@ internal class DeviceTraceMaskBitInformation_Response : DeviceResponse<DeviceTra
 	/// </summary>
 	public DeviceTraceMaskBitInformation_Response()
 	{
-		bitDescriptionList = new TArray<Core.DeviceCommon.TraceBitInformation>();
+		bitDescriptionList = new TArray<DeviceCommon.TraceBitInformation>();
 	}
 
 	public DeviceTraceMaskBitInformation_Response(
@@ -47,11 +47,11 @@ internal class DeviceTraceMaskBitInformation_Response : DeviceResponse<DeviceTra
 	{
 		get
 		{
-			return (Core.DeviceCommon.TraceBitInformation[])bitDescriptionList;
+			return (DeviceCommon.TraceBitInformation[])bitDescriptionList;
 		}
 		set
 		{
-			bitDescriptionList = (TArray<Core.DeviceCommon.TraceBitInformation>)value;
+			bitDescriptionList = (TArray<DeviceCommon.TraceBitInformation>)value;
 		}
 	}
 	#endregion PRIVATE VARIABLES  Public Variables

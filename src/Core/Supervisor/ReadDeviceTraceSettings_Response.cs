@@ -29,7 +29,7 @@ internal class ReadDeviceTraceSettings_Response : DeviceResponse<ReadDeviceTrace
 	/// </summary>
 	public ReadDeviceTraceSettings_Response()
 	{
-		deviceTraceChannelSettings = new TArray<Core.Supervisor.DeviceTraceChannelSettings>();
+		deviceTraceChannelSettings = new TArray<Supervisor.DeviceTraceChannelSettings>();
 	}
 
 	public ReadDeviceTraceSettings_Response(
@@ -48,11 +48,11 @@ internal class ReadDeviceTraceSettings_Response : DeviceResponse<ReadDeviceTrace
 	{
 		get
 		{
-			return (Core.Supervisor.DeviceTraceChannelSettings[])deviceTraceChannelSettings;
+			return (Supervisor.DeviceTraceChannelSettings[])deviceTraceChannelSettings;
 		}
 		set
 		{
-			deviceTraceChannelSettings = (TArray<Core.Supervisor.DeviceTraceChannelSettings>)value;
+			deviceTraceChannelSettings = (TArray<Supervisor.DeviceTraceChannelSettings>)value;
 		}
 	}
 	#endregion PRIVATE VARIABLES  Public Variables

@@ -37,7 +37,7 @@ internal class StoreDeviceTraceStartSettings_Request : DeviceRequest<StoreDevice
 	{
 		deviceType = new TU8();
 		deviceSerial = new TU32();
-		traceStoreStartSettings = new TArray<Core.DeviceCommon.TraceStoreStartSetting>();
+		traceStoreStartSettings = new TArray<DeviceCommon.TraceStoreStartSetting>();
 	}
 
 	/// <summary>
@@ -84,11 +84,11 @@ internal class StoreDeviceTraceStartSettings_Request : DeviceRequest<StoreDevice
     {
         get
         {
-            return (Core.DeviceCommon.TraceStoreStartSetting[])traceStoreStartSettings;
+            return (DeviceCommon.TraceStoreStartSetting[])traceStoreStartSettings;
         }
         set
         {
-            traceStoreStartSettings = (TArray<Core.DeviceCommon.TraceStoreStartSetting>)value;
+            traceStoreStartSettings = (TArray<DeviceCommon.TraceStoreStartSetting>)value;
         }
     }
 	#endregion PRIVATE VARIABLES  Public Variables

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.ComponentModel;
-using Brimeto.Core.Network;
 using Brimeto.Core.Variables;
 using Brimeto.Types;
 using Brimeto.Types.Devices;

@@ -161,8 +161,8 @@ namespace Brimeto.Core.SupervisorDiagnostic
             {
                 Globals.UnPack(reader, out this.deviceType);
                 Globals.UnPack(reader, out this.deviceSerial);
-                this.fromState = (Core.XnpInternal.DevicePowerState)CalrivoSerializeRoot.ReadEnum<Core.XnpInternal.DevicePowerState>(reader);
-                this.toSTate = (Core.XnpInternal.DevicePowerState)CalrivoSerializeRoot.ReadEnum<Core.XnpInternal.DevicePowerState>(reader);
+                this.fromState = (XnpInternal.DevicePowerState)CalrivoSerializeRoot.ReadEnum<XnpInternal.DevicePowerState>(reader);
+                this.toSTate = (XnpInternal.DevicePowerState)CalrivoSerializeRoot.ReadEnum<XnpInternal.DevicePowerState>(reader);
 
            
                 // Parsed is marked Complete only after every field has been read. A stream that

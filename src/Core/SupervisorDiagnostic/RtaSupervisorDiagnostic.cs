@@ -71,6 +71,7 @@ namespace Brimeto.Core.SupervisorDiagnostic
 
     internal enum SimulateShutdownReason : uint
     {
+        None = 0x00000000,
         BatteryLow = 0x00000001,
         Button = 0x00000002,
         Heat = 0x00000003,

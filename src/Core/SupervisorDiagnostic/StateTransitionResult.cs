@@ -12,7 +12,6 @@ using Brimeto.Types.Devices;
 using Brimeto.Types;
 using Brimeto.Core.XnpInternal;
 using Brimeto.Core.XnpProtocol;
-using Brimeto.Core.Logging;
 using Brimeto.Types.Devices;
 using Brimeto.Types.Encoding.XnpEncoding;
 using Brimeto.Types.Encoding;

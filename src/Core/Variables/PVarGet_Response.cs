@@ -13,7 +13,7 @@ namespace Brimeto.Core.Variables
   class PVarGet_Response : DeviceResponse<PVarGet_Response>
   {
     #region Members
-    Core.CommonTypes.TSyncTime storeTime;
+    CommonTypes.TSyncTime storeTime;
     TU16 category;
     TVariable variable;
     #endregion
@@ -26,12 +26,12 @@ namespace Brimeto.Core.Variables
     #region Constructors
     public PVarGet_Response()
     {
-      this.storeTime = new Core.CommonTypes.TSyncTime();
+      this.storeTime = new CommonTypes.TSyncTime();
       this.category = new TU16();
       this.variable = new TVariable();
     }
 
-    public PVarGet_Response(Core.CommonTypes.TSyncTime storeTime, TU16 category, TVariable variable)
+    public PVarGet_Response(CommonTypes.TSyncTime storeTime, TU16 category, TVariable variable)
     {
       this.storeTime = storeTime;
       this.category = category;
@@ -42,7 +42,7 @@ namespace Brimeto.Core.Variables
     /// <summary>
     /// Time of last time variable was stored.
     /// </summary>
-    public Core.CommonTypes.TSyncTime StoreTime { get { return storeTime; } set { storeTime = value; } }
+    public CommonTypes.TSyncTime StoreTime { get { return storeTime; } set { storeTime = value; } }
 
     /// <summary>
     /// Category of variable

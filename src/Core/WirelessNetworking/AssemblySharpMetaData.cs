@@ -912,6 +912,7 @@ namespace Brimeto.Sally.Edm {
 
 namespace Brimeto.Sally.Edm {
   enum InterleaveLevel : uint {
+    SIL0m = 0,
     Level1 = 1,
     Level2 = 2,
     Level3 = 3,
@@ -1058,6 +1059,7 @@ namespace Brimeto.Sally.InstrumentManager {
 
 namespace Brimeto.Sally.InstrumentManager {
   enum AngularScanResolution : byte {
+    FullCircle = 0,
     Res1Millirad = 1,
     Res05Millirad = 2,
     Res025Millirad = 3,
@@ -1273,6 +1275,7 @@ namespace Brimeto.Sally.InstrumentManager {
 
 namespace Brimeto.Sally.InstrumentManager {
   enum MeasureMode : uint {
+    Meas_Type_Undefined = 0,
     AnglesOnly = 1,
     Synch = 2,
   }
@@ -1300,6 +1303,7 @@ namespace Brimeto.Sally.InstrumentManager {
 
 namespace Brimeto.Sally.InstrumentManager {
   enum PanoramaResolution : byte {
+    _Undefined = 0,
     Res04Millirad = 1,
     Res009Millirad = 2,
     Res002Millirad = 3,
@@ -1316,6 +1320,7 @@ namespace Brimeto.Sally.InstrumentManager {
 
 namespace Brimeto.Sally.InstrumentManager {
   enum ScanPointFormat : uint {
+    X = 0,
     Cartesian = 1,
     Ply = 2,
     PointStatusInScanDataFile = 3,

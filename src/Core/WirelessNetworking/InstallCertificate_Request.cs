@@ -14,7 +14,7 @@ namespace Brimeto.Core.WirelessNetworking {
         
         private TU32 flags;
         
-        private Core.FileTransfer.FileArea sourceArea;
+        private FileTransfer.FileArea sourceArea;
         
         private TStringW filename;
         
@@ -26,12 +26,12 @@ namespace Brimeto.Core.WirelessNetworking {
         /// </summary>
         public InstallCertificate_Request() {
             this.flags = new TU32(0);
-            this.sourceArea = Core.FileTransfer.FileArea.None;
+            this.sourceArea = FileTransfer.FileArea.None;
             this.filename = new TStringW();
         }
         
         
-        public InstallCertificate_Request(Brimeto.Types.TU32 flags, Core.FileTransfer.FileArea sourceArea, Brimeto.Types.TStringW filename) {
+        public InstallCertificate_Request(Brimeto.Types.TU32 flags, FileTransfer.FileArea sourceArea, Brimeto.Types.TStringW filename) {
             this.flags = flags;
             this.sourceArea = sourceArea;
             this.filename = filename;
@@ -46,7 +46,7 @@ namespace Brimeto.Core.WirelessNetworking {
             }
         }
         
-        public Core.FileTransfer.FileArea SourceArea {
+        public FileTransfer.FileArea SourceArea {
             get {
                 return this.sourceArea;
             }
@@ -119,7 +119,7 @@ namespace Brimeto.Core.WirelessNetworking {
                 Globals.UnPack(reader, out this.flags);
                 // ReadEnum is generic on FileArea, so the width and the conversion stay paired
                 // with the WriteEnum call in ToBinaryStream.
-                this.sourceArea = ((Core.FileTransfer.FileArea)(CalrivoSerializeRoot.ReadEnum<Core.FileTransfer.FileArea>(reader)));
+                this.sourceArea = ((FileTransfer.FileArea)(CalrivoSerializeRoot.ReadEnum<FileTransfer.FileArea>(reader)));
                 Globals.UnPack(reader, out this.filename);
                 Parsed = ParsedStatus.Complete;
             }

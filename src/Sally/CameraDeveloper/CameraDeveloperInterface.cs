@@ -4,7 +4,6 @@ using System.IO;
 using System.Reflection;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
-[assembly: AssemblyVersion("2023.1.26696.79")]
 namespace Brimeto.Sally.CameraDeveloper
 {
 [Request]

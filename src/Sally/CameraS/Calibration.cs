@@ -4,7 +4,7 @@
  * Type_Id, equality that compares every field, and a binary form written and read field by field
  * in a fixed order. The records nest: LensDistorsion sits inside IntrinsicCamProperties, which
  * joins ExtrinsicCamProperties to form CameraProperties, which in turn sits inside
- * ImgProperties_Obsolete, while EdmProperties stands alone. Writing a parent writes each child in
+ * ImgProperties, while EdmProperties stands alone. Writing a parent writes each child in
  * place through the child's own ToBinaryStream. Parsing reads the children back through
  * Globals.UnPack in the same order and records the outcome in the inherited Parsed status.
  */
@@ -1055,7 +1055,7 @@ namespace Brimeto.Sally.CameraS
     /// Obsolete definition of image properties including camera properties without any transforms
     /// </summary>
     [Brimeto.Types.Data]
-    class ImgProperties_Obsolete : DeviceValueType
+    class ImgProperties : DeviceValueType
     {
         /// <summary>
         /// Height of the processed image 
@@ -1097,7 +1097,7 @@ namespace Brimeto.Sally.CameraS
         /// <summary>
         /// Standard constructor giving standard default values
         /// </summary>
-        public ImgProperties_Obsolete() {
+        public ImgProperties() {
             // Sizes and offsets start from their types' parameterless constructors. The camera
             // properties take the full default chain: a 2592 by 1944 sensor, a centred principal
             // point, zero distortion and IllegalCameraId.
@@ -1113,7 +1113,7 @@ namespace Brimeto.Sally.CameraS
         /// <summary>
         /// Fully defined constructor
         /// </summary>
-        public ImgProperties_Obsolete(TU16 imageHeight, TU16 imageWidth, TS16 sourceColumn, TS16 sourceRow, TU16 sourceHeight, TU16 sourceWidth, CameraProperties cameraProperties) {
+        public ImgProperties(TU16 imageHeight, TU16 imageWidth, TS16 sourceColumn, TS16 sourceRow, TU16 sourceHeight, TU16 sourceWidth, CameraProperties cameraProperties) {
             // Stored as given; nothing checks that the image fits inside the source area, or the
             // source area inside the sensor.
             this.imageHeight = imageHeight;
@@ -1216,10 +1216,10 @@ namespace Brimeto.Sally.CameraS
         {
             if (obj == null) return false;
 
-            // Only an exact ImgProperties_Obsolete takes the field-wise path.
-            if (obj.GetType() == typeof(ImgProperties_Obsolete))
+            // Only an exact ImgProperties takes the field-wise path.
+            if (obj.GetType() == typeof(ImgProperties))
             {
-                ImgProperties_Obsolete other = (ImgProperties_Obsolete)obj;
+                ImgProperties other = (ImgProperties)obj;
 
                 // Image size, source offset and source size are compared before the nested camera
                 // properties, whose comparison reaches all the way down to the lens coefficients.
@@ -1237,7 +1237,7 @@ namespace Brimeto.Sally.CameraS
                 return base.Equals(obj);
         }
 
-        public static bool operator == (ImgProperties_Obsolete a, ImgProperties_Obsolete b)
+        public static bool operator == (ImgProperties a, ImgProperties b)
         {
             // Both null gives true, only a null gives false, and otherwise Equals decides.
             if (((object)a == null) && ((object)b == null)) return true;
@@ -1247,7 +1247,7 @@ namespace Brimeto.Sally.CameraS
                 return a.Equals(b);
         }
 
-        public static bool operator != (ImgProperties_Obsolete a, ImgProperties_Obsolete b)
+        public static bool operator != (ImgProperties a, ImgProperties b)
         {
             return !(a == b);
         }

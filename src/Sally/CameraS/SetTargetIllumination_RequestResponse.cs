@@ -27,7 +27,7 @@ namespace Brimeto.Sally.CameraS
         public SetTargetIllumination_Request()
         {
             // The default state is off.
-            state = IlluminationState.IlluminationStateOff;
+            state = IlluminationState.Off;
         }
 
         public SetTargetIllumination_Request(IlluminationState state)

@@ -3,7 +3,6 @@ using System.IO;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
 using Brimeto.Types.Devices.CameraS;
-using Brimeto.Contracts;
 using System.ComponentModel;
 using Brimeto.Sally.CameraS;
 

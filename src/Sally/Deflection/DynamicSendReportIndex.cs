@@ -4,19 +4,7 @@ using System.IO;
 using Brimeto.Core.CommonTypes;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
-using Brimeto.Ssi.DriverCommon.AppGeoCor;
-using Brimeto.Ssi.DriverCommon.Util;
-using Brimeto.Sally.KTSTypes;
-using Brimeto.Ssi.Core.Devices;
 using CommonTypes = Brimeto.Core.CommonTypes;
-using Brimeto.Sally.KTSTypes.Util;
-using Brimeto.Ssi.Interfaces;
-using Brimeto.Ssi.DriverCommon;
-using Brimeto.Ssi.DriverCommon.Core;
-using Brimeto.Ssi.DriverCommon.Interfaces.Devices;
-using Brimeto.Core.Utility;
-using Brimeto.Ssi.Interfaces.Scanner;
-using Brimeto.Ssi.DriverCommon.Interfaces.Client;
 using System.Linq;
 
 namespace Brimeto.Sally.Deflection

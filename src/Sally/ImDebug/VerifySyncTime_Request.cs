@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using RWCX = RWCXWrapper;
-using Brimeto.InteropTest;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
 

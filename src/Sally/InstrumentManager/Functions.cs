@@ -3,8 +3,6 @@ namespace Brimeto.Sally.InstrumentManager
     using System;
     using System.ComponentModel;
     using System.IO;
-    using Brimeto.Ssi.DriverCommon.Interfaces;
-    using Brimeto.Ssi.Interfaces;
     using Brimeto.Types.Devices;
     using Brimeto.Types;
     

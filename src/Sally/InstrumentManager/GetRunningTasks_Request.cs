@@ -5,7 +5,6 @@
 using System;
 using System.IO;
 using System.ComponentModel;
-using Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Windows;
 using Brimeto.Types;
 using Brimeto.Types.Cs;
 using Brimeto.Types.Devices;

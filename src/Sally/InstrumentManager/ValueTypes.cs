@@ -311,8 +311,8 @@ namespace Brimeto.Sally.InstrumentManager
             status = TiltStatus.Ok;
             trunnion = new TD64();
             sighting = new TD64();
-            // The compensation state defaults to Ok, matching the default tilt status.
-            tiltCompensationState = State.Ok;
+            // The compensation state defaults to On, the instrument's normal state.
+            tiltCompensationState = State.On;
         }
 
         public TiltData(TiltStatus status, TD64 trunnion, TD64 sighting, State tiltCompensationState)

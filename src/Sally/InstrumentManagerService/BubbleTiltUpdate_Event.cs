@@ -30,10 +30,10 @@ namespace Brimeto.Sally.InstrumentManagerService
         public BubbleTiltUpdate_Event()
         {
             // Starts with an empty TiltData so a default-built event can be serialized.
-            this.bubbleTilt = new Sally.InstrumentManager.TiltData();
+            this.bubbleTilt = new InstrumentManager.TiltData();
         }
 
-        public BubbleTiltUpdate_Event(Sally.InstrumentManager.TiltData bubbleTilt)
+        public BubbleTiltUpdate_Event(InstrumentManager.TiltData bubbleTilt)
         {
             this.bubbleTilt = bubbleTilt;
         }
@@ -43,8 +43,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #region Properties
         #region BubbleTilt
 
-        Sally.InstrumentManager.TiltData bubbleTilt;
-        public Sally.InstrumentManager.TiltData BubbleTilt
+        InstrumentManager.TiltData bubbleTilt;
+        public InstrumentManager.TiltData BubbleTilt
         { 
             get { return this.bubbleTilt; }
             set { this.bubbleTilt = value; }

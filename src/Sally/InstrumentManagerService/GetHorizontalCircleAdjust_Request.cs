@@ -6,7 +6,6 @@ using Brimeto.Types.Times;
 using Brimeto.Types.Angles;
 using Brimeto.Types.Devices;
 using Brimeto.Types.IVariables;
-using Brimeto.Sally.SXSeries;
 using Brimeto.Sally.InstrumentManager;
 using System.ComponentModel;
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Brimeto.Types;
-using Brimeto.Sally.SXSeries;
 
 using Brimeto.Types.Devices;
 using System.ComponentModel;

@@ -36,7 +36,7 @@ namespace Brimeto.Sally.InstrumentManagerService
             this.airPressure = new TU16();
         }
 
-        public ImStatusEvent_Event(Sally.InstrumentManager.ImMeasureStatus status, TS16 temperature, TU16 airPressure)
+        public ImStatusEvent_Event(InstrumentManager.ImMeasureStatus status, TS16 temperature, TU16 airPressure)
         {
             this.status = status;
             this.temperature = temperature;
@@ -48,8 +48,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #region Properties
         #region Status
 
-        Sally.InstrumentManager.ImMeasureStatus status;
-        public Sally.InstrumentManager.ImMeasureStatus Status
+        InstrumentManager.ImMeasureStatus status;
+        public InstrumentManager.ImMeasureStatus Status
         { 
             get { return this.status; }
             set { this.status = value; }
@@ -96,7 +96,7 @@ namespace Brimeto.Sally.InstrumentManagerService
             {
                 // The status enum goes first; its width on the wire comes from WriteEnum, so
                 // ReadEnum must use the same enum type to stay aligned.
-                CalrivoSerializeRoot.WriteEnum<Sally.InstrumentManager.ImMeasureStatus>(this.status, writer);
+                CalrivoSerializeRoot.WriteEnum<InstrumentManager.ImMeasureStatus>(this.status, writer);
                 // Temperature (signed) comes before air pressure (unsigned), the same layout as in
                 // InstrumentStatus after the status.
                 this.temperature.ToBinaryStream(writer);
@@ -114,7 +114,7 @@ namespace Brimeto.Sally.InstrumentManagerService
             {
                 // The read order must mirror the write order: status, then temperature, then air
                 // pressure.
-                this.status = (Sally.InstrumentManager.ImMeasureStatus)CalrivoSerializeRoot.ReadEnum<Sally.InstrumentManager.ImMeasureStatus>(reader);
+                this.status = (InstrumentManager.ImMeasureStatus)CalrivoSerializeRoot.ReadEnum<InstrumentManager.ImMeasureStatus>(reader);
                 Globals.UnPack(reader, out this.temperature);
                 Globals.UnPack(reader, out this.airPressure);
                 // Reached only after all three fields have been read.

@@ -31,10 +31,10 @@ namespace Brimeto.Sally.InstrumentManagerService
         {
             // Starts with an empty MeasureData so ToBinaryStream has a value to write when no data
             // was passed in.
-            this.measureData = new Sally.InstrumentManager.MeasureData();
+            this.measureData = new InstrumentManager.MeasureData();
         }
 
-        public MeasureComplete_Event(Sally.InstrumentManager.MeasureData measureData)
+        public MeasureComplete_Event(InstrumentManager.MeasureData measureData)
         {
             this.measureData = measureData;
         }
@@ -44,8 +44,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #region Properties
         #region MeasureData
 
-        Sally.InstrumentManager.MeasureData measureData;
-        public Sally.InstrumentManager.MeasureData MeasureData
+        InstrumentManager.MeasureData measureData;
+        public InstrumentManager.MeasureData MeasureData
         { 
             get { return this.measureData; }
             set { this.measureData = value; }

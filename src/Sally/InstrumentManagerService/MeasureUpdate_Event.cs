@@ -31,10 +31,10 @@ namespace Brimeto.Sally.InstrumentManagerService
         public MeasureUpdate_Event()
         {
             // Starts with an empty MeasureData so a default-built event can be serialized.
-            this.measureData = new Sally.InstrumentManager.MeasureData();
+            this.measureData = new InstrumentManager.MeasureData();
         }
 
-        public MeasureUpdate_Event(Sally.InstrumentManager.MeasureData measureData)
+        public MeasureUpdate_Event(InstrumentManager.MeasureData measureData)
         {
             this.measureData = measureData;
         }
@@ -44,8 +44,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #region Properties
         #region MeasureData
 
-        Sally.InstrumentManager.MeasureData measureData;
-        public Sally.InstrumentManager.MeasureData MeasureData
+        InstrumentManager.MeasureData measureData;
+        public InstrumentManager.MeasureData MeasureData
         { 
             get { return this.measureData; }
             set { this.measureData = value; }

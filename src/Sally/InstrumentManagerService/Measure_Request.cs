@@ -36,7 +36,7 @@ namespace Brimeto.Sally.InstrumentManagerService
             this.stdDev = new InstrumentManager.StdDev();
         }
 
-        public Measure_Request(Sally.InstrumentManager.MeasureMode mode, Sally.InstrumentManager.StdDev stdDev)
+        public Measure_Request(InstrumentManager.MeasureMode mode, InstrumentManager.StdDev stdDev)
         {
             this.mode = mode;
             this.stdDev = stdDev;
@@ -47,8 +47,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #region Properties
         #region Mode
 
-        Sally.InstrumentManager.MeasureMode mode;
-        public Sally.InstrumentManager.MeasureMode Mode
+        InstrumentManager.MeasureMode mode;
+        public InstrumentManager.MeasureMode Mode
         { 
             get { return this.mode; }
             set { this.mode = value; }
@@ -57,8 +57,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #endregion Mode
         #region StdDev
 
-        Sally.InstrumentManager.StdDev stdDev;
-        public Sally.InstrumentManager.StdDev StdDev
+        InstrumentManager.StdDev stdDev;
+        public InstrumentManager.StdDev StdDev
         { 
             get { return this.stdDev; }
             set { this.stdDev = value; }
@@ -87,7 +87,7 @@ namespace Brimeto.Sally.InstrumentManagerService
             {
                 // The mode enum is written first, then the StdDev layout; ParseBinaryStream relies
                 // on this order.
-                CalrivoSerializeRoot.WriteEnum<Sally.InstrumentManager.MeasureMode>(this.mode, writer);
+                CalrivoSerializeRoot.WriteEnum<InstrumentManager.MeasureMode>(this.mode, writer);
                 this.stdDev.ToBinaryStream(writer);
             }
             catch (Exception ex)
@@ -101,7 +101,7 @@ namespace Brimeto.Sally.InstrumentManagerService
             try
             {
                 // Mode is read before StdDev, matching the write order.
-                this.mode = (Sally.InstrumentManager.MeasureMode)CalrivoSerializeRoot.ReadEnum<Sally.InstrumentManager.MeasureMode>(reader);
+                this.mode = (InstrumentManager.MeasureMode)CalrivoSerializeRoot.ReadEnum<InstrumentManager.MeasureMode>(reader);
                 Globals.UnPack(reader, out this.stdDev);
                 Parsed = ParsedStatus.Complete;
             }

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.Remoting.Messaging;
 using System.IO;
 using System.ComponentModel;
 using Brimeto.Types;

@@ -11,7 +11,6 @@ using System.ComponentModel;
 
 using Brimeto.Types;
 using Brimeto.Types.Devices;
-using Brimeto.Contracts;
 
 namespace Brimeto.Sally.InstrumentManagerService
 {

@@ -29,10 +29,10 @@ namespace Brimeto.Sally.InstrumentManagerService
         public SetTiltCompensation_Request()
         {
             // Defaults to On, so a request built without a state enables compensation.
-            this.state = Sally.InstrumentManager.State.On;
+            this.state = InstrumentManager.State.On;
         }
 
-        public SetTiltCompensation_Request(Sally.InstrumentManager.State state)
+        public SetTiltCompensation_Request(InstrumentManager.State state)
         {
             this.state = state;
         }
@@ -42,8 +42,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #region Properties
         #region State
 
-        Sally.InstrumentManager.State state;
-        public Sally.InstrumentManager.State State
+        InstrumentManager.State state;
+        public InstrumentManager.State State
         { 
             get { return this.state; }
             set { this.state = value; }
@@ -72,7 +72,7 @@ namespace Brimeto.Sally.InstrumentManagerService
             {
                 // The state is the whole payload; its width on the wire comes from WriteEnum for
                 // the State type.
-                CalrivoSerializeRoot.WriteEnum<Sally.InstrumentManager.State>(this.state, writer);
+                CalrivoSerializeRoot.WriteEnum<InstrumentManager.State>(this.state, writer);
             }
             catch (Exception ex)
             {
@@ -86,7 +86,7 @@ namespace Brimeto.Sally.InstrumentManagerService
             {
                 // Reads back with the same enum type so that as many bytes are consumed as were
                 // written.
-                this.state = (Sally.InstrumentManager.State)CalrivoSerializeRoot.ReadEnum<Sally.InstrumentManager.State>(reader);
+                this.state = (InstrumentManager.State)CalrivoSerializeRoot.ReadEnum<InstrumentManager.State>(reader);
                 Parsed = ParsedStatus.Complete;
             }
             catch (Exception ex)

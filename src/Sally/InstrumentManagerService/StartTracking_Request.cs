@@ -29,12 +29,12 @@ namespace Brimeto.Sally.InstrumentManagerService
 
         public StartTracking_Request()
         {
-            // Defaults are Rate1 and IdleAngles when no values are given.
-            this.outputRate = Sally.InstrumentManager.TrackingRate.Rate1;
-            this.mode = Sally.InstrumentManager.TrackingMode.IdleAngles;
+            // Defaults are 1 Hz and IdleAngles when no values are given.
+            this.outputRate = InstrumentManager.TrackingRate.Frequency1Hz;
+            this.mode = InstrumentManager.TrackingMode.IdleAngles;
         }
 
-        public StartTracking_Request(Sally.InstrumentManager.TrackingRate outputRate, Sally.InstrumentManager.TrackingMode mode)
+        public StartTracking_Request(InstrumentManager.TrackingRate outputRate, InstrumentManager.TrackingMode mode)
         {
             this.outputRate = outputRate;
             this.mode = mode;
@@ -45,8 +45,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #region Properties
         #region OutputRate
 
-        Sally.InstrumentManager.TrackingRate outputRate;
-        public Sally.InstrumentManager.TrackingRate OutputRate
+        InstrumentManager.TrackingRate outputRate;
+        public InstrumentManager.TrackingRate OutputRate
         { 
             get { return this.outputRate; }
             set { this.outputRate = value; }
@@ -55,8 +55,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #endregion OutputRate
         #region Mode
 
-        Sally.InstrumentManager.TrackingMode mode;
-        public Sally.InstrumentManager.TrackingMode Mode
+        InstrumentManager.TrackingMode mode;
+        public InstrumentManager.TrackingMode Mode
         { 
             get { return this.mode; }
             set { this.mode = value; }
@@ -85,8 +85,8 @@ namespace Brimeto.Sally.InstrumentManagerService
             {
                 // Rate is written before mode; both go through WriteEnum, so their widths depend
                 // on the enum types.
-                CalrivoSerializeRoot.WriteEnum<Sally.InstrumentManager.TrackingRate>(this.outputRate, writer);
-                CalrivoSerializeRoot.WriteEnum<Sally.InstrumentManager.TrackingMode>(this.mode, writer);
+                CalrivoSerializeRoot.WriteEnum<InstrumentManager.TrackingRate>(this.outputRate, writer);
+                CalrivoSerializeRoot.WriteEnum<InstrumentManager.TrackingMode>(this.mode, writer);
             }
             catch (Exception ex)
             {
@@ -100,8 +100,8 @@ namespace Brimeto.Sally.InstrumentManagerService
             {
                 // Read in the same order as written, rate first; swapping the two would swap their
                 // meaning.
-                this.outputRate = (Sally.InstrumentManager.TrackingRate)CalrivoSerializeRoot.ReadEnum<Sally.InstrumentManager.TrackingRate>(reader);
-                this.mode = (Sally.InstrumentManager.TrackingMode)CalrivoSerializeRoot.ReadEnum<Sally.InstrumentManager.TrackingMode>(reader);
+                this.outputRate = (InstrumentManager.TrackingRate)CalrivoSerializeRoot.ReadEnum<InstrumentManager.TrackingRate>(reader);
+                this.mode = (InstrumentManager.TrackingMode)CalrivoSerializeRoot.ReadEnum<InstrumentManager.TrackingMode>(reader);
                 // Set only after both enums have been read.
                 Parsed = ParsedStatus.Complete;
             }

@@ -29,10 +29,10 @@ namespace Brimeto.Sally.InstrumentManagerService
         public TiltCalibrationComplete_Event()
         {
             // Starts with an empty TiltOffset so a default-built event can be serialized.
-            this.offset = new Sally.InstrumentManager.TiltOffset();
+            this.offset = new InstrumentManager.TiltOffset();
         }
 
-        public TiltCalibrationComplete_Event(Sally.InstrumentManager.TiltOffset offset)
+        public TiltCalibrationComplete_Event(InstrumentManager.TiltOffset offset)
         {
             this.offset = offset;
         }
@@ -42,8 +42,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #region Properties
         #region Offset
 
-        Sally.InstrumentManager.TiltOffset offset;
-        public Sally.InstrumentManager.TiltOffset Offset
+        InstrumentManager.TiltOffset offset;
+        public InstrumentManager.TiltOffset Offset
         { 
             get { return this.offset; }
             set { this.offset = value; }

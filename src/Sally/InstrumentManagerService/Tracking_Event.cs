@@ -29,10 +29,10 @@ namespace Brimeto.Sally.InstrumentManagerService
         public Tracking_Event()
         {
             // Starts with an empty TrackingData so a default-built event can still be serialized.
-            this.data = new Sally.InstrumentManager.TrackingData();
+            this.data = new InstrumentManager.TrackingData();
         }
 
-        public Tracking_Event(Sally.InstrumentManager.TrackingData data)
+        public Tracking_Event(InstrumentManager.TrackingData data)
         {
             this.data = data;
         }
@@ -42,8 +42,8 @@ namespace Brimeto.Sally.InstrumentManagerService
         #region Properties
         #region Data
 
-        Sally.InstrumentManager.TrackingData data;
-        public Sally.InstrumentManager.TrackingData Data
+        InstrumentManager.TrackingData data;
+        public InstrumentManager.TrackingData Data
         { 
             get { return this.data; }
             set { this.data = value; }

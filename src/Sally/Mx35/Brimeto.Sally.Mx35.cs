@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.IO;
-using Brimeto.Contracts;
 using Brimeto.Types.Devices;
 using Brimeto.Types;
 using CIL = Brimeto.Sally.Mx35;

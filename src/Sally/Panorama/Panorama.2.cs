@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using Brimeto.Core;
 using Brimeto.Core.FileTransfer;
-using Brimeto.Sally.Camera;
-using Brimeto.Sally.InstrumentHighLevelCommunication;
 using Brimeto.Sally.InstrumentManager;
 using Brimeto.Types;
 using Brimeto.Types.Devices;

@@ -7,8 +7,6 @@
  * image-detail type, so a change to PanoramaUpdateInfo's layout also changes the header's layout.
  */
 using System;
-using Brimeto.Ssi.Core.Common;
-using Brimeto.Ssi.Core.Common.Interfaces;
 using Brimeto.Sally.CameraS;
 using Brimeto.Core.FileTransfer;
 

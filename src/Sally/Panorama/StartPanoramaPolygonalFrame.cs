@@ -88,7 +88,7 @@ namespace Brimeto.Sally.Panorama
 
       public override byte Func_InterfaceId
       {
-         get { return (byte) InterfaceID.Panorama; }
+         get { return (byte) Sally.InterfaceId.Panorama; }
       }
 
       public override TU16 DefaultTimeOut
@@ -198,7 +198,7 @@ namespace Brimeto.Sally.Panorama
 
       public override byte Func_InterfaceId
       {
-         get { return (byte) InterfaceID.Panorama; }
+         get { return (byte) Sally.InterfaceId.Panorama; }
       }
 
       public override TU16 DefaultTimeOut

@@ -93,7 +93,7 @@ namespace Brimeto.Sally.Panorama
 
       public override byte Func_InterfaceId
       {
-         get { return (byte) InterfaceID.Panorama; }
+         get { return (byte) Sally.InterfaceId.Panorama; }
       }
 
       /// <summary>
@@ -212,7 +212,7 @@ namespace Brimeto.Sally.Panorama
 
       public override byte Func_InterfaceId
       {
-         get { return (byte) InterfaceID.Panorama; }
+         get { return (byte) Sally.InterfaceId.Panorama; }
       }
 
       public override TU16 DefaultTimeOut

@@ -21,7 +21,7 @@ namespace Brimeto.Sally.Sally
 
         public override int DeviceType
         {
-            get { return (int)DeviceDef.Tracker; }
+            get { return (int)Sally.DeviceType.Tracker; }
         }
 
         public override string DeviceName
@@ -36,15 +36,15 @@ namespace Brimeto.Sally.Sally
           /// </summary>
           protected InterfaceDefinition[] interfaces = new InterfaceDefinition[]
         {
-            new InterfaceDefinition((int)TrackerInterface.Tracker, "Tracker"),
-            new InterfaceDefinition((int)XNPInterface.XnpInternalInterface, "XnpInternal"),
-            new InterfaceDefinition((int)DeviceCommonInterface.DeviceCommonInterface, "DeviceCommon"),
-            new InterfaceDefinition((int)VariablescommonInterface.VariablesCommonInterface, "Variables"),
-            new InterfaceDefinition((int)TrackerInterfaceTest.TrackerTest, "TrackerTest"),
-            new InterfaceDefinition((int)FirmwareUpdateInterface.GenericFirmwareUpdateInterface, "GenericFirmwareUpdate"),
-            new InterfaceDefinition((int)CalrivoDiagnosticsSimpleTestsInterfaceCommon.CalrivoDiagnosticsSimpleTestsInterfaceCommon, "CommonDiagnostics"),
-            new InterfaceDefinition((int)PcaCtcTestInterface.PcaCtcTest, "CtcPcaTest"),
-            new InterfaceDefinition((int)CalrivoGenericDeviceInterfaceCommon.CalrivoGenericDeviceInterfaceCommon, "GenericDevice")
+            new InterfaceDefinition((int)InterfaceId.Tracker, "Tracker"),
+            new InterfaceDefinition((int)InterfaceId.XnpInternal, "XnpInternal"),
+            new InterfaceDefinition((int)InterfaceId.DeviceCommon, "DeviceCommon"),
+            new InterfaceDefinition((int)InterfaceId.Variables, "Variables"),
+            new InterfaceDefinition((int)InterfaceId.TrackerTest, "TrackerTest"),
+            new InterfaceDefinition((int)InterfaceId.GenericFirmwareUpdate, "GenericFirmwareUpdate"),
+            new InterfaceDefinition((int)InterfaceId.CommonDiagnostics, "CommonDiagnostics"),
+            new InterfaceDefinition((int)InterfaceId.CtcPcaTest, "CtcPcaTest"),
+            new InterfaceDefinition((int)InterfaceId.GenericDevice, "GenericDevice")
         };
         public Tracker_Device()
         { }
@@ -64,8 +64,8 @@ namespace Brimeto.Sally.Sally
         /// </summary>
         protected InterfaceDefinition[] interfaces = new InterfaceDefinition[]
         {
-        new InterfaceDefinition((int)XNPInterface.XnpInternalInterface, "XnpInternal"),
-            new InterfaceDefinition((int)FirmwareUpdateInterface.GenericFirmwareUpdateInterface, "GenericFirmwareUpdate")
+        new InterfaceDefinition((int)InterfaceId.XnpInternal, "XnpInternal"),
+            new InterfaceDefinition((int)InterfaceId.GenericFirmwareUpdate, "GenericFirmwareUpdate")
         };
 
         #region DeviceDefinition Members
@@ -77,7 +77,7 @@ namespace Brimeto.Sally.Sally
 
         public override int DeviceType
         {
-            get { return (int)DeviceDef.TrackerLoader; }
+            get { return (int)Sally.DeviceType.TrackerLoader; }
         }
 
         public override string DeviceName

@@ -7,7 +7,6 @@
  */
 using System;
 using System.IO;
-using Brimeto.Domain.Device;
 using Brimeto.Types.Devices;
 using Brimeto.Types;
 

@@ -13,7 +13,6 @@ using System.IO;
 
 using Brimeto.Core.DeviceCommon;
 
-using Brimeto.Exceptions;
 using Brimeto.Types.Devices;
 using Brimeto.Types;
 

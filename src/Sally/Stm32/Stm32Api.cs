@@ -3,7 +3,6 @@ using System.IO;
 using System.ComponentModel;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
-using Brimeto.Drivers;
 namespace Brimeto.Sally.Stm32
 {
       /// <summary>
