@@ -282,6 +282,21 @@ namespace Brimeto.Core.XnpProtocol {
     FunctionError = 12,
     LinkDown = 13,
     XnpClientError = 14,
+    // Other spellings of Ok used by the client code.
+    OK = Ok,
+    CommandOk = Ok,
+    // Statuses the client itself reports; they never come over the wire.
+    Error = 0x80,
+    Canceled = 0x81,
+    BadRequest = 0x82,
+    BadResponse = 0x83,
+    InternalError = 0x84,
+    InvalidArgument = 0x85,
+    ErrorOccured = 0x86,
+    CommandFailed = 0x87,
+    RequestRejected = 0x88,
+    RequestFailed = 0x89,
+    NoDeviceAckReception = 0x8A,
   }
 }
 

@@ -430,7 +430,7 @@ namespace Brimeto.Xnp.Wrapper
             // stateId is StateId.None whenever the last response was not Ok, including when the
             // loop stops on timeout while still Busy.
             if (requestInfo.IsOk)
-                stateId = responseData.StateId;
+                stateId = (StateId)(byte)responseData.StateId;
             else
                 stateId = StateId.None;
 
@@ -442,7 +442,7 @@ namespace Brimeto.Xnp.Wrapper
                 Thread.Sleep(1000);
                 requestInfo = SendRequest(GetNextHandleId(), requestData, out responseData);
                 if (requestInfo.IsOk)
-                    stateId = responseData.StateId;
+                    stateId = (StateId)(byte)responseData.StateId;
                 else
                     stateId = StateId.None;
             }

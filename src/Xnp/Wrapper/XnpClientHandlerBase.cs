@@ -745,12 +745,13 @@ namespace Brimeto.Xnp.Wrapper
                 var rawResponseBuffer = new byte[ushort.MaxValue];
 
                 XnpClientResult xnpClientResult;
+                int responseBufferLength;
                 lock (TransmitGuard)
                 {
                     // Tracing happens inside the lock, around the native call, so the traced
                     // request and response are not interleaved with the sends of other threads.
                     _clientTraceHandler.HandleRequestSend(deviceAddress, requestHeader, func, dataBuffer.Length, dataBuffer);
-                    xnpClientResult = (XnpClientResult)XnpClientApi.XnpSendRequest(LinkHandle, deviceAddress, dataBuffer.Length, dataBuffer, out var responseBufferLength, rawResponseBuffer, includeInTraffic ? 1 : 0);
+                    xnpClientResult = (XnpClientResult)XnpClientApi.XnpSendRequest(LinkHandle, deviceAddress, dataBuffer.Length, dataBuffer, out responseBufferLength, rawResponseBuffer, includeInTraffic ? 1 : 0);
                     _clientTraceHandler.HandleResponseReceive(deviceAddress, responseBufferLength, rawResponseBuffer);
                 }
 

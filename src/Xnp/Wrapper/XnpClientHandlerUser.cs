@@ -137,7 +137,7 @@ namespace Brimeto.Xnp.Wrapper
         {
             // Asks for the Run state and carries the client name, current subscription flags,
             // session timeout and the full requested device list.
-            var request = new Prepare_Request(Name, _subscriptions, StateId.Run, _sessionTimeout, _requestedDevices);
+            var request = new Prepare_Request(Name, (uint)_subscriptions, StateId.Run, _sessionTimeout, _requestedDevices);
 
             Prepare_Response response;
             // The same handle is passed to WaitForEvent, which ties the completion event to this
@@ -196,7 +196,7 @@ namespace Brimeto.Xnp.Wrapper
                                     {
                                         // Reinitializes with the new address but keeps the
                                         // handler's existing name.
-                                        handler.Initialize(this, devHandler.DeviceHandlerInstance.Type, devHandler.DeviceHandlerAddress.Value,
+                                        handler.Initialize(this, devHandler.DeviceHandlerInstance.Type, (ushort)devHandler.DeviceHandlerAddress.Value,
                                                            devHandler.DeviceHandlerInstance.Serial, handler.Name);
                                     }
 
@@ -215,7 +215,7 @@ namespace Brimeto.Xnp.Wrapper
                                     {
                                         deviceName = "Unknown";
                                     }
-                                    newHandle.Initialize(this, devHandler.DeviceHandlerInstance.Type, devHandler.DeviceHandlerAddress.Value,
+                                    newHandle.Initialize(this, devHandler.DeviceHandlerInstance.Type, (ushort)devHandler.DeviceHandlerAddress.Value,
                                         devHandler.DeviceHandlerInstance.Serial, deviceName);
 
                                    // The handler is added to the list whether or not setup
@@ -449,7 +449,7 @@ namespace Brimeto.Xnp.Wrapper
         private IRequestInfo SendSubscriptionRequest(SubscriptionFlag subscriptions)
         {
             Subscribe_Response response;
-            var request = new Subscribe_Request(SubscriptionCommand.Subscribe, subscriptions, 0 , 0, 0);
+            var request = new Subscribe_Request(SubscriptionCommand.Subscribe, (byte)subscriptions, 0 , 0, 0);
             IRequestInfo info = SupervisorHandler.SendRequest(request, out response);
             return info;
         }
@@ -457,7 +457,7 @@ namespace Brimeto.Xnp.Wrapper
         private IRequestInfo SendUnsubscriptionRequest(SubscriptionFlag subscriptions)
         {
             Subscribe_Response response;
-            var request = new Subscribe_Request(SubscriptionCommand.Unsubscribe, subscriptions,0, 0, 0);
+            var request = new Subscribe_Request(SubscriptionCommand.Unsubscribe, (byte)subscriptions,0, 0, 0);
             IRequestInfo info = SupervisorHandler.SendRequest(request, out response);
             return info;
         }

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.Linq;
+using Brimeto.Ssi.Interfaces.InstrumentAccuracies;
+
+namespace Brimeto.Ssi.DriverCommon.Interfaces.InstrumentAccuracies
+{
+    /// <summary>
+    /// Base of an <see cref="ISsiInstrumentAccuracies"/> implementation.
+    /// </summary>
+    public abstract class SsiInstrumentAccuraciesBase : ISsiInstrumentAccuracies
+    {
+        /// <inheritdoc />
+        public virtual InterfaceType InterfaceType
+        {
+            get { return InterfaceTypeCommon.InstrumentAccuracies; }
+        }
+
+        /// <inheritdoc />
+        public abstract IInstrumentAccuracy GetAccuracy();
+
+        /// <inheritdoc />
+        public abstract IInstrumentAccuracy GetAccuracyFromProfile(InstrumentAccuracyProfile profile);
+
+        /// <inheritdoc />
+        public abstract IEnumerable<InstrumentAccuracyProfile> ListSupportedProfile();
+
+        /// <inheritdoc />
+        /// <remarks>By default, whether <see cref="ListSupportedProfile"/> holds the profile.</remarks>
+        public virtual bool IsSupported(InstrumentAccuracyProfile profile)
+        {
+            return ListSupportedProfile().Contains(profile);
+        }
+    }
+}

@@ -1,0 +1,250 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Brimeto.Core.XnpProtocol;
+using Brimeto.Types;
+using Brimeto.Types.Devices;
+using Brimeto.Xnp.Wrapper.Helpers;
+using Brimeto.Xnp.Wrapper.Reflection;
+
+namespace Brimeto.Stubs.Instrument
+{
+    /// <summary>
+    /// The instrument's logic: every request frame is parsed into its project message class and
+    /// handed to the rule registered for that class, which answers from the model. A request
+    /// with no rule gets its response class at its defaults. The rules of each area live in the
+    /// other parts of this partial class.
+    /// </summary>
+    internal sealed partial class Instrument
+    {
+        public const ushort SupervisorAddress = 65535;
+
+        private readonly Dictionary<Type, Action<Call, DeviceFuncBase>> _rules = new Dictionary<Type, Action<Call, DeviceFuncBase>>();
+
+        public Instrument()
+        {
+            DeviceSetupHelper.LoadAssembly(typeof(FiHeader).Assembly);
+            Model = new InstrumentModel();
+            foreach (var method in GetType().GetMethods(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Where(m => m.Name.StartsWith("AddRules", StringComparison.Ordinal) && m.GetParameters().Length == 0))
+            {
+                method.Invoke(this, null);
+            }
+        }
+
+        public InstrumentModel Model { get; private set; }
+
+        public InstrumentServer Server { get; set; }
+
+        /// <summary>
+        /// Registers the rule that answers requests (or handles client events) of one class.
+        /// </summary>
+        private void On<TMessage>(Action<Call, TMessage> rule) where TMessage : DeviceFuncBase
+        {
+            _rules[typeof(TMessage)] = (call, message) => rule(call, (TMessage)message);
+        }
+
+        /// <summary>
+        /// True for the addresses of the supervisor and the instrument's devices.
+        /// </summary>
+        public bool IsDevice(ushort address)
+        {
+            return address == SupervisorAddress || Model.Devices.Any(device => device.Address == address);
+        }
+
+        /// <summary>
+        /// Answers one frame from a client to a device.
+        /// </summary>
+        public void HandleFrame(Session session, ushort device, ushort counter, byte[] frame)
+        {
+            var reader = new BinaryReader(new MemoryStream(frame));
+            var header = new FiHeader();
+            header.ParseBinaryStream(reader);
+            var message = header.GetDeviceFuncBase();
+            bool isRequest = header.MessageType == FiMessageType.Request;
+            var call = new Call(this, session, device, header, counter);
+            if (message == null)
+            {
+                if (isRequest)
+                {
+                    call.Fail(RequestStatus.ProtocolError, 6, $"Unknown function {(byte)header.InterfaceId}:{(byte)header.MessageId}");
+                    call.Answer();
+                }
+                return;
+            }
+            try
+            {
+                message.ParseBinaryStream(reader);
+            }
+            catch (Exception e)
+            {
+                if (isRequest)
+                {
+                    call.Fail(RequestStatus.ProtocolError, 3, "Malformed request: " + e.Message);
+                    call.Answer();
+                }
+                return;
+            }
+            Action<Call, DeviceFuncBase> rule;
+            try
+            {
+                lock (Model)
+                {
+                    if (_rules.TryGetValue(message.GetType(), out rule))
+                    {
+                        rule(call, message);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                call.Fail(RequestStatus.RuntimeError, 1, e.Message);
+            }
+            if (isRequest)
+            {
+                call.Answer();
+            }
+            call.RunAfterwards();
+        }
+
+        /// <summary>
+        /// Sends an event of a device to every link that has a route to that device.
+        /// </summary>
+        public void Broadcast(ushort device, DeviceEvent deviceEvent, byte handle = 0)
+        {
+            if (Server == null)
+            {
+                return;
+            }
+            byte[] frame = Frame(deviceEvent, FiMessageType.DeviceEvent, handle, RequestStatus.Ok);
+            foreach (var session in Server.Sessions.Where(s => s.Routes.ContainsKey(device)))
+            {
+                session.Send(0, device, 0, frame);
+            }
+        }
+
+        /// <summary>
+        /// Called when a link closes; registrations stay so that the client can come back.
+        /// </summary>
+        public void SessionClosed(Session session)
+        {
+        }
+
+        /// <summary>
+        /// A frame for a message: its FiHeader, then the message.
+        /// </summary>
+        internal static byte[] Frame(DeviceFuncBase message, FiMessageType type, byte handle, RequestStatus status)
+        {
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            ushort timeout = message is DeviceMethodBase method && method.DefaultTimeOut != 0 ? (ushort)method.DefaultTimeOut : (ushort)5;
+            new FiHeader(message.Func_InterfaceId, type, message.Func_Id, timeout, handle, status, 0).ToBinaryStream(writer);
+            message.ToBinaryStream(writer);
+            return stream.ToArray();
+        }
+
+        /// <summary>
+        /// One request (or client event) being answered.
+        /// </summary>
+        internal sealed class Call
+        {
+            private readonly Instrument _instrument;
+            private readonly List<Action> _afterwards = new List<Action>();
+            private readonly ushort _counter;
+            private DeviceFuncBase _response;
+            private RequestStatus _status = RequestStatus.Ok;
+            private GenericError _error;
+
+            public Call(Instrument instrument, Session session, ushort device, FiHeader header, ushort counter)
+            {
+                _instrument = instrument;
+                Session = session;
+                Device = device;
+                Header = header;
+                _counter = counter;
+            }
+
+            public Session Session { get; private set; }
+
+            /// <summary>
+            /// Address of the device the request was sent to.
+            /// </summary>
+            public ushort Device { get; private set; }
+
+            public FiHeader Header { get; private set; }
+
+            public byte Handle
+            {
+                get { return Header.CommandHandle; }
+            }
+
+            public void Reply(DeviceFuncBase response)
+            {
+                _response = response;
+            }
+
+            public void Fail(RequestStatus status, byte code, string text)
+            {
+                _status = status;
+                _error = new GenericError(code, text);
+            }
+
+            /// <summary>
+            /// Sends an event to this link after the response, with the request's handle.
+            /// </summary>
+            public void Event(DeviceEvent deviceEvent)
+            {
+                ushort device = Device;
+                _afterwards.Add(() => Session.Send(0, device, 0, Frame(deviceEvent, FiMessageType.DeviceEvent, Handle, RequestStatus.Ok)));
+            }
+
+            /// <summary>
+            /// Runs an action after the response has gone out.
+            /// </summary>
+            public void Then(Action action)
+            {
+                _afterwards.Add(action);
+            }
+
+            internal void Answer()
+            {
+                var stream = new MemoryStream();
+                var writer = new BinaryWriter(stream);
+                if (_status == RequestStatus.Ok && _response == null)
+                {
+                    _response = DefaultResponse();
+                }
+                var header = new FiHeader(Header.InterfaceId, FiMessageType.Response, _response != null ? _response.Func_Id : Header.MessageId,
+                    Header.Timeout, Header.CommandHandle, _response == null && _status == RequestStatus.Ok ? RequestStatus.ProtocolError : _status, 0);
+                header.ToBinaryStream(writer);
+                if (header.RequestStatus == RequestStatus.Ok)
+                {
+                    _response.ToBinaryStream(writer);
+                }
+                else
+                {
+                    (_error ?? new GenericError(6, "Unknown function")).ToBinaryStream(writer);
+                }
+                Session.Send(0, Device, _counter, stream.ToArray());
+            }
+
+            internal void RunAfterwards()
+            {
+                foreach (var action in _afterwards)
+                {
+                    action();
+                }
+            }
+
+            private DeviceFuncBase DefaultResponse()
+            {
+                DeviceFuncBase function;
+                uint key = FunctionMap.GetKey(Header.InterfaceId, Header.MessageId);
+                return DeviceSetupHelper.ResponseFunctions.TryGetValue(key, out function)
+                    ? (DeviceFuncBase)Activator.CreateInstance(function.GetType())
+                    : null;
+            }
+        }
+    }
+}
