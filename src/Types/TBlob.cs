@@ -61,5 +61,10 @@ namespace Brimeto.Types
         {
             return HexConverter.ToString(Value, 0, Value.Length);
         }
+
+        public static implicit operator byte[](TBlob value)
+        {
+            return value == null ? null : value.Value;
+        }
     }
 }

@@ -145,6 +145,7 @@ namespace Brimeto.Core.Supervisor
         Boot = 0x02, 
         Configure = 0x03, 
         PowerSave = 0x04,
+        ShutDown = 0x05,
         Run = 0x06, 
         Service = 0x07,
         Update = 0x09,

@@ -468,7 +468,7 @@ namespace Brimeto.Sally.Common.Vision
         internal IRequestInfo CaptureImage(ImageCaptureParameter param, ImageCaptureParameter lastCamera, out ImgProperties2 imageProperties, out string fileName, ref BinaryWriter stream)
         {
             // The exposure settings from the capture are thrown away by this overload.
-            ExposureSettings exposureSettings;
+            CameraS.ExposureSettings exposureSettings;
 
             return CaptureImage(param, lastCamera, out imageProperties, out exposureSettings, out fileName, ref stream);
         }
@@ -482,7 +482,7 @@ namespace Brimeto.Sally.Common.Vision
         /// <param name="fileName">The filename</param>
         /// <param name="exposureSettings">The current exposure settings</param>
         /// <param name="stream">Stream to store the image in</param>
-        private IRequestInfo CaptureImage(ImageCaptureParameter param, ImageCaptureParameter lastCamera, out ImgProperties2 imageProperties, out ExposureSettings exposureSettings, out string fileName, ref BinaryWriter stream)
+        private IRequestInfo CaptureImage(ImageCaptureParameter param, ImageCaptureParameter lastCamera, out ImgProperties2 imageProperties, out CameraS.ExposureSettings exposureSettings, out string fileName, ref BinaryWriter stream)
         {
             // apply the desired parameters for this step
             ApplyParameters(param.Id, param.Brightness, param.Sharpness, param.WhiteBalanceType);
@@ -541,7 +541,7 @@ namespace Brimeto.Sally.Common.Vision
                         request, out rsp);
                 // Built from the request values, so the caller gets back what was asked for; the
                 // failure branch below sets it to null again.
-                exposureSettings = new ExposureSettings(request.Exposure, request.Gain, request.WhiteBalance);
+                exposureSettings = new CameraS.ExposureSettings(request.Exposure, request.Gain, request.WhiteBalance);
                 if (stat.IsOk)
                 {
                     var responseData = (CaptureImageManual2_Response)rsp;
@@ -628,7 +628,7 @@ namespace Brimeto.Sally.Common.Vision
             // VideoEvent on this thread with NotMoving status and default exposure settings.
             var videoRsp = rsp as StartVideo2_Response;
 
-            HandleVideoFrame(videoRsp.Header.Data, id, videoRsp.ImgProperties, MovementStatus.NotMoving, new ExposureSettings());
+            HandleVideoFrame(videoRsp.Header.Data, id, videoRsp.ImgProperties, MovementStatus.NotMoving, new CameraS.ExposureSettings());
 
             // In UDP mode frames are driven by feedback events, and the monitor resends one
             // whenever 500 ms pass without a fragment. In TCP mode two requests are kept
@@ -1205,7 +1205,7 @@ namespace Brimeto.Sally.Common.Vision
             _areVideoThreadTerminated.Set();
         }
 
-        private void HandleVideoFrameData(TU32 frameNumber, TU8 fragmentNumber, TU8 totalFragments, Byte[] data, CameraId cameraId, ImgProperties2 properties, MovementStatus movement, ExposureSettings exposure)
+        private void HandleVideoFrameData(TU32 frameNumber, TU8 fragmentNumber, TU8 totalFragments, Byte[] data, CameraId cameraId, ImgProperties2 properties, MovementStatus movement, CameraS.ExposureSettings exposure)
         {
             // Stored first so that RequestNextFrame below decides intra frames from this frame's
             // number.
@@ -1394,7 +1394,7 @@ namespace Brimeto.Sally.Common.Vision
             }
         }
 
-        private void HandleVideoFrame(byte[] frame, CameraId id, ImgProperties2 imgProp, MovementStatus movementStatus, ExposureSettings exposureSettings)
+        private void HandleVideoFrame(byte[] frame, CameraId id, ImgProperties2 imgProp, MovementStatus movementStatus, CameraS.ExposureSettings exposureSettings)
         {
             // Empty frames are dropped without raising an event.
             if (frame.Length > 0)

@@ -33,7 +33,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
         /// Panorama overlap between frames, in percent.
         /// </summary>
         public const int PanoramaOverlap = 10;
-        public const PanoramaResolution PanoramaResolution = Brimeto.Sally.Panorama.PanoramaResolution.Res04Millirad;
+        public const Brimeto.Sally.Panorama.PanoramaResolution PanoramaResolution = Brimeto.Sally.Panorama.PanoramaResolution.Res04Millirad;
         public const PanoramaExposureMode ExposureMode = PanoramaExposureMode.ManualLong;
         public const double PanoramaFrameTop = 0.0;
     }

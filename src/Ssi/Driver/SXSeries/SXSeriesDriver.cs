@@ -136,7 +136,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
         {
             TStringA msg = genericError.ErrorString;
 
-            switch ((HwErrorCode)genericError.ErrorCode)
+            switch ((HwErrorCode)(byte)genericError.ErrorCode)
             {
                 case HwErrorCode.Failed:
                     return new SensorException("General failure of a Hardware part." + msg);
@@ -170,7 +170,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
         {
             TStringA msg = genericError.ErrorString;
 
-            switch ((FunctionErrorCode)genericError.ErrorCode)
+            switch ((FunctionErrorCode)(byte)genericError.ErrorCode)
             {
                 case FunctionErrorCode.LostAngle:
                     return new SensorException("The absolut angle position is lost." + msg);

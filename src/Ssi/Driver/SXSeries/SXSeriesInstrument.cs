@@ -1754,7 +1754,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
         internal IObservationContainer Measure ( bool anglesAndDistances, double stdDevDist, double stdDevDir )
         {
-            var measureMode = anglesAndDistances ? Brimeto.Sally.InstrumentManager.MeasureMode.Synch : Brimeto.Sally.InstrumentManager.MeasureMode.Quick;
+            var measureMode = anglesAndDistances ? Brimeto.Sally.InstrumentManager.MeasureMode.Synch : Brimeto.Sally.InstrumentManager.MeasureMode.AnglesOnly;
 
             // A zero distance standard deviation means the current precision is used. Both values
             // are stored only after the measurement returned. The directional value has no such
@@ -3558,7 +3558,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             SsiException exception = null;
             // Any tilt-difference status other than Ok turns an otherwise finished scan into a
             // completion with a SensorException. The completion status is still passed through.
-            if ( scanCompleteEvent.TiltAnglesDifferenceStatus != Brimeto.Sally.InstrumentManager.TiltDifferenceStatus.Ok )
+            if ( scanCompleteEvent.TiltAnglesDifferenceStatus != Brimeto.Sally.InstrumentManager.TiltAnglesDifferenceStatus.Ok )
             {
                 exception = new SensorException ( string.Format ( "Invalid tilt state during scanning. {0}", scanCompleteEvent.TiltAnglesDifferenceStatus ) );
             }

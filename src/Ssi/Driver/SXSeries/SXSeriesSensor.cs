@@ -22,16 +22,16 @@ namespace Brimeto.Ssi.Driver.SXSeries
     /// then builds the interface list from what the unit reports it supports; disconnecting undoes
     /// this in reverse.
     /// </summary>
-    internal class SXSeriesSensor : SensorBase<SXSeriesInstrument, SallyInstrument.CapabilityId>
+    internal class SXSeriesSensor : SensorBase<SXSeriesInstrument, Sally.SallyInstrument.CapabilityId>
     {
         private bool _cameraAvailable;
         private bool _instrumentManagerAvailable;
 
         public CameraInformation RunningVideoId { get; set; }
 
-        public SXSeriesSensor(DriverBase driver) : base(driver)
+        public SXSeriesSensor(XNPCommon.DriverBase driver) : base(driver)
         {
-            XnpConnection = new Connection(typeof(SXSeriesSensor).GetTypeInfo().Assembly, driver);
+            XnpConnection = new XNPCommon.Connection(typeof(SXSeriesSensor).GetTypeInfo().Assembly, driver);
             InitXnpConnection();
             Instrument = new SXSeriesInstrument(this);
         }

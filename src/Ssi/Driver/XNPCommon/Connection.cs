@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 using Brimeto.Core.CommonTypes;
 using Brimeto.Core.CoreCommon;
-using Brimeto.Core.Types;
+using Brimeto.Types;
 using Brimeto.Core.Supervisor;
 using Brimeto.Core.XnpProtocol;
 using Brimeto.Ssi.Connection;
@@ -505,7 +505,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 		/// <summary>
 		/// Opens a second, UDP session to the same remote address as the TCP link, on port 6555, at
-		/// command access level. It requires the current link to be TCP, otherwise the cast throws.
+		/// the UDP user access level. It requires the current link to be TCP, otherwise the cast throws.
 		/// </summary>
 		public void ConnectUDP()
 		{
@@ -518,7 +518,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 			var linkInfo = new XnpUdpLinkInfo(localIp, remoteIP);
 
-			var requestInfo = _xnpClientUDP.Connect(linkInfo, InstrumentAccessLevel.Command, (level, seed) => AccessLevelHelper.GetKey(level, seed), PinPukCallback);
+			var requestInfo = _xnpClientUDP.Connect(linkInfo, InstrumentAccessLevel.UdpUser, (level, seed) => AccessLevelHelper.GetKey(level, seed), PinPukCallback);
 			if (!requestInfo.IsOk)
 			{
 				if (requestInfo.ErrorInfo != null && requestInfo.ErrorInfo.ErrorCode == (byte)28)
@@ -801,7 +801,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			_xnpClientUser.SupervisorHandler.SetState(StateId.ShutDown);
 
 			// go to off state
-			_xnpClientUser.SupervisorHandler.SetState(StateId.OFF);
+			_xnpClientUser.SupervisorHandler.SetState(StateId.Off);
 		}
 
 		/// <summary>
@@ -850,7 +850,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			// Unsubscribes from event 9. This is skipped when the link is already down, because
 			// the request would fail.
 			Subscribe_Request subscribeRequest =
-				new Subscribe_Request(SubscriptionCommand.UnsubcribeFromEvent,
+				new Subscribe_Request(SubscriptionCommand.Unsubscribe,
 					(byte)9, 0, 0, 0);
 			SendRequest(subscribeRequest, _xnpClientUser.SupervisorHandler);
 		}
@@ -919,8 +919,8 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 		public LinkTypes GetActiveRadio()
 		{
-			GetActiveRadio_Request getActiveRadioRequest = new GetActiveRadio_Request();
-			GetActiveRadio_Response getActiveRadioResponse;
+			var getActiveRadioRequest = new Brimeto.Core.WirelessNetworking.GetActiveRadio_Request();
+			Brimeto.Core.WirelessNetworking.GetActiveRadio_Response getActiveRadioResponse;
 			SendRequest(getActiveRadioRequest, _xnpClientUser.SupervisorHandler, out getActiveRadioResponse);
 
 			// WiFi wins over HaLow when several radios are active. With neither, the result is

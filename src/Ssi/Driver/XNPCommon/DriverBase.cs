@@ -105,7 +105,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
     /// </summary>
     private static SsiException MapTimeoutError(GenericError genericError)
     {
-      var errorCode = (TimeoutCode)genericError.ErrorCode;
+      var errorCode = (TimeoutCode)(byte)genericError.ErrorCode;
       TStringA stringA = genericError.ErrorString;
       switch (errorCode)
       {
@@ -124,7 +124,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
     private static SsiException MapProtocollError(GenericError genericError)
     {
-      var errorCode = (ProtocolErrorCode)genericError.ErrorCode;
+      var errorCode = (ProtocolErrorCode)(byte)genericError.ErrorCode;
       TStringA stringA = genericError.ErrorString;
       switch (errorCode)
       {
@@ -227,21 +227,21 @@ namespace Brimeto.Ssi.Driver.XNPCommon
     /// </summary>
     private static SsiException MapClientSoftwareError(GenericError genericError)
     {
-      var errorCode = (ClientSoftwareErrorCode)genericError.ErrorCode;
+      var errorCode = (ClientSwErrorCode)(byte)genericError.ErrorCode;
       TStringA stringA = genericError.ErrorString;
       return new SsiException("Client software error " + stringA, genericError.ErrorCode);
     }
 
     private static SsiException MapRuntimeError(GenericError genericError)
     {
-      var errorCode = (RuntimeErrorCode)genericError.ErrorCode;
+      var errorCode = (RuntimeErrorCode)(byte)genericError.ErrorCode;
       TStringA stringA = genericError.ErrorString;
       return new SsiException("Runtime error " + stringA, genericError.ErrorCode);
     }
 
     private static SsiException MapCriticalExceptionError(GenericError genericError)
     {
-      var errorCode = (CriticalExceptionCode)genericError.ErrorCode;
+      var errorCode = (CriticalExceptionErrorCode)(byte)genericError.ErrorCode;
       TStringA stringA = genericError.ErrorString;
       return new SsiException("Critical exception " + stringA, genericError.ErrorCode);
     }
@@ -258,7 +258,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
         stringA = stringA + "RootCauses: ";
         stringA = stringA + string.Join(", ", rootCauses.ToArray());
       }
-      var errorCode = (CapabilityErrorCode)genericError.ErrorCode;
+      var errorCode = (CapabilityErrorCode)(byte)genericError.ErrorCode;
       return new SsiException("Capability Error " + stringA, genericError.ErrorCode);
     }
   }

@@ -20,16 +20,15 @@ namespace Brimeto.Ssi.DriverCommon
         /// </summary>
         private IDriverInformation _driverInformation;
 
-        /// <exception cref="ArgumentNullException">No licence was given.</exception>
-        /// <exception cref="FeatureNotLicensedException">License doesn't license any feature supported by this driver.</exception>
+        /// <exception cref="FeatureNotLicensedException">No licence was given, or the licence doesn't license any feature supported by this driver.</exception>
         protected DriverBase(IApplicationLicense license)
         {
+            string licenseName = LicenseName;
             if (license == null)
             {
-                throw new ArgumentNullException(nameof(license));
+                throw new FeatureNotLicensedException("No licence was given; feature '" + licenseName + "' is not licensed.", licenseName);
             }
 
-            string licenseName = LicenseName;
             if (string.IsNullOrEmpty(licenseName))
             {
                 throw new FeatureNotLicensedException("The driver names no licence feature.", licenseName);

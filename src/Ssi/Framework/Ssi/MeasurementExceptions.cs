@@ -1,6 +1,4 @@
-using Brimeto.Ssi.Interfaces.TotalStation.Observations;
-
-namespace Brimeto.Ssi
+namespace Brimeto.Ssi.Interfaces.TotalStation.Observations
 {
     /// <summary>
     /// A measurement was taken but is not valid. The observations that were obtained are kept in
@@ -8,6 +6,11 @@ namespace Brimeto.Ssi
     /// </summary>
     public class InvalidMeasurementException : SsiException
     {
+        public InvalidMeasurementException(IObservationContainer observations)
+            : this(observations, false, false, false, false)
+        {
+        }
+
         public InvalidMeasurementException(IObservationContainer observations, bool tiltOutOfRange)
             : this(observations, tiltOutOfRange, false, false, false)
         {

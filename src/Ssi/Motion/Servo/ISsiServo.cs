@@ -24,6 +24,11 @@ namespace Brimeto.Ssi.Interfaces.Servo
         IEnumerable<TurnToParameterType> ListSupportedTurnToParameterTypes();
 
         /// <summary>
+        /// Whether the servo accepts the given parameter type.
+        /// </summary>
+        bool IsSupported(TurnToParameterType turnToParameterType);
+
+        /// <summary>
         /// Lists the features that can accompany a turn with the given parameter type.
         /// </summary>
         IEnumerable<TurnToFeatureType> ListSupportedTurnToFeatureTypes(TurnToParameterType turnToParameterType);

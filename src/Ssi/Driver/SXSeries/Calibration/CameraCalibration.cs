@@ -94,7 +94,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Calibration
             // zero distance.
             sphericalAngles = SphericalAngles.Empty;
             distance = 0;
-            var result = _sensor.Instrument.Measure(true);
+            var result = _sensor.Instrument.Measure(true, 0.0, 0.0);
             if (result.HasObservation<Brimeto.Ssi.Interfaces.TotalStation.Observations.IAngleObservation>())
             {
                 var angleObservation = result.GetObservation<Brimeto.Ssi.Interfaces.TotalStation.Observations.IAngleObservation>();

@@ -70,7 +70,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Calibration
             sphericalAngles = SphericalAngles.Empty;
             distance = 0;
 
-            IObservationContainer observationContainer = _sensor.Instrument.Measure(true);
+            IObservationContainer observationContainer = _sensor.Instrument.Measure(true, 0.0, 0.0);
 
             if (observationContainer.HasObservation<IAngleObservation>())
             {

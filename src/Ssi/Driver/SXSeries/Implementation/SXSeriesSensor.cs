@@ -121,7 +121,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             
             // CommandBegin and CommandEnd bracket every instrument call here. The finally blocks
             // keep them paired even when the call throws.
-            _sensor.CommandBegin();
+            _sensor.CommandBegin("StartJoystick");
 
             try
             {
@@ -171,7 +171,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
 
         public override void StopJoystick()
         {
-            _sensor.CommandBegin();
+            _sensor.CommandBegin("StopJoystick");
 
             try
             {
@@ -298,7 +298,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             double requestedPrecisionDistance = precisionParameter == null ? 0.0 : precisionParameter.StandardDeviation;
             double requestedPrecisionDirectional = directionalParameter == null ? 0.0 : directionalParameter.StandardDeviation;
 
-            _sensor.CommandBegin();
+            _sensor.CommandBegin("Measure");
             try
             {
                 MeasurementState = MeasurementState.Measuring;
@@ -422,7 +422,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
 
         public override IRadioConfigurationTS GetRadioConfiguration()
         {
-            _sensor.CommandBegin();
+            _sensor.CommandBegin("GetRadioConfiguration");
             try
             {
                 int channel, networkId;
@@ -464,7 +464,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
                 throw new ArgumentOutOfRangeException("NetworkId must not be smaller than zero.", "radioConfiguration");
             }
 
-            _sensor.CommandBegin();
+            _sensor.CommandBegin("SetRadioConfiguration");
             try
             {
                 _sensor.Instrument.SetRadioSettings(radioConfiguration.Channel, radioConfiguration.NetworkId);

@@ -503,6 +503,42 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             ScanningState = ScanState.Scanning;
         }
 
+        protected override void StartScanCore(IScanParameter scanParameter)
+        {
+            Scan(scanParameter);
+        }
+
+        protected override void ResumeScanCore()
+        {
+            Resume();
+        }
+
+        protected override void SuspendScanCore()
+        {
+            _sensor.CommandBegin("Suspend scan");
+            try
+            {
+                _sensor.Instrument.SuspendScan();
+            }
+            finally
+            {
+                _sensor.CommandEnd();
+            }
+        }
+
+        protected override void StopScanCore()
+        {
+            _sensor.CommandBegin("Stop scan");
+            try
+            {
+                _sensor.Instrument.StopScan();
+            }
+            finally
+            {
+                _sensor.CommandEnd();
+            }
+        }
+
         public override IScanParameter CreateScanParameter()
         {
             return new ScanParameter(this, _sensor.Instrument.VerticalScanLimitMin, _sensor.Instrument.VerticalScanLimitMax);

@@ -3,6 +3,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
     using DriverCommon;
     using DriverCommon.Interfaces.TotalStation.Observations;
     using Sally.InstrumentManager;
+    using TrackingMode = Interfaces.TotalStation.Measurements.TrackingMode;
     using Interfaces.TotalStation.Measurements;
     using Interfaces.TotalStation.Observations;
     using Interfaces.TotalStation.Targets;

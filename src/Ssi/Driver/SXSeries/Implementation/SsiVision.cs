@@ -146,7 +146,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
         /// Panorama events go only to the bundled, overview, measure and tele cameras; the plummet
         /// and laser cameras never receive them.
         /// </summary>
-        internal void FirePanoramaComplete(Interfaces.SsiException exception)
+        internal void FirePanoramaComplete(SsiException exception)
         {
             if (_bundledCamera != null)
             {
@@ -166,7 +166,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             }
         }
 
-        internal void FirePanoramaStatusUpdate(PanoramaUpdate_Event update)
+        internal void FirePanoramaStatusUpdate(Sally.Panorama.PanoramaUpdate_Event update)
         {
             if (_bundledCamera != null)
             {
@@ -186,7 +186,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             }
         }
 
-        internal void FirePanoramaCapture(PanoramaUpdate_Event update, Stream stream)
+        internal void FirePanoramaCapture(Sally.Panorama.PanoramaUpdate_Event update, Stream stream)
         {
             if (_bundledCamera != null)
             {

@@ -6,7 +6,6 @@ using Brimeto.Ssi.DriverCommon;
 using Brimeto.Ssi.DriverCommon.Interfaces.Vision.Focus;
 using Brimeto.Ssi.Interfaces.Vision.CaptureParameter;
 using Brimeto.Ssi.Interfaces.Vision.Focus;
-using CameraInformation = Brimeto.Sally.CameraS.CameraInformation;
 using FocusMode = Brimeto.Ssi.Interfaces.Vision.Focus.FocusMode;
 
 namespace Brimeto.Ssi.Driver.SXSeries.Vision
@@ -103,7 +102,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision
 
         protected override void ChangeFocusMode(FocusMode mode)
         {
-            _sensor.Instrument.SetFocusMode(mode == FocusMode.Auto ? Sally.ServoFocus.FocusMode.SFM_Auto : Sally.ServoFocus.FocusMode.SFM_Manual, _camera.CameraInfo, SXSeriesInstrument.FocusRequester.Camera);
+            _sensor.Instrument.SetFocusMode(mode == FocusMode.Auto ? Sally.ServoFocus.FocusMode.Auto : Sally.ServoFocus.FocusMode.Manual, _camera.CameraInfo, SXSeriesInstrument.FocusRequester.Camera);
         }
 
         /// <summary>

@@ -77,7 +77,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision
             State = PanoramaState.Idle;
         }
 
-        public void FirePanoramaStatusUpdate(PanoramaUpdate_Event update)
+        public void FirePanoramaStatusUpdate(Brimeto.Sally.Panorama.PanoramaUpdate_Event update)
         {
             // Counters and predicted time are narrowed to ushort and int by casting, so values
             // beyond those ranges wrap.
@@ -85,11 +85,11 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision
             FirePanoramaStatusUpdate(new PanoramaStatusUpdateEventArgs(estimate));
         }
 
-        public void FirePanoramaCapture(Stream stream, IEnumerable<IImagingProperty> properties, PanoramaUpdate_Event update)
+        public void FirePanoramaCapture(Stream stream, IEnumerable<IImagingProperty> properties, Brimeto.Sally.Panorama.PanoramaUpdate_Event update)
         {
             // The zoom level is read when each image arrives, not when the panorama starts.
             int zoomLevel = _sensor.Instrument.GetLastZoomLevel(_camera.CameraInfo);
-            ICapture capture = new CameraImage(ImageFormatType.Jpg, stream, WhiteBalanceType.NoUse, update.ImgProperties, properties, zoomLevel);
+            ICapture capture = new CameraImage(ImageFormatType.Jpg, stream, WhiteBalanceType.NoUse, update.ImgProperties, properties, zoomLevel, 0);
             FirePanoramaImageUpdate(new PanoramaUpdateEventArgs(capture, (ushort) update.Estimation.ImagesCaptured));
         }
 

@@ -256,7 +256,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision {
                 // when the request failed.
                 _digitalZoom = _sensor.Instrument.GetLastZoomLevel(_camera.CameraInfo);
                 if (!request.IsOk) {
-                    throw _sensor.MapToException(request.Status, request.ErrorInfo);
+                    throw _sensor.MapToException(request.Status, request.ErrorInfo, _sensor.XnpConnection.RootCauses);
                 }
             } catch (Exception e) {
                 _sensor.LogAndThrowException(Logger.GetMethodName(), e);

@@ -4,6 +4,7 @@ using System.IO;
 using Brimeto.Contracts.Common;
 using Brimeto.Contracts.SpatialImaging;
 using Brimeto.Sally.CameraS;
+using WhiteBalanceType = Brimeto.Ssi.Interfaces.Vision.Image.WhiteBalanceType;
 using Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image;
 using Brimeto.Ssi.DriverCommon.Interfaces.Vision.Property;
 using Brimeto.Ssi.Interfaces.Vision.Image;
@@ -28,7 +29,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision {
             if (imageProperties.DistData.Status == 0) {
                 AddProperty(new ImagePropertySlopeDistance((int)imageProperties.DistData.SlopeDistance / 100000.0));
             }
-            // Throws for any orientation other than Normal or Rotated180.
+            // Throws for any orientation other than NotRotated or Rotated180.
             AddProperty(new ImagePropertyFlip(MapFlipType(imageProperties.ImageOrientation)));
 
             // Per-frame intrinsics replace any property of the same type that came with the camera
@@ -123,7 +124,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision {
 
         private static FlipType MapFlipType(ImageOrientation imageOrientation) {
             switch(imageOrientation) {
-                case ImageOrientation.Normal:
+                case ImageOrientation.NotRotated:
                     return FlipType.None;
                 case ImageOrientation.Rotated180:
                     // A 180-degree rotation is reported as a vertical flip.

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Brimeto.Sally.Panorama;
+using PanoramaResolution = Brimeto.Ssi.Interfaces.Vision.Panorama.PanoramaResolution;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Brimeto.Ssi.Interfaces.Vision.Panorama;
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Brimeto.Sally.CameraS;
+using WhiteBalanceType = Brimeto.Ssi.Interfaces.Vision.Image.WhiteBalanceType;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Brimeto.Ssi.Interfaces.Vision.Image;
 using Brimeto.Ssi.Interfaces.Vision.Panorama;

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brimeto.Core;
+using CoreCommon = Brimeto.Core.CoreCommon;
+using WirelessNetworking = Brimeto.Core.WirelessNetworking;
 using Brimeto.Ssi.DriverCommon.Interfaces.HaLowConfiguration;
 using Brimeto.Ssi.Interfaces.HaLowConfiguration;
 using SsiHaLowRegulatoryDomain = Brimeto.Ssi.Interfaces.HaLowConfiguration.HaLowRegulatoryDomain;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Brimeto.Core;
+using Battery = Brimeto.Core.Battery;
 using Brimeto.Ssi.DriverCommon;
 using Brimeto.Ssi.DriverCommon.Interfaces.Power;
 using Brimeto.Ssi.Interfaces.Power;

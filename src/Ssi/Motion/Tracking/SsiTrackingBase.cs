@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brimeto.Ssi.Interfaces;
+using Brimeto.Ssi.Interfaces.TotalStation.Measurements;
+using Brimeto.Ssi.Interfaces.TotalStation.Targets;
+
+namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Observations
+{
+    /// <summary>
+    /// Base of a driver's <see cref="ISsiTracking"/>: keeps the tracking state, answers the support
+    /// query and raises <see cref="NewTrackingObservations"/>.
+    /// </summary>
+    public abstract class SsiTrackingBase : ISsiTracking
+    {
+        private readonly object _stateLock = new object();
+        private TrackingState _trackingState = TrackingState.Stopped;
+
+        /// <summary>
+        /// Identifies the interface as <see cref="InterfaceTypeTotalStation.Tracking"/>.
+        /// </summary>
+        public InterfaceType InterfaceType
+        {
+            get { return InterfaceTypeTotalStation.Tracking; }
+        }
+
+        /// <summary>
+        /// The state of tracking; it starts as <see cref="TrackingState.Stopped"/>. Setting a
+        /// different value raises <see cref="TrackingStateChanged"/>.
+        /// </summary>
+        public TrackingState TrackingState
+        {
+            get
+            {
+                lock (_stateLock)
+                {
+                    return _trackingState;
+                }
+            }
+            protected set
+            {
+                TrackingState oldState;
+                lock (_stateLock)
+                {
+                    oldState = _trackingState;
+                    _trackingState = value;
+                }
+
+                if (oldState != value)
+                {
+                    var handler = TrackingStateChanged;
+                    if (handler != null)
+                    {
+                        handler(this, new StateChangedEventArgs<TrackingState>(oldState, value));
+                    }
+                }
+            }
+        }
+
+        /// <inheritdoc />
+        public event EventHandler<StateChangedEventArgs<TrackingState>> TrackingStateChanged;
+
+        /// <inheritdoc />
+        public event EventHandler<TrackingObservationsEventArgs> NewTrackingObservations;
+
+        /// <inheritdoc />
+        public bool IsSupported(TrackingMode trackingMode)
+        {
+            return ListSupportedTrackingModes().Contains(trackingMode);
+        }
+
+        /// <inheritdoc />
+        public abstract IEnumerable<TrackingMode> ListSupportedTrackingModes();
+
+        /// <inheritdoc />
+        public abstract bool IsTargetSupported(ITarget target);
+
+        /// <inheritdoc />
+        public abstract bool IsTargetSupported(ITarget target, TrackingMode trackingMode);
+
+        /// <inheritdoc />
+        public abstract void StartTracking();
+
+        /// <inheritdoc />
+        public abstract void StartTracking(TrackingMode trackingMode);
+
+        /// <inheritdoc />
+        public abstract void StopTracking();
+
+        /// <summary>
+        /// Raises <see cref="NewTrackingObservations"/>.
+        /// </summary>
+        protected virtual void OnNewTrackingObservations(TrackingObservationsEventArgs e)
+        {
+            var handler = NewTrackingObservations;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
+        }
+    }
+}
