@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Brimeto.Core.Battery;
 using Brimeto.Core.CommonTypes;
+using Brimeto.Core.Error;
 using Brimeto.Core.InstrumentConnect;
 using Brimeto.Core.Supervisor;
 using Brimeto.Core.SupervisorManagement;
@@ -56,7 +57,7 @@ namespace Brimeto.Stubs.Instrument
                 }
                 if ((uint)request.Key != AccessLevelHelper.GetKey(request.RequestedLevel, call.Session.UnlockSeed))
                 {
-                    call.Fail(RequestStatus.ClientSoftwareError, 2, "Wrong unlock key");
+                    call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.InvalidUnlockKey, "Wrong unlock key");
                     return;
                 }
                 client.AccessLevel = request.RequestedLevel;
@@ -95,7 +96,7 @@ namespace Brimeto.Stubs.Instrument
                 }
                 if ((string)request.Code != Model.Puk)
                 {
-                    call.Fail(RequestStatus.ClientSoftwareError, 28, "Wrong PUK");
+                    call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.InvalidPukCode, "Wrong PUK");
                     return;
                 }
                 client.PinUnlocked = true;
@@ -159,7 +160,7 @@ namespace Brimeto.Stubs.Instrument
                     && ((uint)request.TargetDeviceSerial == 0 || d.Serial == (uint)request.TargetDeviceSerial));
                 if (device == null)
                 {
-                    call.Fail(RequestStatus.ProtocolError, 4, $"No device of type {(byte)request.TargetDeviceActorType}");
+                    call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.DeviceNotRegistered, $"No device of type {(byte)request.TargetDeviceActorType}");
                     return;
                 }
                 call.Reply(new RegisterClientToDevice_Response(device.Address, device.Serial, device.Name));
@@ -227,7 +228,7 @@ namespace Brimeto.Stubs.Instrument
             RegisteredClient client;
             if (call.Session.ClientName == null || !Model.Clients.TryGetValue(call.Session.ClientName, out client))
             {
-                call.Fail(RequestStatus.ClientSoftwareError, 1, "The client is not registered");
+                call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.ActorNotRegistered, "The client is not registered");
                 return null;
             }
             return client;

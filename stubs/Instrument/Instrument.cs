@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Brimeto.Core.Error;
 using Brimeto.Core.XnpProtocol;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
@@ -68,7 +69,7 @@ namespace Brimeto.Stubs.Instrument
             {
                 if (isRequest)
                 {
-                    call.Fail(RequestStatus.ProtocolError, 6, $"Unknown function {(byte)header.InterfaceId}:{(byte)header.MessageId}");
+                    call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.UnknownFunction, $"Unknown function {(byte)header.InterfaceId}:{(byte)header.MessageId}");
                     call.Answer();
                 }
                 return;
@@ -81,7 +82,7 @@ namespace Brimeto.Stubs.Instrument
             {
                 if (isRequest)
                 {
-                    call.Fail(RequestStatus.ProtocolError, 3, "Malformed request: " + e.Message);
+                    call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.ResponseUnpackFailed, "Malformed request: " + e.Message);
                     call.Answer();
                 }
                 return;
@@ -224,7 +225,7 @@ namespace Brimeto.Stubs.Instrument
                 }
                 else
                 {
-                    (_error ?? new GenericError(6, "Unknown function")).ToBinaryStream(writer);
+                    (_error ?? new GenericError((byte)ProtocolErrorCode.UnknownFunction, "Unknown function")).ToBinaryStream(writer);
                 }
                 Session.Send(0, Device, _counter, stream.ToArray());
             }

@@ -7,6 +7,10 @@ namespace Brimeto.Xnp.Wrapper
     {
         NoneSpecified = 0,
         FailedToExecuteRequest = 1,
+        /// <summary>
+        /// No PIN or PUK to try: the code the instrument gives for a PIN/PUK lock
+        /// (ProtocolErrorCode.InstrumentPinPukLocked), so that callers treat both alike.
+        /// </summary>
         UserInputInvalid = 28,
     }
 }
