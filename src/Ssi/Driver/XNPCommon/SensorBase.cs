@@ -115,7 +115,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
         /// </summary>
         private void XnpConnectionOnTraceEvent(uint traceMask, ushort channel, int traceEventLength, byte[] traceEventBuffer)
         {
-            Brimeto.Core.Supervisor.Trace_Event traceEvent = new Brimeto.Core.Supervisor.Trace_Event();
+            Core.Supervisor.Trace_Event traceEvent = new Core.Supervisor.Trace_Event();
             traceEvent.ParseBinaryStream(new BinaryReader(new MemoryStream(traceEventBuffer)), 1);
             if (traceEvent.TraceHeader.DataTypeId == StringTraceDataTypeId)
             {
@@ -164,9 +164,9 @@ namespace Brimeto.Ssi.Driver.XNPCommon
         /// Only CapabilitiesChanged is acted on. Errors are raised as sensor error events and are
         /// not thrown, because this runs on the connection's event path.
         /// </summary>
-        private void XnpConnectionOnServerEvent(object sender, Brimeto.Core.Supervisor.Server_Event serverEvent)
+        private void XnpConnectionOnServerEvent(object sender, Core.Supervisor.Server_Event serverEvent)
         {
-            if (serverEvent.Reason == Brimeto.Core.Supervisor.ServerEventReason.CapabilitiesChanged)
+            if (serverEvent.Reason == Core.Supervisor.ServerEventReason.CapabilitiesChanged)
             {
                 try
                 {
@@ -263,12 +263,12 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
             if (ConnectionState == ConnectionState.Disconnecting)
                 return ConnectionState.Disconnecting;
-            if ((Instrument.LastBatteryStatus.BatteryFlag & Brimeto.Core.Battery.Flag.Critical) == Brimeto.Core.Battery.Flag.Critical)
+            if ((Instrument.LastBatteryStatus.BatteryFlag & Core.Battery.Flag.Critical) == Core.Battery.Flag.Critical)
                 return ConnectionState.LowBattery;
-            if (((Instrument.LastBatteryStatus.BatteryFlag & Brimeto.Core.Battery.Flag.SoftwarePowerOff) == Brimeto.Core.Battery.Flag.SoftwarePowerOff)
-                || (Instrument.LastBatteryStatus.BatteryFlag & Brimeto.Core.Battery.Flag.SystemHeatCritical) == Brimeto.Core.Battery.Flag.SystemHeatCritical
-                || (Instrument.LastBatteryStatus.BatteryFlag & Brimeto.Core.Battery.Flag.ButtonPowerOff) == Brimeto.Core.Battery.Flag.ButtonPowerOff
-                || (Instrument.LastBatteryStatus.BatteryFlag & Brimeto.Core.Battery.Flag.SoftwarePowerOff) == Brimeto.Core.Battery.Flag.SoftwarePowerOff)
+            if (((Instrument.LastBatteryStatus.BatteryFlag & Core.Battery.Flag.SoftwarePowerOff) == Core.Battery.Flag.SoftwarePowerOff)
+                || (Instrument.LastBatteryStatus.BatteryFlag & Core.Battery.Flag.SystemHeatCritical) == Core.Battery.Flag.SystemHeatCritical
+                || (Instrument.LastBatteryStatus.BatteryFlag & Core.Battery.Flag.ButtonPowerOff) == Core.Battery.Flag.ButtonPowerOff
+                || (Instrument.LastBatteryStatus.BatteryFlag & Core.Battery.Flag.SoftwarePowerOff) == Core.Battery.Flag.SoftwarePowerOff)
                 return ConnectionState.Disconnected;
             return ConnectionState.LowBattery;
         }

@@ -10,9 +10,7 @@ namespace Brimeto.Ssi
     /// </summary>
     /// <remarks>
     /// This is the one direction type of the SSI API: idle angles, turn-to parameters and angle
-    /// observations all use it. The names <c>Brimeto.Ssi.Core.SphericalAngles</c> and
-    /// <c>Brimeto.Ssi.Interfaces.TotalStation.Measurement.SphericalAngles</c> convert implicitly to
-    /// and from it.
+    /// observations all use it.
     /// </remarks>
     public struct SphericalAngles : IEquatable<SphericalAngles>
     {

@@ -10,7 +10,6 @@ using Brimeto.Ssi.Interfaces.TotalStation.Targets;
 using Brimeto.Ssi.Interfaces.Vision.Calibration;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Brimeto.Ssi.Interfaces.Vision.Request;
-using SphericalAngles = Brimeto.Ssi.Interfaces.TotalStation.Measurement.SphericalAngles;
 
 namespace Brimeto.Ssi.Driver.SXSeries.Calibration
 {

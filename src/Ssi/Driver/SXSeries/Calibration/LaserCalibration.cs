@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Brimeto.Ssi.Core;
 using Brimeto.Ssi.DriverCommon;
 using Brimeto.Ssi.DriverCommon.Interfaces.Calibration;
 using Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Calibration;
@@ -9,7 +8,6 @@ using Brimeto.Ssi.Interfaces.Calibration;
 using Brimeto.Ssi.Interfaces.TotalStation.Calibration;
 using Brimeto.Ssi.Interfaces.TotalStation.Observations;
 using Brimeto.Ssi.Interfaces.TotalStation.Targets;
-using SphericalAngles = Brimeto.Ssi.Core.SphericalAngles;
 
 namespace Brimeto.Ssi.Driver.SXSeries.Calibration
 {
