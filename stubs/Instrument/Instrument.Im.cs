@@ -144,10 +144,12 @@ namespace Brimeto.Stubs.Instrument
 
         /// <summary>
         /// What the instrument sees now: its angles and, when it tracks a target, the lock and
-        /// the distance to it. Other parts extend it through TrackingDistance.
+        /// the distance to it. Other parts extend it through FollowTarget (angles and lock) and
+        /// TrackingDistance.
         /// </summary>
         internal TrackingData CurrentTrackingData()
         {
+            FollowTarget();
             Model.TrackingCounter++;
             var distance = TrackingDistance();
             return new TrackingData(Model.TrackingCounter, SyncTime(DateTime.UtcNow), Model.LockStatus, distance,

@@ -1,4 +1,9 @@
+using System;
+using System.Threading;
+using Brimeto.Core.Error;
+using Brimeto.Core.XnpProtocol;
 using Brimeto.Sally.InstrumentManager;
+using CapabilityId = Brimeto.Sally.SallyInstrument.CapabilityId;
 
 namespace Brimeto.Stubs.Instrument
 {
@@ -11,17 +16,101 @@ namespace Brimeto.Stubs.Instrument
 
         public double TiltSighting { get; set; } = -0.00007;
 
+        /// <summary>
+        /// The working range of the level sensor in radians: a larger tilt on either axis is out
+        /// of range.
+        /// </summary>
+        public double TiltRange { get; set; } = 0.0017;
+
         public bool CompensatorOn { get; set; } = true;
+
+        /// <summary>
+        /// The zero offset of the level sensor found by the last tilt calibration, in radians.
+        /// </summary>
+        public double TiltOffsetTrunnion { get; set; } = 0.000021;
+
+        public double TiltOffsetSighting { get; set; } = -0.000013;
     }
 
     /// <summary>
-    /// The level sensor and the tilt compensator.
+    /// The level sensor and the tilt compensator: the bubble tilt stream and the compensator
+    /// switch.
     /// </summary>
     internal sealed partial class Instrument
     {
+        private Timer _tiltTimer;
+
+        private void AddRulesTilt()
+        {
+            On<StartBubbleTilt_Request>((call, request) =>
+            {
+                if (RefuseWithoutTilt(call))
+                {
+                    return;
+                }
+                byte handle = call.Handle;
+                Model.RunningTasks[ImTask.TiltBubble] = handle;
+                Restart(ref _tiltTimer, 200, () =>
+                {
+                    BubbleTiltUpdate_Event tiltEvent;
+                    lock (Model)
+                    {
+                        tiltEvent = new BubbleTiltUpdate_Event(CurrentTiltData());
+                    }
+                    Broadcast(ImAddress, tiltEvent, handle);
+                });
+            });
+            On<StopBubbleTilt_Request>((call, request) =>
+            {
+                Model.RunningTasks.Remove(ImTask.TiltBubble);
+                Restart(ref _tiltTimer, 0, null);
+            });
+            On<GetTiltCompensation_Request>((call, request) =>
+            {
+                if (!RefuseWithoutTilt(call))
+                {
+                    call.Reply(new GetTiltCompensation_Response { State = Model.CompensatorOn ? State.On : State.Off });
+                }
+            });
+            On<SetTiltCompensation_Request>((call, request) =>
+            {
+                if (!RefuseWithoutTilt(call))
+                {
+                    Model.CompensatorOn = request.State == State.On;
+                }
+            });
+            On<GetTiltCalibrationOffset_Request>((call, request) =>
+            {
+                if (!RefuseWithoutTilt(call))
+                {
+                    call.Reply(new GetTiltCalibrationOffset_Response(new TiltOffset(Model.TiltOffsetTrunnion, Model.TiltOffsetSighting)));
+                }
+            });
+        }
+
+        /// <summary>
+        /// Fails the call as the instrument does when it has no level sensor.
+        /// </summary>
+        private bool RefuseWithoutTilt(Call call)
+        {
+            if (Model.Has(CapabilityId.MainTilt))
+            {
+                return false;
+            }
+            call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.FunctionNotSupported, "The instrument has no level sensor");
+            return true;
+        }
+
+        /// <summary>
+        /// What the level sensor reads now: the tilt, whether it lies within the sensor's range,
+        /// and whether the compensator applies it.
+        /// </summary>
         internal TiltData CurrentTiltData()
         {
-            return new TiltData(TiltStatus.Ok, Model.TiltTrunnion, Model.TiltSighting, Model.CompensatorOn ? State.On : State.Off);
+            var status = Math.Abs(Model.TiltTrunnion) > Model.TiltRange || Math.Abs(Model.TiltSighting) > Model.TiltRange
+                ? TiltStatus.OutOfRange
+                : TiltStatus.Ok;
+            return new TiltData(status, Model.TiltTrunnion, Model.TiltSighting, Model.CompensatorOn ? State.On : State.Off);
         }
     }
 }

@@ -272,13 +272,13 @@ namespace Brimeto.Stubs.Instrument
         }
 
         /// <summary>
-        /// Gives a client back the address it had, unless another link uses it.
+        /// Gives a client back the address it had, unless another open link uses it.
         /// </summary>
         private ushort AssignAddress(ushort wanted)
         {
             foreach (var session in _sessions.Keys)
             {
-                if (session.ClientAddress == wanted)
+                if (session.ClientAddress == wanted && !session.ClientGone)
                 {
                     wanted = 0;
                 }
@@ -344,6 +344,29 @@ namespace Brimeto.Stubs.Instrument
         public bool Closed
         {
             get { return _closed; }
+        }
+
+        /// <summary>
+        /// True when the link is closed, also when the client has closed its end and the
+        /// session loop has not noticed yet.
+        /// </summary>
+        public bool ClientGone
+        {
+            get
+            {
+                if (_closed || IsUdp)
+                {
+                    return _closed;
+                }
+                try
+                {
+                    return Socket.Poll(0, SelectMode.SelectRead) && Socket.Available == 0;
+                }
+                catch (Exception)
+                {
+                    return true;
+                }
+            }
         }
 
         /// <summary>

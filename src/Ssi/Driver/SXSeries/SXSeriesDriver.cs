@@ -32,9 +32,9 @@ namespace Brimeto.Ssi.Driver.SXSeries
         /// </summary>
         public override IEnumerable<ConnectionType> ListAllConnectionTypes()
         {
-            yield return ConnectionType.ComPort;
-            yield return ConnectionType.USB;
-            yield return ConnectionType.Nfc;
+            yield return ConnectionType.Wifi;
+            yield return ConnectionType.Ethernet;
+            yield return ConnectionType.HaLow;
             yield return ConnectionType.BrimetoAccessory;
         }
 
@@ -43,6 +43,8 @@ namespace Brimeto.Ssi.Driver.SXSeries
             yield return DisconnectMode.KeepNothing;
             yield return DisconnectMode.KeepPower;
             yield return DisconnectMode.KeepPowerAndCom;
+            yield return DisconnectMode.ForceImmediately;
+            yield return DisconnectMode.Restart;
         }
 
         public override string Name()
@@ -51,27 +53,28 @@ namespace Brimeto.Ssi.Driver.SXSeries
         }
 
         /// <summary>
-        /// Cable-style connections take serial port settings plus a flow control setting. The
-        /// accessory connection takes radio channel and network id in place of flow control.
+        /// The parameters Connect reads: network connections take the IP settings, the accessory
+        /// (radio) connection takes the serial port and the radio channel and network id; both
+        /// take PIN, PUK and diagnostic settings.
         /// </summary>
         public override IEnumerable<ConnectionParameterType> ListAllConnectionParameterTypes(ConnectionType connectionType)
         {
             switch (connectionType)
             {
-                case ConnectionType.USB:
-                case ConnectionType.ComPort:
-                case ConnectionType.Nfc:
-                    yield return ConnectionParameterType.ComPort;
-                    yield return ConnectionParameterType.Baud;
-                    yield return ConnectionParameterType.FlowControl;
-                    yield return ConnectionParameterType.HardwareVersion;
+                case ConnectionType.Wifi:
+                case ConnectionType.Ethernet:
+                case ConnectionType.HaLow:
+                    yield return ConnectionParameterType.Ip;
+                    yield return ConnectionParameterType.Pin;
+                    yield return ConnectionParameterType.Puk;
+                    yield return ConnectionParameterType.DiagnosticSettings;
                     break;
                 case ConnectionType.BrimetoAccessory:
-                    yield return ConnectionParameterType.ComPort;
-                    yield return ConnectionParameterType.Baud;
-                    yield return ConnectionParameterType.RadioChannel;
-                    yield return ConnectionParameterType.RadioNetworkId;
-                    yield return ConnectionParameterType.HardwareVersion;
+                    yield return ConnectionParameterType.Serial;
+                    yield return ConnectionParameterType.RadioCommon;
+                    yield return ConnectionParameterType.Pin;
+                    yield return ConnectionParameterType.Puk;
+                    yield return ConnectionParameterType.DiagnosticSettings;
                     break;
                 default:
                     // Thrown on the first MoveNext, not at call time, because the method is an

@@ -699,6 +699,11 @@ namespace Brimeto.Ssi.Driver.SXSeries
             return Supports( Brimeto.Sally.SallyInstrument.CapabilityId.MainPressure );
         }
 
+        internal bool SupportsTemperature ( )
+        {
+            return Supports( Brimeto.Sally.SallyInstrument.CapabilityId.MainTemperature );
+        }
+
         public double GetPressure ( )
         {
             return _data.LatestPressure;
@@ -2578,6 +2583,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             var binWriter = new BinaryWriter(stream);
 
             helper.ReadFileFromDevice(area, fileName, binWriter);
+            stream.Position = 0;
             return stream;
         }
 

@@ -76,6 +76,12 @@ namespace Brimeto.Ssi.Driver.SXSeries
                 interfaces.Add(new Implementation.SsiPressure(this));
             }
 
+            if (Instrument.SupportsTemperature())
+            {
+                // add implementation for ISsiTemperature interface
+                interfaces.Add(new Implementation.SsiTemperature(this));
+            }
+
             if (Instrument.SupportsWifi())
             {
                 // add implementation for ISsiWifiConfiguration interface
@@ -288,11 +294,12 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
         /// <summary>
         /// ForceImmediately skips all instrument communication and cleanup and only calls the base
-        /// disconnect.
+        /// disconnect. Restart skips them too: the registrations and interfaces stay for the next
+        /// Connect, which takes the session up again.
         /// </summary>
         protected override void DoDisconnect(DisconnectMode mode)
         {
-            if (mode != DisconnectMode.ForceImmediately)
+            if (mode != DisconnectMode.ForceImmediately && mode != DisconnectMode.Restart)
             {
                 try
                 {

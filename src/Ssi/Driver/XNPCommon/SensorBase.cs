@@ -198,9 +198,9 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
         /// <summary>
         /// The reaction depends on the current state. From Connected, a disconnect event moves to
-        /// Disconnected and a link-down event moves to the battery-derived state. From LowBattery,
-        /// the link coming back or going away is passed straight through. Events that arrive in any
-        /// other state only stop the restart timer.
+        /// Disconnected and a link-down event moves to the battery-derived state (Disconnected after
+        /// a local disconnect). From LowBattery, the link coming back or going away is passed
+        /// straight through. Events that arrive in any other state only stop the restart timer.
         /// </summary>
         private void XnpConnectionOnConnectionEvent(object sender, XnpConnectionInfo info)
         {
@@ -227,9 +227,22 @@ namespace Brimeto.Ssi.Driver.XNPCommon
                                 // callback returns at once.
                                 System.Threading.Tasks.Task.Run(() => WaitForReconnection());
                             }
-                            else
+                            else if (stateByBattery == ConnectionState.Disconnected)
                             {
-                                ConnectionState = stateByBattery;
+                                // The instrument is off: as after a failed wait for the link, the
+                                // link is closed here, so that the next Connect starts afresh.
+                                ConnectionState = ConnectionState.Disconnecting;
+                                System.Threading.Tasks.Task.Run(() =>
+                                {
+                                    try
+                                    {
+                                        DoDisconnect(DisconnectMode.Local);
+                                    }
+                                    finally
+                                    {
+                                        ConnectionState = ConnectionState.Disconnected;
+                                    }
+                                });
                             }
                             break;
                     }

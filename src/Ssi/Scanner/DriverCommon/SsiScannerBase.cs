@@ -93,8 +93,8 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
 
         /// <summary>
         /// Starts a scan: checks the settings, the connection and that no scan is starting,
-        /// running or resuming, forgets the estimate of the previous scan, then calls
-        /// <see cref="StartScanCore"/>.
+        /// running or resuming, calls <see cref="StartScanCore"/>, then forgets the estimate of
+        /// the previous scan (which the driver may still use to report that scan's file).
         /// </summary>
         /// <exception cref="ArgumentNullException">The settings are null.</exception>
         /// <exception cref="NotConnectedException">The sensor is not connected.</exception>
@@ -113,8 +113,8 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
                 throw new SensorBusyException("A scan is already running.");
             }
 
-            LatestScanEstimate = null;
             StartScanCore(scanParameter);
+            LatestScanEstimate = null;
         }
 
         /// <summary>

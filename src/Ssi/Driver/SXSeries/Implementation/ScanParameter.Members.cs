@@ -14,7 +14,9 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
   internal partial class ScanParameter
   {
     /// <summary>
-    /// Every frame shape the SX scan start handles (SsiScanner.Scan); CreateScanFrame builds each.
+    /// The frame shapes the SX scanner both estimates (SXSeriesInstrument.EstimateScan) and starts
+    /// (SsiScanner.Scan). Dome, full and ring frames are not listed: the start handles them, but the
+    /// estimate has no request for them.
     /// </summary>
     public IEnumerable<FrameType> ListAllFrameTypes()
     {
@@ -23,10 +25,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
         FrameType.FrameRectangular,
         FrameType.FrameRectangularComplementary,
         FrameType.FramePolygonal,
-        FrameType.FramePlanar,
-        FrameType.FrameDome,
-        FrameType.FrameFull,
-        FrameType.FrameRing
+        FrameType.FramePlanar
       };
     }
 

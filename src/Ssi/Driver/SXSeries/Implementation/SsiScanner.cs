@@ -101,7 +101,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
                     break;
             }
 
-            base.FireScanComplete();
+            base.FireScanComplete(_exception);
 
             // The file is closed only on full completion; after a pause or stop the writer stays
             // open so a resumed scan appends to the same file.
@@ -123,7 +123,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
                 // The file name is the local start time, e.g. 2024-03-05_14-07-09.rwcx, so two
                 // scans started within the same second map to the same name.
                 _scanName = string.Format("{0:yyyy-MM-dd_HH-mm-ss}.rwcx", DateTime.Now);
-                _rwcxCloudWriter = new RWCXCloudWriter(_scanPath + "\\" + _scanName);
+                _rwcxCloudWriter = new RWCXCloudWriter(System.IO.Path.Combine(_scanPath, _scanName));
             }
             catch (Exception)
             {
@@ -550,7 +550,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
 
             // While a scan is in progress, the cached estimate is returned and the frame and
             // resolution arguments are ignored.
-            if ((LatestScanEstimate != null) && (ScanningState != ScanState.Idle))
+            if ((LatestScanEstimate != null) && (ScanningState != ScanState.Idle) && (ScanningState != ScanState.Stopped))
             {
                 return LatestScanEstimate;
             }
