@@ -500,7 +500,9 @@ namespace Brimeto.Stubs.Instrument
                 SourceHeight = (ushort)sourceHeight,
                 CameraProperties = new CameraProperties(Intrinsic(sensor, width, height, fieldOfView), extrinsic),
                 EdmProperties = new EdmProperties(Transform(0, 0, 0, 0, 0, 0)),
-                DistData = TrackingDistance(),
+                // With video distances on, each image carries the distance to what the line of sight meets.
+                DistData = Model.VideoDistanceMode == VideoDistanceMode.Off ? TrackingDistance()
+                    : Model.OnTarget ? new DistData(DistStatus.Ok, DistanceUnits(Model.TargetSlopeDistance)) : new DistData(DistStatus.NoTarget, 0),
                 ImageOrientation = Model.VerticalAngle > Math.PI ? ImageOrientation.Rotated180 : ImageOrientation.NotRotated,
             };
         }

@@ -31,6 +31,13 @@ namespace Brimeto.Ssi.Driver.SXSeries.Calibration
         private double _distanceFace1;
         private double _distanceFace2;
 
+        /// <summary>
+        /// The collimation error the instrument calculated in the result step; the apply step
+        /// writes it.
+        /// </summary>
+        private double _collimationHa;
+        private double _collimationVa;
+
         public LaserCalibration(SXSeriesSensor sensor, SsiCalibrationBase calibrationBase)
         {
             _sensor = sensor;
@@ -97,9 +104,9 @@ namespace Brimeto.Ssi.Driver.SXSeries.Calibration
             // first swap the angles are already in order.
             CheckParameter(calibrationParameters);
 
-            double laserCollimError =0.001;
-            double laserCollimAngle = 0.0091;
-            yield return new CalibrationResultCollimationError(laserCollimError, laserCollimAngle); 
+            _sensor.Instrument.CalculateLaserCollimationCalibration(_measurementFace1.HorizontalAngle, _measurementFace1.VerticalAngle,
+                _measurementFace2.HorizontalAngle, _measurementFace2.VerticalAngle, out _collimationHa, out _collimationVa);
+            yield return new CalibrationResultCollimationError(_collimationHa, _collimationVa);
         }
 
         private void CheckParameter(IEnumerable<ICalibrationParameter> calibrationParameters)
@@ -138,6 +145,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Calibration
         private void Finalize(IEnumerable<ICalibrationParameter> calibrationParameters)
         {
             CheckParameter(calibrationParameters);
+            _sensor.Instrument.SetLaserCollimationCalibration(_collimationHa, _collimationVa);
         }
 
         public override IEnumerable<CalibrationParameterType> ListSupportedParameterTypes()
