@@ -1428,7 +1428,7 @@ namespace Brimeto.Sally.Common.Vision
         {
             // Set inside the task, and SetTargetIllumination clears it to end the loop.
             _isFlashing = true;
-            // Only Off is ever sent, and the same request object is reused on every cycle.
+            // The same request object is reused; each half-period switches it between On and Off.
             var request = new SetTargetIllumination_Request(IlluminationState.Off);
 
             // Never set; it is used only for timed waits.
@@ -1440,6 +1440,7 @@ namespace Brimeto.Sally.Common.Vision
                 // 500 ms per cycle plus the request time. Frequencies above 500 give waits of 0
                 // ms.
                 mre.WaitOne(Convert.ToInt32(500 / frequency));
+                request.State = request.State == IlluminationState.On ? IlluminationState.Off : IlluminationState.On;
                 IRequestInfo stat = _deviceHandler.SendRequest(request, out IResponseData rsp);
                 mre.WaitOne(Convert.ToInt32(500 / frequency)); // Note that this should not be 0!!!
 
