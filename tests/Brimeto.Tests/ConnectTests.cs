@@ -86,12 +86,14 @@ namespace Brimeto.Tests
                 var pin = (IConnectionParameterPin)harness.Sensor.CreateConnectionParameter(ConnectionParameterType.Pin);
                 pin.Pin = "1234";
                 Task connecting;
+                // The link of the refused connect must be gone before the next one is awaited.
+                Assert.True(DriverHarness.WaitFor(() => !harness.Server.Sessions.Any()));
                 lock (harness.Model)
                 {
                     // The instrument answers nothing while its model is held, so the connect
                     // waits in the handshake when it is cancelled.
                     connecting = Task.Run(() => harness.Connect(pin));
-                    Assert.True(DriverHarness.WaitFor(() => harness.Server.Sessions.Any()));
+                    Assert.True(DriverHarness.WaitFor(() => harness.Server.Sessions.Any(), 10000));
                     harness.Sensor.CancelConnect();
                 }
                 Assert.IsAssignableFrom<SsiException>(Assert.Throws<AggregateException>(() => connecting.Wait(10000)).InnerException);

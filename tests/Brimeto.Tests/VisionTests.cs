@@ -248,8 +248,8 @@ namespace Brimeto.Tests
                 var parameters = PanoramaParameters(panorama, frame);
                 Assert.Equal(4, panorama.EstimatePanorama(parameters).ImagesTotal);
 
-                var images = Run(panorama, parameters);
-                Assert.Equal(new[] { 1, 2, 3, 4 }, images.Select(image => image.ImageNumber).ToArray());
+                var images = Run(panorama, parameters, 4);
+                Assert.Equal(new[] { 1, 2, 3, 4 }, images.Select(image => image.ImageNumber).OrderBy(number => number).ToArray());
                 Assert.All(images, image => Assert.Equal(new[] { 1024, 768 }, JpegSize(image.Capture.Stream)));
                 Assert.Equal(PanoramaState.Idle, panorama.State);
                 Assert.Null(panorama.Exception);
@@ -273,7 +273,7 @@ namespace Brimeto.Tests
                 // Of the 3 x 3 images of the frame's bounding box, those that miss the triangle are
                 // not taken.
                 Assert.InRange(total, 1, 8);
-                Assert.Equal(total, Run(panorama, parameters).Count);
+                Assert.Equal(total, Run(panorama, parameters, total).Count);
             }
         }
 
@@ -363,15 +363,20 @@ namespace Brimeto.Tests
         /// <summary>
         /// Takes the panorama (StartPanorama returns when it is complete) and gives its images.
         /// </summary>
-        private static List<PanoramaUpdateEventArgs> Run(ICameraFeaturePanorama panorama, IPanoramicCaptureParameter[] parameters)
+        /// <summary>
+        /// Runs the panorama and returns its images; the driver hands each image on from a task of
+        /// its own, so the last ones may come just after the panorama has completed.
+        /// </summary>
+        private static List<PanoramaUpdateEventArgs> Run(ICameraFeaturePanorama panorama, IPanoramicCaptureParameter[] parameters, int expected)
         {
             var images = new List<PanoramaUpdateEventArgs>();
             bool complete = false;
-            EventHandler<PanoramaUpdateEventArgs> onImage = (sender, e) => images.Add(e);
+            EventHandler<PanoramaUpdateEventArgs> onImage = (sender, e) => { lock (images) { images.Add(e); } };
             EventHandler<PanoramaCompleteEventArgs> onComplete = (sender, e) => complete = e.Exception == null;
             panorama.PanoramaImageUpdate += onImage;
             panorama.PanoramaComplete += onComplete;
             panorama.StartPanorama(parameters);
+            DriverHarness.WaitFor(() => { lock (images) { return images.Count >= expected; } }, 2000);
             panorama.PanoramaImageUpdate -= onImage;
             panorama.PanoramaComplete -= onComplete;
             Assert.True(complete);
