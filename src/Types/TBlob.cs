@@ -27,19 +27,12 @@ namespace Brimeto.Types
 
         protected override byte[] Read(BinaryReader reader)
         {
-            var length = reader.ReadUInt32();
-            var bytes = reader.ReadBytes(checked((int)length));
-            if (bytes.Length != length)
-            {
-                throw new EndOfStreamException();
-            }
-            return bytes;
+            return ReadCounted(reader);
         }
 
         protected override void Write(BinaryWriter writer, byte[] value)
         {
-            writer.Write((uint)value.Length);
-            writer.Write(value);
+            WriteCounted(writer, value);
         }
 
         protected override byte[] FromString(string value)

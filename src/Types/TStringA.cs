@@ -18,41 +18,17 @@ namespace Brimeto.Types
 
         protected override string Read(BinaryReader reader)
         {
-            return ReadText(reader, System.Text.Encoding.Latin1);
+            return System.Text.Encoding.Latin1.GetString(ReadCounted(reader));
         }
 
         protected override void Write(BinaryWriter writer, string value)
         {
-            WriteText(writer, value, System.Text.Encoding.Latin1);
+            WriteCounted(writer, System.Text.Encoding.Latin1.GetBytes(value ?? string.Empty));
         }
 
         protected override string FromString(string value)
         {
             return value;
-        }
-
-        /// <summary>
-        /// Reads a byte-count-prefixed text in the given encoding.
-        /// </summary>
-        internal static string ReadText(BinaryReader reader, System.Text.Encoding encoding)
-        {
-            var length = reader.ReadUInt32();
-            var bytes = reader.ReadBytes(checked((int)length));
-            if (bytes.Length != length)
-            {
-                throw new EndOfStreamException();
-            }
-            return encoding.GetString(bytes);
-        }
-
-        /// <summary>
-        /// Writes the text as its byte count followed by its bytes in the given encoding.
-        /// </summary>
-        internal static void WriteText(BinaryWriter writer, string value, System.Text.Encoding encoding)
-        {
-            var bytes = encoding.GetBytes(value ?? string.Empty);
-            writer.Write((uint)bytes.Length);
-            writer.Write(bytes);
         }
 
         public static implicit operator string(TStringA value)

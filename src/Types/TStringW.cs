@@ -18,12 +18,12 @@ namespace Brimeto.Types
 
         protected override string Read(BinaryReader reader)
         {
-            return TStringA.ReadText(reader, System.Text.Encoding.Unicode);
+            return System.Text.Encoding.Unicode.GetString(ReadCounted(reader));
         }
 
         protected override void Write(BinaryWriter writer, string value)
         {
-            TStringA.WriteText(writer, value, System.Text.Encoding.Unicode);
+            WriteCounted(writer, System.Text.Encoding.Unicode.GetBytes(value ?? string.Empty));
         }
 
         protected override string FromString(string value)

@@ -87,6 +87,35 @@ namespace Brimeto.Types
             return TNumber.Parse(value, CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// Reads the bytes of a string or blob: a 32-bit little-endian byte count, then the bytes.
+        /// A count beyond the end of the stream fails before anything is allocated for it.
+        /// </summary>
+        protected static byte[] ReadCounted(BinaryReader reader)
+        {
+            var length = checked((int)reader.ReadUInt32());
+            var stream = reader.BaseStream;
+            if (stream.CanSeek && length > stream.Length - stream.Position)
+            {
+                throw new EndOfStreamException();
+            }
+            var bytes = reader.ReadBytes(length);
+            if (bytes.Length != length)
+            {
+                throw new EndOfStreamException();
+            }
+            return bytes;
+        }
+
+        /// <summary>
+        /// Writes the bytes of a string or blob after their 32-bit byte count.
+        /// </summary>
+        protected static void WriteCounted(BinaryWriter writer, byte[] bytes)
+        {
+            writer.Write((uint)bytes.Length);
+            writer.Write(bytes);
+        }
+
         protected virtual bool ValueEquals(TValue other)
         {
             return EqualityComparer<TValue>.Default.Equals(Value, other);

@@ -11,6 +11,6 @@ namespace Brimeto.Xnp.Wrapper
         /// No PIN or PUK to try: the code the instrument gives for a PIN/PUK lock
         /// (ProtocolErrorCode.InstrumentPinPukLocked), so that callers treat both alike.
         /// </summary>
-        UserInputInvalid = 28,
+        UserInputInvalid = (byte)Brimeto.Core.Error.ProtocolErrorCode.InstrumentPinPukLocked,
     }
 }

@@ -1416,7 +1416,7 @@ namespace Brimeto.Xnp.Wrapper
                 }
 
                 // Read data from there
-                if (reader.BaseStream.Position != reader.BaseStream.Length)
+                if (funcData != null && reader.BaseStream.Position != reader.BaseStream.Length)
                 {
                     funcData.ParseBinaryStream(reader);
                 }
