@@ -15,9 +15,10 @@
  * - Xnp packages carry one frame: FiHeader and payload. A request goes to the device address
  *   with a fresh counter; the response comes back from that address with the same counter.
  *   Frames whose message type (byte 1 of the FiHeader) is not Response are events.
- * Events and connect notifications run on one dispatcher thread per link. When a TCP link is
- * lost, the client reports status 0, tries to reach the instrument again every 500 ms, and
- * reports 1 once it is back.
+ * Events run on one dispatcher thread per link. When a link (TCP or UDP) is lost, the client
+ * reports status 0 on the dispatcher, tries to reach the instrument again every 500 ms, and
+ * reports 1 there once it is back. XnpActivateLink reports 1 on the caller's thread;
+ * SwitchLinkToTcp reports the loss on the caller's thread and the new link on the dispatcher.
  */
 using System;
 using System.Collections.Concurrent;
@@ -234,23 +235,32 @@ namespace Brimeto.Xnp.XnpClient.Interop
 
         private static int CreateLink(bool udp, string host, string port, XnpEventCallback eventCallback, XnpConnectCallback connectCallback, ref uint linkHandle)
         {
-            int portNumber;
-            IPAddress address;
-            if (!IPAddress.TryParse(host, out address) || !int.TryParse(port, out portNumber) || eventCallback == null || connectCallback == null)
+            IPEndPoint remote;
+            if (!TryEndPoint(host, port, out remote) || eventCallback == null || connectCallback == null)
             {
                 return (int)XnpClientResult.InvalidParameter;
             }
             uint handle = (uint)Interlocked.Increment(ref _nextHandle);
-            Links[handle] = new Link(udp, new IPEndPoint(address, portNumber), eventCallback, connectCallback);
+            Links[handle] = new Link(udp, remote, eventCallback, connectCallback);
             linkHandle = handle;
             return 0;
+        }
+
+        /// <summary>
+        /// Parses an IP address and a port number; false when either is not valid.
+        /// </summary>
+        private static bool TryEndPoint(string host, string port, out IPEndPoint remote)
+        {
+            IPAddress address;
+            ushort portNumber;
+            remote = IPAddress.TryParse(host, out address) && ushort.TryParse(port, out portNumber) ? new IPEndPoint(address, portNumber) : null;
+            return remote != null;
         }
 
         private const byte PackageXnp = 0;
         private const byte PackageRouter = 1;
         private const byte RouterCommand = 0;
         private const byte RouterAdd = 1;
-        private const byte RouterAddAck = 2;
         private const byte RouterRemove = 4;
         private const byte CommandWhoAreYou = 1;
         private const byte CommandGoodbye = 2;
@@ -273,6 +283,7 @@ namespace Brimeto.Xnp.XnpClient.Interop
             private readonly HashSet<ushort> _routes = new HashSet<ushort>();
             private readonly object _sendLock = new object();
             private readonly object _socketLock = new object();
+            private readonly object _activateLock = new object();
             private IPEndPoint _remote;
             private Socket _socket;
             private int _counter;
@@ -321,36 +332,46 @@ namespace Brimeto.Xnp.XnpClient.Interop
                 _connectCallback(status);
             }
 
+            /// <summary>
+            /// Opens the link; one activation at a time, so the reconnect thread, SwitchTo and
+            /// XnpActivateLink never open two sockets at once.
+            /// </summary>
             public int Activate(ushort oldAddress, int timeoutMs)
             {
-                try
+                lock (_activateLock)
                 {
-                    Open(oldAddress, timeoutMs);
-                    return 0;
-                }
-                catch (System.Exception)
-                {
-                    CloseSocket();
-                    return (int)XnpClientResult.NotConnected;
+                    try
+                    {
+                        Open(oldAddress, timeoutMs);
+                        return 0;
+                    }
+                    catch (System.Exception)
+                    {
+                        CloseSocket();
+                        return (int)XnpClientResult.NotConnected;
+                    }
                 }
             }
 
             public int SwitchTo(string host, string port, int timeoutMs)
             {
-                IPAddress address;
-                int portNumber;
-                if (!IPAddress.TryParse(host, out address) || !int.TryParse(port, out portNumber))
+                IPEndPoint remote;
+                if (!TryEndPoint(host, port, out remote))
                 {
                     return (int)XnpClientResult.InvalidParameter;
                 }
-                CloseSocket();
-                _connectCallback(0);
-                _remote = new IPEndPoint(address, portNumber);
-                _udp = false;
-                int result = Activate(ClientAddress, timeoutMs);
+                int result;
+                lock (_activateLock)
+                {
+                    CloseSocket();
+                    _connectCallback(0);
+                    _remote = remote;
+                    _udp = false;
+                    result = Activate(ClientAddress, timeoutMs);
+                }
                 if (result == 0)
                 {
-                    _dispatch.Add(() => _connectCallback(1));
+                    Post(() => _connectCallback(1));
                 }
                 else
                 {
@@ -376,7 +397,7 @@ namespace Brimeto.Xnp.XnpClient.Interop
                 {
                     return routerId == RouterAdd ? (int)XnpClientResult.NotConnected : 0;
                 }
-                return Send(PackageRouter, 0, 0, RouterMessage(routerId, deviceAddress, 0)) ? 0 : (int)XnpClientResult.NotConnected;
+                return SendRouter(routerId, deviceAddress, 0) ? 0 : (int)XnpClientResult.NotConnected;
             }
 
             public int SendRequest(ushort deviceAddress, byte[] request, int length, byte[] responseBuffer, out int responseLength)
@@ -396,9 +417,7 @@ namespace Brimeto.Xnp.XnpClient.Interop
                 _pending[counter] = pending;
                 try
                 {
-                    var frame = new byte[length];
-                    Array.Copy(request, frame, length);
-                    if (!Send(PackageXnp, deviceAddress, counter, frame))
+                    if (!Send(PackageXnp, deviceAddress, counter, request, length))
                     {
                         responseLength = MakeResponse(request, StatusLinkDown, "The link is down", responseBuffer);
                         return (int)XnpClientResult.NotConnected;
@@ -434,9 +453,7 @@ namespace Brimeto.Xnp.XnpClient.Interop
                 {
                     return (int)XnpClientResult.WrongAddress;
                 }
-                var frame = new byte[length];
-                Array.Copy(data, frame, length);
-                return Send(PackageXnp, deviceAddress, 0, frame) ? 0 : (int)XnpClientResult.NotConnected;
+                return Send(PackageXnp, deviceAddress, 0, data, length) ? 0 : (int)XnpClientResult.NotConnected;
             }
 
             public void Close()
@@ -444,10 +461,27 @@ namespace Brimeto.Xnp.XnpClient.Interop
                 _closed = true;
                 if (_up)
                 {
-                    Send(PackageRouter, 0, 0, RouterMessage(RouterCommand, 0, CommandGoodbye));
+                    SendRouter(RouterCommand, 0, CommandGoodbye);
                 }
                 CloseSocket();
-                _dispatch.CompleteAdding();
+                lock (_dispatch)
+                {
+                    _dispatch.CompleteAdding();
+                }
+            }
+
+            /// <summary>
+            /// Queues an action on the dispatcher thread; dropped once the link is closed.
+            /// </summary>
+            private void Post(Action action)
+            {
+                lock (_dispatch)
+                {
+                    if (!_dispatch.IsAddingCompleted)
+                    {
+                        _dispatch.Add(action);
+                    }
+                }
             }
 
             private bool IsRouted(ushort deviceAddress)
@@ -476,12 +510,21 @@ namespace Brimeto.Xnp.XnpClient.Interop
                 {
                     socket.NoDelay = true;
                 }
+                int generation;
                 lock (_socketLock)
                 {
+                    // A Close during the connect has not seen this socket: it goes here.
+                    if (_closed)
+                    {
+                        socket.Dispose();
+                        throw new ObjectDisposedException(nameof(Link));
+                    }
                     _socket = socket;
+                    generation = ++_generation;
                 }
-                Send(PackageRouter, 0, 0, RouterMessage(RouterCommand, oldAddress, CommandWhoAreYou));
-                byte[] greet = Receive(socket, out _);
+                var datagram = _udp ? new byte[HeaderSize + ushort.MaxValue] : null;
+                SendRouter(RouterCommand, oldAddress, CommandWhoAreYou);
+                byte[] greet = Receive(socket, datagram, out _);
                 if (greet == null || greet[1] != PackageRouter || greet.Length < HeaderSize + 4 || greet[HeaderSize + 3] != CommandGreet)
                 {
                     throw new IOException("The instrument did not greet");
@@ -503,22 +546,21 @@ namespace Brimeto.Xnp.XnpClient.Interop
                 }
                 foreach (var route in routes)
                 {
-                    Send(PackageRouter, 0, 0, RouterMessage(RouterAdd, route, 0));
+                    SendRouter(RouterAdd, route, 0);
                 }
-                int generation = Interlocked.Increment(ref _generation);
-                var reader = new Thread(() => ReadLoop(socket, generation));
+                var reader = new Thread(() => ReadLoop(socket, datagram, generation));
                 reader.IsBackground = true;
                 reader.Name = "XnpClient reader";
                 reader.Start();
             }
 
-            private void ReadLoop(Socket socket, int generation)
+            private void ReadLoop(Socket socket, byte[] datagram, int generation)
             {
                 try
                 {
                     while (true)
                     {
-                        byte[] package = Receive(socket, out int bodyLength);
+                        byte[] package = Receive(socket, datagram, out int bodyLength);
                         if (package == null)
                         {
                             break;
@@ -544,7 +586,7 @@ namespace Brimeto.Xnp.XnpClient.Interop
                         }
                         else if (frame.Length > 1 && frame[1] != MessageTypeResponse)
                         {
-                            _dispatch.Add(() => _eventCallback(from, frame.Length, frame));
+                            Post(() => _eventCallback(from, frame.Length, frame));
                         }
                     }
                 }
@@ -552,30 +594,12 @@ namespace Brimeto.Xnp.XnpClient.Interop
                 {
                     // A read error is the loss of the link, handled below.
                 }
-                LinkLost(socket, generation);
-            }
-
-            private void LinkLost(Socket socket, int generation)
-            {
-                lock (_socketLock)
+                // The loss counts only while this reader's socket is still the link's.
+                if (CloseSocket(generation))
                 {
-                    if (generation != _generation || _closed)
-                    {
-                        return;
-                    }
-                    _up = false;
-                    if (_socket == socket)
-                    {
-                        _socket = null;
-                    }
+                    Post(() => _connectCallback(0));
+                    StartReconnect();
                 }
-                socket.Dispose();
-                foreach (var pending in _pending.Values)
-                {
-                    pending.Done.Set();
-                }
-                _dispatch.Add(() => _connectCallback(0));
-                StartReconnect();
             }
 
             /// <summary>
@@ -593,27 +617,45 @@ namespace Brimeto.Xnp.XnpClient.Interop
                     while (!_closed && !_up)
                     {
                         Thread.Sleep(500);
-                        if (!_closed && !_up && Activate(ClientAddress, 2000) == 0)
+                        lock (_activateLock)
                         {
-                            _dispatch.Add(() => _connectCallback(1));
+                            if (!_closed && !_up && Activate(ClientAddress, 2000) == 0)
+                            {
+                                Post(() => _connectCallback(1));
+                            }
                         }
                     }
                     Interlocked.Exchange(ref _reconnecting, 0);
+                    // The link may have dropped again after the loop's check, while this thread
+                    // still kept a new reconnect from starting.
+                    if (!_closed && !_up)
+                    {
+                        StartReconnect();
+                    }
                 });
                 thread.IsBackground = true;
                 thread.Name = "XnpClient reconnect";
                 thread.Start();
             }
 
-            private void CloseSocket()
+            /// <summary>
+            /// Closes the link's socket and wakes the pending requests. With a generation, only
+            /// while that is still the current one and the link is not closed; returns whether
+            /// it closed.
+            /// </summary>
+            private bool CloseSocket(int? generation = null)
             {
                 Socket socket;
                 lock (_socketLock)
                 {
+                    if (generation.HasValue && (generation != _generation || _closed))
+                    {
+                        return false;
+                    }
                     socket = _socket;
                     _socket = null;
                     _up = false;
-                    Interlocked.Increment(ref _generation);
+                    _generation++;
                 }
                 if (socket != null)
                 {
@@ -631,18 +673,24 @@ namespace Brimeto.Xnp.XnpClient.Interop
                 {
                     pending.Done.Set();
                 }
+                return true;
             }
 
-            private bool Send(byte packageType, ushort to, ushort counter, byte[] body)
+            private bool SendRouter(byte id, ushort address, byte subAddress)
             {
-                var package = new byte[HeaderSize + body.Length];
+                return Send(PackageRouter, 0, 0, new byte[] { id, (byte)address, (byte)(address >> 8), subAddress }, 4);
+            }
+
+            private bool Send(byte packageType, ushort to, ushort counter, byte[] body, int length)
+            {
+                var package = new byte[HeaderSize + length];
                 package[0] = 1;
                 package[1] = packageType;
                 BitConverter.GetBytes(to).CopyTo(package, 2);
                 BitConverter.GetBytes(ClientAddress).CopyTo(package, 4);
-                BitConverter.GetBytes((ushort)body.Length).CopyTo(package, 6);
+                BitConverter.GetBytes((ushort)length).CopyTo(package, 6);
                 BitConverter.GetBytes(counter).CopyTo(package, 8);
-                body.CopyTo(package, HeaderSize);
+                Array.Copy(body, 0, package, HeaderSize, length);
                 Socket socket;
                 lock (_socketLock)
                 {
@@ -668,14 +716,14 @@ namespace Brimeto.Xnp.XnpClient.Interop
             }
 
             /// <summary>
-            /// Reads one package (header and body); null when the stream has ended.
+            /// Reads one package (header and body); null when the stream has ended. A UDP link
+            /// receives into datagram, the read loop's buffer.
             /// </summary>
-            private byte[] Receive(Socket socket, out int bodyLength)
+            private byte[] Receive(Socket socket, byte[] datagram, out int bodyLength)
             {
                 bodyLength = 0;
                 if (_udp)
                 {
-                    var datagram = new byte[HeaderSize + ushort.MaxValue];
                     int received = socket.Receive(datagram);
                     if (received < HeaderSize)
                     {
@@ -712,34 +760,25 @@ namespace Brimeto.Xnp.XnpClient.Interop
                 return true;
             }
 
-            private static byte[] RouterMessage(byte id, ushort address, byte subAddress)
-            {
-                return new byte[] { id, (byte)address, (byte)(address >> 8), subAddress };
-            }
-
             /// <summary>
             /// Writes a response frame for the request with the given status: its FiHeader with
             /// message type Response, then a generic error (code u8, text with a u32 length).
             /// </summary>
             private static int MakeResponse(byte[] request, byte status, string text, byte[] responseBuffer)
             {
-                var stream = new MemoryStream();
+                var header = new byte[8];
+                Array.Copy(request, header, Math.Min(8, request.Length));
+                header[1] = MessageTypeResponse;
+                header[6] = status;
+                header[7] = 0;
+                var stream = new MemoryStream(responseBuffer);
                 var writer = new BinaryWriter(stream);
-                writer.Write(request, 0, Math.Min(8, request.Length));
-                var bytes = stream.ToArray();
-                bytes[1] = MessageTypeResponse;
-                bytes[6] = status;
-                bytes[7] = 0;
-                stream = new MemoryStream();
-                writer = new BinaryWriter(stream);
-                writer.Write(bytes);
+                writer.Write(header);
                 writer.Write((byte)2);
                 var textBytes = Encoding.ASCII.GetBytes(text);
                 writer.Write((uint)textBytes.Length);
                 writer.Write(textBytes);
-                var response = stream.ToArray();
-                Array.Copy(response, responseBuffer, response.Length);
-                return response.Length;
+                return (int)stream.Position;
             }
         }
 
