@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading;
 using Brimeto.Core.Error;
 using Brimeto.Core.XnpProtocol;
 using Brimeto.Sally.CameraS;
@@ -115,19 +114,6 @@ namespace Brimeto.Stubs.Instrument
         public double LaserFocusOffsetFace2 { get; set; }
 
         /// <summary>
-        /// What the instrument reads in the given face when a sight line (a camera's cross-hair,
-        /// the laser pointer, the tracker) is on the target whose errors against the line of sight
-        /// are the given collimation and index errors.
-        /// </summary>
-        public (double H, double V) ReadingThrough(double collimation, double index, bool face1)
-        {
-            double shift = (CollimationError + collimation) / Math.Sin(TargetVerticalAngle);
-            double vertical = face1 ? TargetVerticalAngle : 2 * Math.PI - TargetVerticalAngle;
-            double horizontal = face1 ? TargetHorizontalAngle + shift : TargetHorizontalAngle + Math.PI - shift;
-            return (Normalize(horizontal), Normalize(vertical + VerticalIndexError + index));
-        }
-
-        /// <summary>
         /// The collimation and index errors, against the line of sight, of a sight line that read
         /// (h1, v1) in face 1 and (h2, v2) in face 2 on one target: half the two faces' deviation
         /// from 180°, less the line of sight's own errors.
@@ -135,7 +121,7 @@ namespace Brimeto.Stubs.Instrument
         public (double Collimation, double Index) SightErrors(double h1, double v1, double h2, double v2)
         {
             double index = (v1 + v2 - 2 * Math.PI) / 2;
-            double collimation = Math.IEEERemainder(h1 - h2 + Math.PI, 2 * Math.PI) / 2 * Math.Sin(v1 - index);
+            double collimation = Signed(h1 - h2 + Math.PI) / 2 * Math.Sin(v1 - index);
             return (collimation - CollimationError, index - VerticalIndexError);
         }
 
@@ -176,15 +162,14 @@ namespace Brimeto.Stubs.Instrument
     /// </summary>
     internal sealed partial class Instrument
     {
-        private Timer _calibrationTimer;
-        private PendingCalibration _calibration;
+        private readonly OneShot _calibration = new OneShot();
 
         private void AddRulesCalibration()
         {
             On<CalibrateTiltOffset_Request>((call, request) =>
             {
                 int points = (int)request.NumberOfPoints;
-                if (RefuseWithoutTilt(call))
+                if (Refuse(call, CapabilityId.MainTilt))
                 {
                     return;
                 }
@@ -197,7 +182,7 @@ namespace Brimeto.Stubs.Instrument
             });
             On<StopTiltCalibration_Request>((call, request) =>
             {
-                StopCalibration(ImTask.TiltCalibration, "Tilt calibration stopped");
+                StopOneShot(_calibration, ImTask.TiltCalibration, "Tilt calibration stopped");
             });
             On<CalculateTrackerCollimationError_Request>((call, request) =>
             {
@@ -208,10 +193,8 @@ namespace Brimeto.Stubs.Instrument
             });
             On<StopTrackerCollimationErrorCalc_Request>((call, request) =>
             {
-                StopCalibration(ImTask.TrackerCalibration, "Tracker calibration stopped");
+                StopOneShot(_calibration, ImTask.TrackerCalibration, "Tracker calibration stopped");
             });
-            AddRulesCameraCalibration();
-            AddRulesLaserAndFocusCalibration();
         }
 
         private void AddRulesCameraCalibration()
@@ -271,7 +254,7 @@ namespace Brimeto.Stubs.Instrument
             });
             On<StopGetCameraCollimationCalibrationMeasurementPoints_Request>((call, request) =>
             {
-                StopCalibration(ImTask.AutoCameraCalibration, "Camera calibration stopped");
+                StopOneShot(_calibration, ImTask.AutoCameraCalibration, "Camera calibration stopped");
             });
             On<CalculateUserCorrectionOfPlummetRotationCenterVga_Request>((call, request) =>
             {
@@ -382,46 +365,12 @@ namespace Brimeto.Stubs.Instrument
 
         /// <summary>
         /// Starts a calibration the instrument runs by itself: it takes CalibrationMilliseconds,
-        /// then the result computed by finish goes to the client as its completion event.
+        /// then the result computed by finish goes to the client as its completion event. A
+        /// calibration still running is aborted.
         /// </summary>
         private void StartCalibration(Call call, ImTask task, DeviceEvent complete, Func<DeviceEvent> finish)
         {
-            var calibration = new PendingCalibration(new Later(call), task, complete);
-            _calibration = calibration;
-            Model.RunningTasks[task] = call.Handle;
-            Restart(ref _calibrationTimer, Math.Max(1, Model.CalibrationMilliseconds), () =>
-            {
-                DeviceEvent result;
-                lock (Model)
-                {
-                    if (_calibration != calibration)
-                    {
-                        return;
-                    }
-                    _calibration = null;
-                    Restart(ref _calibrationTimer, 0, null);
-                    Model.RunningTasks.Remove(task);
-                    result = finish();
-                }
-                calibration.Client.Event(result);
-            });
-        }
-
-        /// <summary>
-        /// Stops the running calibration of the task; its client gets an Aborted error event in
-        /// place of the completion.
-        /// </summary>
-        private void StopCalibration(ImTask task, string text)
-        {
-            var calibration = _calibration;
-            if (calibration == null || calibration.Task != task)
-            {
-                return;
-            }
-            _calibration = null;
-            Restart(ref _calibrationTimer, 0, null);
-            Model.RunningTasks.Remove(task);
-            calibration.Client.Error(calibration.Complete, RequestStatus.Aborted, text);
+            StartOneShot(_calibration, call, task, complete, Math.Max(1, Model.CalibrationMilliseconds), finish);
         }
 
         /// <summary>
@@ -465,7 +414,7 @@ namespace Brimeto.Stubs.Instrument
             var face2 = Model.ReadingThrough(offHa, offVa, false);
             var off = Model.SightErrors(face1.H, face1.V, face2.H, face2.V);
             var error = new CollimationError(Model.TrackerCollimationHa + off.Collimation, Model.TrackerCollimationVa + off.Index);
-            var status = CurrentTiltData().Status == TiltStatus.OutOfRange && Model.CompensatorOn ? MeasureStatus.TiltOutOfRange : MeasureStatus.Ok;
+            var status = TiltOutOfRange() ? MeasureStatus.TiltOutOfRange : MeasureStatus.Ok;
             double distance = Model.TargetSlopeDistance;
             bool distanceOk = distance >= Model.TrackerCalibrationMinDistance && distance <= Model.TrackerCalibrationMaxDistance;
             bool slopeOk = Math.Abs(face1.V - Math.PI / 2) <= Model.TrackerCalibrationMaxSlope;
@@ -499,7 +448,7 @@ namespace Brimeto.Stubs.Instrument
         private bool TargetInView(Call call, CameraId camera)
         {
             FollowTarget();
-            double halfView = Math.Atan(Model.Cameras[camera].ZoomLevels[0].FieldOfView / 200.0);
+            double halfView = ModelZoomLevel.ViewAngle(Model.Cameras[camera].ZoomLevels[0].FieldOfView) / 2;
             if (Model.TargetSeparation() <= halfView)
             {
                 return true;
@@ -528,8 +477,8 @@ namespace Brimeto.Stubs.Instrument
         private Pixel PlummetMarkPixel(bool face1)
         {
             double sign = face1 ? 1 : -1;
-            return new Pixel(320 + Model.PlummetRotationCentre.Column + sign * Model.PlummetMark.Column,
-                240 + Model.PlummetRotationCentre.Row + sign * Model.PlummetMark.Row);
+            return new Pixel(VideoWidth / 2 + Model.PlummetRotationCentre.Column + sign * Model.PlummetMark.Column,
+                VideoHeight / 2 + Model.PlummetRotationCentre.Row + sign * Model.PlummetMark.Row);
         }
 
         /// <summary>
@@ -538,7 +487,7 @@ namespace Brimeto.Stubs.Instrument
         /// </summary>
         private static (short Column, short Row) RotationCentreOf(Pixel face1, Pixel face2)
         {
-            return ((short)Math.Round((face1.PixelX + face2.PixelX) / 2 - 320), (short)Math.Round((face1.PixelY + face2.PixelY) / 2 - 240));
+            return ((short)Math.Round((face1.PixelX + face2.PixelX) / 2 - VideoWidth / 2), (short)Math.Round((face1.PixelY + face2.PixelY) / 2 - VideoHeight / 2));
         }
 
         /// <summary>
@@ -557,26 +506,6 @@ namespace Brimeto.Stubs.Instrument
             }
             offset = Model.FocusPosition - Model.FocusPositionFor(Model.TargetSlopeDistance);
             return true;
-        }
-
-        /// <summary>
-        /// A calibration the instrument runs: its client, its task and its completion event (for
-        /// the error form).
-        /// </summary>
-        private sealed class PendingCalibration
-        {
-            public PendingCalibration(Later client, ImTask task, DeviceEvent complete)
-            {
-                Client = client;
-                Task = task;
-                Complete = complete;
-            }
-
-            public Later Client { get; private set; }
-
-            public ImTask Task { get; private set; }
-
-            public DeviceEvent Complete { get; private set; }
         }
     }
 }

@@ -38,6 +38,22 @@ namespace Brimeto.Stubs.Instrument
         /// Whether the level can be used with the laser pointer on, off or both.
         /// </summary>
         public BundleMode BundleMode { get; private set; }
+
+        /// <summary>
+        /// The angle in radians across a field of view (the width in metres seen at 100 m).
+        /// </summary>
+        public static double ViewAngle(double fieldOfView)
+        {
+            return 2 * Math.Atan(fieldOfView / 200.0);
+        }
+
+        /// <summary>
+        /// The field of view (the width in metres seen at 100 m) across an angle in radians.
+        /// </summary>
+        public static double FieldOfViewOf(double angle)
+        {
+            return 200 * Math.Tan(angle / 2);
+        }
     }
 
     /// <summary>
@@ -501,8 +517,7 @@ namespace Brimeto.Stubs.Instrument
                 CameraProperties = new CameraProperties(Intrinsic(sensor, width, height, fieldOfView), extrinsic),
                 EdmProperties = new EdmProperties(Transform(0, 0, 0, 0, 0, 0)),
                 // With video distances on, each image carries the distance to what the line of sight meets.
-                DistData = Model.VideoDistanceMode == VideoDistanceMode.Off ? TrackingDistance()
-                    : Model.OnTarget ? new DistData(DistStatus.Ok, DistanceUnits(Model.TargetSlopeDistance)) : new DistData(DistStatus.NoTarget, 0),
+                DistData = Model.VideoDistanceMode == VideoDistanceMode.Off ? TrackingDistance() : TargetDistance(),
                 ImageOrientation = Model.VerticalAngle > Math.PI ? ImageOrientation.Rotated180 : ImageOrientation.NotRotated,
             };
         }
@@ -657,7 +672,7 @@ namespace Brimeto.Stubs.Instrument
             }
             foreach (var frame in frames)
             {
-                frame.Item1.Send(0, frame.Item2, 0, frame.Item3);
+                frame.Item1.SendFrame(frame.Item2, 0, frame.Item3);
             }
         }
 

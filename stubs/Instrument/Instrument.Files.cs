@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using Brimeto.Core.FileTransfer;
 using Brimeto.Core.XnpProtocol;
 
@@ -34,6 +36,23 @@ namespace Brimeto.Stubs.Instrument
                 Array.Copy(content, offset, chunk, 0, count);
                 call.Reply(new ReadFile_Response((uint)count, new Brimeto.Types.TBlob(chunk)));
             });
+        }
+
+        /// <summary>
+        /// A file as the instrument writes it (scan point and header files, panorama header
+        /// files): a 10-byte tag padded with zeros, the protocol id (0, 32 bits), then the body.
+        /// </summary>
+        private static byte[] XnpFile(string tag, Action<BinaryWriter> body)
+        {
+            var file = new MemoryStream();
+            var writer = new BinaryWriter(file);
+            var bytes = new byte[10];
+            Encoding.ASCII.GetBytes(tag, 0, tag.Length, bytes, 0);
+            writer.Write(bytes);
+            writer.Write(0u);
+            body(writer);
+            writer.Flush();
+            return file.ToArray();
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Threading;
 using Brimeto.Sally.InstrumentManager;
 using Brimeto.Sally.SurveyingCommon;
 using Brimeto.Types;
+using Brimeto.Types.Devices;
 
 namespace Brimeto.Stubs.Instrument
 {
@@ -73,7 +74,7 @@ namespace Brimeto.Stubs.Instrument
                 int period = request.Mode == InstrumentStatusMode.Slow ? 2000 : 500;
                 if (request.Mode != InstrumentStatusMode.Once && request.Mode != InstrumentStatusMode.ImStatusOnce)
                 {
-                    Restart(ref _statusTimer, period, () => Broadcast(ImAddress, StatusEvent()));
+                    Stream(ref _statusTimer, period, 0, StatusEvent);
                 }
             });
             On<StopInstrumentStatus_Request>((call, request) =>
@@ -125,15 +126,7 @@ namespace Brimeto.Stubs.Instrument
                 case TrackingRate.Frequency20Hz: period = 50; break;
                 default: period = 200; break;
             }
-            Restart(ref _trackingTimer, period, () =>
-            {
-                Tracking_Event trackingEvent;
-                lock (Model)
-                {
-                    trackingEvent = new Tracking_Event(CurrentTrackingData());
-                }
-                Broadcast(ImAddress, trackingEvent, handle);
-            });
+            Stream(ref _trackingTimer, period, handle, () => new Tracking_Event(CurrentTrackingData()));
         }
 
         internal void StopTrackingStream()
@@ -157,26 +150,20 @@ namespace Brimeto.Stubs.Instrument
         }
 
         /// <summary>
-        /// Runs action every period milliseconds on a timer of its own; a period of 0 stops it.
+        /// Sends the event that build makes (under the lock) from the instrument manager every
+        /// period milliseconds, with the handle, until the timer is stopped.
         /// </summary>
-        private static void Restart(ref Timer timer, int period, Action action)
+        private void Stream(ref Timer timer, int period, byte handle, Func<DeviceEvent> build)
         {
-            var old = Interlocked.Exchange(ref timer, null);
-            old?.Dispose();
-            if (period > 0)
+            Restart(ref timer, period, () =>
             {
-                timer = new Timer(state =>
+                DeviceEvent streamEvent;
+                lock (Model)
                 {
-                    try
-                    {
-                        action();
-                    }
-                    catch (Exception e)
-                    {
-                        Console.Error.WriteLine("Instrument: " + e.Message);
-                    }
-                }, null, period, period);
-            }
+                    streamEvent = build();
+                }
+                Broadcast(ImAddress, streamEvent, handle);
+            });
         }
     }
 }

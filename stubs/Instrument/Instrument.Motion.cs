@@ -4,7 +4,6 @@ using Brimeto.Core.Error;
 using Brimeto.Core.XnpProtocol;
 using Brimeto.Sally.InstrumentManager;
 using Brimeto.Types.Devices;
-using Brimeto.Xnp.Wrapper;
 using CapabilityId = Brimeto.Sally.SallyInstrument.CapabilityId;
 
 namespace Brimeto.Stubs.Instrument
@@ -42,16 +41,18 @@ namespace Brimeto.Stubs.Instrument
         }
 
         /// <summary>
-        /// What the instrument reads when its line of sight points in a direction (horizontal
-        /// angle, zenith angle) in the given face. Face 2 reads the same direction at H+π and
-        /// 2π−V, with the collimation error of the other sign.
+        /// What the instrument reads in the given face when a sight line (a camera's cross-hair,
+        /// the laser pointer, the tracker) is on the target whose errors against the line of sight
+        /// are the given collimation and index errors (both 0: the line of sight itself). Face 2
+        /// reads the same direction at H+π and 2π−V, with the collimation error of the other
+        /// sign.
         /// </summary>
-        public (double H, double V) ReadingOf(double horizontal, double vertical, bool face1)
+        public (double H, double V) ReadingThrough(double collimation, double index, bool face1)
         {
-            double shift = CollimationError / Math.Sin(vertical);
-            return face1
-                ? (Normalize(horizontal + shift), Normalize(vertical + VerticalIndexError))
-                : (Normalize(horizontal + Math.PI - shift), Normalize(2 * Math.PI - vertical + VerticalIndexError));
+            double shift = (CollimationError + collimation) / Math.Sin(TargetVerticalAngle);
+            double vertical = face1 ? TargetVerticalAngle : 2 * Math.PI - TargetVerticalAngle;
+            double horizontal = face1 ? TargetHorizontalAngle + shift : TargetHorizontalAngle + Math.PI - shift;
+            return (Normalize(horizontal), Normalize(vertical + VerticalIndexError + index));
         }
 
         /// <summary>
@@ -85,6 +86,14 @@ namespace Brimeto.Stubs.Instrument
         {
             angle %= 2 * Math.PI;
             return angle < 0 ? angle + 2 * Math.PI : angle;
+        }
+
+        /// <summary>
+        /// An angle in [−π, π]: the signed difference of two directions, the shorter way round.
+        /// </summary>
+        public static double Signed(double angle)
+        {
+            return Math.IEEERemainder(angle, 2 * Math.PI);
         }
 
         /// <summary>
@@ -191,7 +200,7 @@ namespace Brimeto.Stubs.Instrument
                 FromH = Model.HorizontalAngle,
                 FromV = Model.VerticalAngle,
                 // The horizontal axis turns the shorter way round.
-                DeltaH = Math.IEEERemainder(InstrumentModel.Normalize(horizontal) - Model.HorizontalAngle, 2 * Math.PI),
+                DeltaH = InstrumentModel.Signed(InstrumentModel.Normalize(horizontal) - Model.HorizontalAngle),
                 DeltaV = InstrumentModel.Normalize(vertical) - Model.VerticalAngle,
                 Started = DateTime.UtcNow,
             };
@@ -295,39 +304,6 @@ namespace Brimeto.Stubs.Instrument
             public DateTime Started { get; set; }
 
             public double Seconds { get; set; }
-        }
-
-        /// <summary>
-        /// The way back to the client of a request that completes later: its link, the device it
-        /// asked and the request's handle.
-        /// </summary>
-        internal sealed class Later
-        {
-            private readonly Session _session;
-            private readonly ushort _device;
-            private readonly byte _handle;
-
-            public Later(Call call)
-            {
-                _session = call.Session;
-                _device = call.Device;
-                _handle = call.Handle;
-            }
-
-            public void Event(DeviceEvent deviceEvent)
-            {
-                _session.Send(0, _device, 0, Frame(deviceEvent, FiMessageType.DeviceEvent, _handle, RequestStatus.Ok));
-            }
-
-            /// <summary>
-            /// Sends the event's error form: its header with a failed status and the error.
-            /// </summary>
-            public void Error(DeviceEvent deviceEvent, RequestStatus status, string text)
-            {
-                var header = new FiHeader(deviceEvent.Func_InterfaceId, FiMessageType.DeviceEvent, deviceEvent.Func_Id, 0, _handle, status, 0);
-                var error = new ErrorEvent(header, new GenericError(0, text));
-                _session.Send(0, _device, 0, Frame(error, FiMessageType.DeviceEvent, _handle, status));
-            }
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using Brimeto.Core.Error;
 using Brimeto.Core.FileTransfer;
@@ -482,15 +481,13 @@ namespace Brimeto.Stubs.Instrument
                 count++;
             }
             scan.PointsDone += count;
-            var file = new MemoryStream();
-            var writer = new BinaryWriter(file);
-            writer.Write(Tag("Xnp_0204"));
-            writer.Write(0u);
-            writer.Write(count);
-            writer.Write(records.ToArray());
             uint number = (uint)scan.Files.Count + 1;
             string name = $"ScanData{number:D4}.xnp";
-            Model.Files[(FileArea.Scan, name)] = file.ToArray();
+            Model.Files[(FileArea.Scan, name)] = XnpFile("Xnp_0204", writer =>
+            {
+                writer.Write(count);
+                writer.Write(records.ToArray());
+            });
             scan.Files.Add(new ScanUpdateInfo(number, name));
             Model.Files[(FileArea.Scan, ModelScan.HeaderFileName)] = HeaderFile(scan);
             return new ScanUpdate_Event(number, Estimation(scan.Grid.Count, scan.PointsDone), name);
@@ -532,22 +529,7 @@ namespace Brimeto.Stubs.Instrument
 
         private static byte[] HeaderFile(ModelScan scan)
         {
-            var file = new MemoryStream();
-            var writer = new BinaryWriter(file);
-            writer.Write(Tag("Xnp_0205"));
-            writer.Write(0u);
-            new ScanHeaderFile(scan.Files.ToArray()).ToBinaryStream(writer);
-            return file.ToArray();
-        }
-
-        /// <summary>
-        /// The 10-byte tag at the start of a scan file.
-        /// </summary>
-        private static byte[] Tag(string tag)
-        {
-            var bytes = new byte[10];
-            Encoding.ASCII.GetBytes(tag, 0, tag.Length, bytes, 0);
-            return bytes;
+            return XnpFile("Xnp_0205", writer => new ScanHeaderFile(scan.Files.ToArray()).ToBinaryStream(writer));
         }
     }
 }

@@ -175,7 +175,6 @@ namespace Brimeto.Stubs.Instrument
                     Model.TargetIllumination = request.State;
                 }
             });
-            AddRulesWireless();
         }
 
         private void AddRulesWireless()
@@ -303,19 +302,6 @@ namespace Brimeto.Stubs.Instrument
                 Model.RadioNetworkNumber = channel;
                 Model.RadioLockoutKey = request.LockoutKey;
             });
-        }
-
-        /// <summary>
-        /// Fails the call as the instrument does for a function it lacks the capability for.
-        /// </summary>
-        private bool Refuse(Call call, CapabilityId capability)
-        {
-            if (Model.Has(capability))
-            {
-                return false;
-            }
-            call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.FunctionNotSupported, $"The instrument lacks {capability}");
-            return true;
         }
 
         private bool HasRadio(LinkTypes radio)

@@ -25,14 +25,14 @@ namespace Brimeto.Stubs.Instrument
         {
             On<RegisterClientToSupervisor2_Request>((call, request) =>
             {
-                var flags = Register(call.Session, request.ClientName);
-                var client = Model.Clients[call.Session.ClientName];
+                ClientRegisterErrorFlags flags;
+                var client = Register(call.Session, request.ClientName, out flags);
                 var info = new ClientInfo(call.Session.ClientAddress, request.ClientName, client.AccessLevel, new TArray<TU16>());
                 call.Reply(new RegisterClientToSupervisor2_Response(flags, new DeviceInstance(255, Model.SerialNumber), info, new TArray<ClientInfo>()));
             });
             On<RegisterClientToSupervisor_Request>((call, request) =>
             {
-                Register(call.Session, request.ClientName);
+                Register(call.Session, request.ClientName, out _);
                 call.Reply(new RegisterClientToSupervisor_Response(Model.SerialNumber));
             });
             On<UnregisterClientFromSupervisor_Request>((call, request) =>
@@ -112,8 +112,7 @@ namespace Brimeto.Stubs.Instrument
             });
             On<Prepare_Request>((call, request) =>
             {
-                var previous = Model.State;
-                Model.State = request.TargetState;
+                ChangeState(call, request.TargetState);
                 var devices = request.Devices
                     .Select(wanted => Model.Devices.FirstOrDefault(d => d.Type == (byte)wanted.Type && ((uint)wanted.Serial == 0 || d.Serial == (uint)wanted.Serial)))
                     .Where(device => device != null)
@@ -121,10 +120,6 @@ namespace Brimeto.Stubs.Instrument
                     .ToArray();
                 call.Event(new PrepareComplete_Event(PrepareStatus.Ok, new SessionInfo(1, "session", new TArray<SessionClient>()), request.ClientId,
                     Model.State, new TArray<DeviceHandlerInfo>(devices)));
-                if (previous != Model.State)
-                {
-                    call.Then(() => Broadcast(SupervisorAddress, new StateChange_Event(previous, Model.State, StateChangeEventReason.EnteredToState)));
-                }
             });
             On<GetSystemTime_Request>((call, request) =>
             {
@@ -138,11 +133,10 @@ namespace Brimeto.Stubs.Instrument
             });
             On<GetCapabilitiesV2_Request>((call, request) =>
             {
-                var detected = Model.Devices
-                    .Select(device => new CapabilityListV2(device.Serial, device.Type, new TArray<CapabilityV2>(Capabilities(null).ToArray())))
-                    .Take(1)
-                    .ToArray();
-                call.Reply(new GetCapabilitiesV2_Response(new TArray<CapabilityListV2>(detected), new TArray<CapabilityV2>(Capabilities(null).ToArray())));
+                var capabilities = new TArray<CapabilityV2>(Capabilities(null).ToArray());
+                // The detected capabilities are listed under the first device.
+                var detected = Model.Devices.Take(1).Select(device => new CapabilityListV2(device.Serial, device.Type, capabilities)).ToArray();
+                call.Reply(new GetCapabilitiesV2_Response(new TArray<CapabilityListV2>(detected), capabilities));
             });
             On<GetCapabilitiesEx_Request>((call, request) =>
             {
@@ -176,22 +170,32 @@ namespace Brimeto.Stubs.Instrument
             });
             On<SetState_Request>((call, request) =>
             {
-                var previous = Model.State;
-                Model.State = request.TargetState;
-                if (previous != Model.State)
-                {
-                    call.Then(() => Broadcast(SupervisorAddress, new StateChange_Event(previous, Model.State, StateChangeEventReason.EnteredToState)));
-                }
+                ChangeState(call, request.TargetState);
             });
         }
 
         /// <summary>
-        /// Registers the link's client under its name. A name that is registered already comes
-        /// back as the same client: it keeps its unlock, so that a client can reconnect.
+        /// Puts the instrument into a state; a change is broadcast (StateChange) after the
+        /// response.
         /// </summary>
-        private ClientRegisterErrorFlags Register(Session session, string name)
+        private void ChangeState(Call call, StateId target)
         {
-            var flags = ClientRegisterErrorFlags.None;
+            var previous = Model.State;
+            Model.State = target;
+            if (previous != target)
+            {
+                call.Then(() => Broadcast(SupervisorAddress, new StateChange_Event(previous, target, StateChangeEventReason.EnteredToState)));
+            }
+        }
+
+        /// <summary>
+        /// Registers the link's client under its name and returns it, with the flags of the
+        /// registration. A name that is registered already comes back as the same client: it
+        /// keeps its unlock, so that a client can reconnect.
+        /// </summary>
+        private RegisteredClient Register(Session session, string name, out ClientRegisterErrorFlags flags)
+        {
+            flags = ClientRegisterErrorFlags.None;
             RegisteredClient client;
             if (Model.Clients.TryGetValue(name, out client))
             {
@@ -220,7 +224,7 @@ namespace Brimeto.Stubs.Instrument
                     flags |= Model.PinTriesRemaining > 0 ? ClientRegisterErrorFlags.PinLocked : ClientRegisterErrorFlags.PukLocked;
                 }
             }
-            return flags;
+            return client;
         }
 
         private RegisteredClient RegisteredCaller(Call call)

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using Brimeto.Core.XnpProtocol;
 using Brimeto.Sally.InstrumentManager;
 using Brimeto.Sally.SurveyingCommon;
@@ -88,7 +87,17 @@ namespace Brimeto.Stubs.Instrument
         /// </summary>
         public (double H, double V) TargetReading(bool face1)
         {
-            return ReadingOf(TargetHorizontalAngle, TargetVerticalAngle, face1);
+            return ReadingThrough(0, 0, face1);
+        }
+
+        /// <summary>
+        /// Turns the telescope straight onto the target in the current face.
+        /// </summary>
+        public void PointAtTarget()
+        {
+            var reading = TargetReading(IsFace1);
+            HorizontalAngle = reading.H;
+            VerticalAngle = reading.V;
         }
 
         /// <summary>
@@ -114,10 +123,8 @@ namespace Brimeto.Stubs.Instrument
     /// </summary>
     internal sealed partial class Instrument
     {
-        private Timer _measureTimer;
-        private Timer _searchTimer;
-        private PendingMeasure _measure;
-        private Later _search;
+        private readonly OneShot _measure = new OneShot();
+        private readonly OneShot _search = new OneShot();
 
         private void AddRulesTargets()
         {
@@ -192,14 +199,7 @@ namespace Brimeto.Stubs.Instrument
             });
             On<StopMeasurement_Request>((call, request) =>
             {
-                var measure = _measure;
-                if (measure != null)
-                {
-                    _measure = null;
-                    Restart(ref _measureTimer, 0, null);
-                    Model.RunningTasks.Remove(ImTask.Measure);
-                    measure.Client.Error(new MeasureComplete_Event(), RequestStatus.Aborted, "Measurement stopped");
-                }
+                StopOneShot(_measure, ImTask.Measure, "Measurement stopped");
             });
             On<FireLastMeasurement_Request>((call, request) =>
             {
@@ -217,14 +217,7 @@ namespace Brimeto.Stubs.Instrument
             });
             On<StopSearch_Request>((call, request) =>
             {
-                var search = _search;
-                if (search != null)
-                {
-                    _search = null;
-                    Restart(ref _searchTimer, 0, null);
-                    Model.RunningTasks.Remove(ImTask.Search);
-                    search.Error(new SearchComplete_Event(), RequestStatus.Aborted, "Search stopped");
-                }
+                StopOneShot(_search, ImTask.Search, "Search stopped");
             });
         }
 
@@ -246,9 +239,7 @@ namespace Brimeto.Stubs.Instrument
                 Model.LockStatus = LockStatus.Locked;
                 if (_move == null && !Model.RunningTasks.ContainsKey(ImTask.Joystick))
                 {
-                    var reading = Model.TargetReading(Model.IsFace1);
-                    Model.HorizontalAngle = reading.H;
-                    Model.VerticalAngle = reading.V;
+                    Model.PointAtTarget();
                 }
             }
             else if (Model.LockStatus == LockStatus.Locked)
@@ -277,13 +268,22 @@ namespace Brimeto.Stubs.Instrument
             {
                 return new DistData(DistStatus.Off, 0);
             }
+            return TargetDistance();
+        }
+
+        /// <summary>
+        /// The distance the distance meter reads now: the slope distance while its beam meets
+        /// the target, NoTarget otherwise.
+        /// </summary>
+        internal DistData TargetDistance()
+        {
             return Model.OnTarget ? new DistData(DistStatus.Ok, DistanceUnits(Model.TargetSlopeDistance)) : new DistData(DistStatus.NoTarget, 0);
         }
 
         /// <summary>
         /// Starts a measurement: as many single measurements as reach the requested standard
         /// deviations (in 1e-5 m; 0 asks for none), one every MeasureSampleSeconds; the result
-        /// is sent when they are done.
+        /// is sent when they are done. A measurement still running is aborted.
         /// </summary>
         private void StartMeasure(Call call, MeasureMode mode, StdDev requested)
         {
@@ -295,26 +295,11 @@ namespace Brimeto.Stubs.Instrument
             {
                 samples = Math.Max(samples, SamplesFor(distanceNoise, requested.Distance / 1e5));
             }
-            var measure = new PendingMeasure(new Later(call), mode, samples, distanceNoise, acrossNoise);
-            _measure = measure;
-            Model.RunningTasks[ImTask.Measure] = call.Handle;
             int milliseconds = (int)Math.Ceiling(Math.Min(samples, Model.MaxMeasureSamples) * Model.MeasureSampleSeconds * 1000);
-            Restart(ref _measureTimer, milliseconds, () =>
+            StartOneShot(_measure, call, ImTask.Measure, new MeasureComplete_Event(), milliseconds, () =>
             {
-                MeasureData data;
-                lock (Model)
-                {
-                    if (_measure != measure)
-                    {
-                        return;
-                    }
-                    _measure = null;
-                    Restart(ref _measureTimer, 0, null);
-                    Model.RunningTasks.Remove(ImTask.Measure);
-                    data = Measurement(measure);
-                    Model.LastMeasureData = data;
-                }
-                measure.Client.Event(new MeasureComplete_Event(data));
+                Model.LastMeasureData = Measurement(mode, samples, distanceNoise, acrossNoise);
+                return new MeasureComplete_Event(Model.LastMeasureData);
             });
         }
 
@@ -330,39 +315,37 @@ namespace Brimeto.Stubs.Instrument
         /// What a measurement reads now: the telescope's angles, and in Synch mode the slope
         /// distance to the target when the beam meets it (NoTarget otherwise).
         /// </summary>
-        private MeasureData Measurement(PendingMeasure measure)
+        private MeasureData Measurement(MeasureMode mode, int samples, double distanceNoise, double acrossNoise)
         {
             FollowTarget();
             var status = MeasureStatus.Ok;
             var distance = new DistData(DistStatus.Off, 0);
-            int samples = Math.Min(measure.Samples, Model.MaxMeasureSamples);
+            int taken = Math.Min(samples, Model.MaxMeasureSamples);
             double distanceDeviation = 0;
-            if (measure.Mode == MeasureMode.Synch)
+            if (mode == MeasureMode.Synch)
             {
-                if (Model.OnTarget)
+                distance = TargetDistance();
+                if (distance.Status == DistStatus.Ok)
                 {
-                    distance = new DistData(DistStatus.Ok, DistanceUnits(Model.TargetSlopeDistance));
-                    distanceDeviation = measure.DistanceNoise / Math.Sqrt(samples);
+                    distanceDeviation = distanceNoise / Math.Sqrt(taken);
                 }
                 else
                 {
                     status = MeasureStatus.NoTarget;
-                    distance = new DistData(DistStatus.NoTarget, 0);
                 }
             }
-            var tilt = CurrentTiltData();
-            if (status == MeasureStatus.Ok && tilt.Status == TiltStatus.OutOfRange && Model.CompensatorOn)
+            if (status == MeasureStatus.Ok && TiltOutOfRange())
             {
                 status = MeasureStatus.TiltOutOfRange;
             }
-            else if (status == MeasureStatus.Ok && measure.Samples > Model.MaxMeasureSamples)
+            else if (status == MeasureStatus.Ok && samples > Model.MaxMeasureSamples)
             {
                 status = MeasureStatus.StdDevNotReached;
             }
             Model.MeasureCounter++;
-            var deviation = new StdDev(distanceDeviation * 1e5, measure.AcrossNoise / Math.Sqrt(samples) * 1e5);
+            var deviation = new StdDev(distanceDeviation * 1e5, acrossNoise / Math.Sqrt(taken) * 1e5);
             return new MeasureData(status, Model.MeasureCounter, SyncTime(DateTime.UtcNow), Model.LockStatus, distance,
-                new AngleData(AngleStatus.Ok, Model.HorizontalAngle, Model.VerticalAngle), tilt, deviation);
+                new AngleData(AngleStatus.Ok, Model.HorizontalAngle, Model.VerticalAngle), CurrentTiltData(), deviation);
         }
 
         /// <summary>
@@ -378,6 +361,7 @@ namespace Brimeto.Stubs.Instrument
         /// prism: found when the prism lies in the window widened by the tracker's view; the
         /// telescope then points at it and locks. Needs autolock on the prism (TargetNotSet
         /// otherwise). The search sweeps at the servo speed: up to the prism, or the whole window.
+        /// A search still running is aborted.
         /// </summary>
         private void StartSearch(Call call, double width, double height)
         {
@@ -392,61 +376,21 @@ namespace Brimeto.Stubs.Instrument
             else
             {
                 var reading = Model.TargetReading(Model.IsFace1);
-                double offH = Math.Abs(Math.IEEERemainder(reading.H - Model.HorizontalAngle, 2 * Math.PI));
+                double offH = Math.Abs(InstrumentModel.Signed(reading.H - Model.HorizontalAngle));
                 double offV = Math.Abs(reading.V - Model.VerticalAngle);
                 bool found = offH <= width / 2 + Model.LockField && offV <= height / 2 + Model.LockField;
                 result = found ? SearchResult.TargetFound : SearchResult.TargetNotFound;
                 seconds = (found ? offH + offV : width + height) / Model.ServoSpeed;
             }
-            var search = new Later(call);
-            _search = search;
-            Model.RunningTasks[ImTask.Search] = call.Handle;
-            Restart(ref _searchTimer, Math.Max(1, (int)Math.Ceiling(seconds * 1000)), () =>
+            StartOneShot(_search, call, ImTask.Search, new SearchComplete_Event(), Math.Max(1, (int)Math.Ceiling(seconds * 1000)), () =>
             {
-                lock (Model)
+                if (result == SearchResult.TargetFound)
                 {
-                    if (_search != search)
-                    {
-                        return;
-                    }
-                    _search = null;
-                    Restart(ref _searchTimer, 0, null);
-                    Model.RunningTasks.Remove(ImTask.Search);
-                    if (result == SearchResult.TargetFound)
-                    {
-                        var reading = Model.TargetReading(Model.IsFace1);
-                        Model.HorizontalAngle = reading.H;
-                        Model.VerticalAngle = reading.V;
-                        FollowTarget();
-                    }
+                    Model.PointAtTarget();
+                    FollowTarget();
                 }
-                search.Event(new SearchComplete_Event(result));
+                return new SearchComplete_Event(result);
             });
-        }
-
-        /// <summary>
-        /// A measurement under way.
-        /// </summary>
-        private sealed class PendingMeasure
-        {
-            public PendingMeasure(Later client, MeasureMode mode, int samples, double distanceNoise, double acrossNoise)
-            {
-                Client = client;
-                Mode = mode;
-                Samples = samples;
-                DistanceNoise = distanceNoise;
-                AcrossNoise = acrossNoise;
-            }
-
-            public Later Client { get; private set; }
-
-            public MeasureMode Mode { get; private set; }
-
-            public int Samples { get; private set; }
-
-            public double DistanceNoise { get; private set; }
-
-            public double AcrossNoise { get; private set; }
         }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Threading;
-using Brimeto.Core.Error;
-using Brimeto.Core.XnpProtocol;
 using Brimeto.Sally.InstrumentManager;
 using CapabilityId = Brimeto.Sally.SallyInstrument.CapabilityId;
 
@@ -44,21 +42,12 @@ namespace Brimeto.Stubs.Instrument
         {
             On<StartBubbleTilt_Request>((call, request) =>
             {
-                if (RefuseWithoutTilt(call))
+                if (Refuse(call, CapabilityId.MainTilt))
                 {
                     return;
                 }
-                byte handle = call.Handle;
-                Model.RunningTasks[ImTask.TiltBubble] = handle;
-                Restart(ref _tiltTimer, 200, () =>
-                {
-                    BubbleTiltUpdate_Event tiltEvent;
-                    lock (Model)
-                    {
-                        tiltEvent = new BubbleTiltUpdate_Event(CurrentTiltData());
-                    }
-                    Broadcast(ImAddress, tiltEvent, handle);
-                });
+                Model.RunningTasks[ImTask.TiltBubble] = call.Handle;
+                Stream(ref _tiltTimer, 200, call.Handle, () => new BubbleTiltUpdate_Event(CurrentTiltData()));
             });
             On<StopBubbleTilt_Request>((call, request) =>
             {
@@ -67,38 +56,25 @@ namespace Brimeto.Stubs.Instrument
             });
             On<GetTiltCompensation_Request>((call, request) =>
             {
-                if (!RefuseWithoutTilt(call))
+                if (!Refuse(call, CapabilityId.MainTilt))
                 {
                     call.Reply(new GetTiltCompensation_Response { State = Model.CompensatorOn ? State.On : State.Off });
                 }
             });
             On<SetTiltCompensation_Request>((call, request) =>
             {
-                if (!RefuseWithoutTilt(call))
+                if (!Refuse(call, CapabilityId.MainTilt))
                 {
                     Model.CompensatorOn = request.State == State.On;
                 }
             });
             On<GetTiltCalibrationOffset_Request>((call, request) =>
             {
-                if (!RefuseWithoutTilt(call))
+                if (!Refuse(call, CapabilityId.MainTilt))
                 {
                     call.Reply(new GetTiltCalibrationOffset_Response(new TiltOffset(Model.TiltOffsetTrunnion, Model.TiltOffsetSighting)));
                 }
             });
-        }
-
-        /// <summary>
-        /// Fails the call as the instrument does when it has no level sensor.
-        /// </summary>
-        private bool RefuseWithoutTilt(Call call)
-        {
-            if (Model.Has(CapabilityId.MainTilt))
-            {
-                return false;
-            }
-            call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.FunctionNotSupported, "The instrument has no level sensor");
-            return true;
         }
 
         /// <summary>
@@ -111,6 +87,15 @@ namespace Brimeto.Stubs.Instrument
                 ? TiltStatus.OutOfRange
                 : TiltStatus.Ok;
             return new TiltData(status, Model.TiltTrunnion, Model.TiltSighting, Model.CompensatorOn ? State.On : State.Off);
+        }
+
+        /// <summary>
+        /// True when the compensator is on and the tilt lies outside the level sensor's range:
+        /// measurements then have the status TiltOutOfRange.
+        /// </summary>
+        internal bool TiltOutOfRange()
+        {
+            return CurrentTiltData().Status == TiltStatus.OutOfRange && Model.CompensatorOn;
         }
     }
 }

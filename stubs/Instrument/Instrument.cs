@@ -2,12 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Brimeto.Core.Error;
 using Brimeto.Core.XnpProtocol;
 using Brimeto.Types;
 using Brimeto.Types.Devices;
+using Brimeto.Xnp.Wrapper;
 using Brimeto.Xnp.Wrapper.Helpers;
 using Brimeto.Xnp.Wrapper.Reflection;
+using CapabilityId = Brimeto.Sally.SallyInstrument.CapabilityId;
+using ImTask = Brimeto.Sally.InstrumentManager.ImTask;
 
 namespace Brimeto.Stubs.Instrument
 {
@@ -121,15 +125,112 @@ namespace Brimeto.Stubs.Instrument
             byte[] frame = Frame(deviceEvent, FiMessageType.DeviceEvent, handle, RequestStatus.Ok);
             foreach (var session in Server.Sessions.Where(s => s.Routes.ContainsKey(device)))
             {
-                session.Send(0, device, 0, frame);
+                session.SendFrame(device, 0, frame);
             }
         }
 
         /// <summary>
-        /// Called when a link closes; registrations stay so that the client can come back.
+        /// Stops the timers of the streams and of the tasks under way, as when the instrument
+        /// goes off.
         /// </summary>
-        public void SessionClosed(Session session)
+        public void StopTimers()
         {
+            lock (Model)
+            {
+                Restart(ref _statusTimer, 0, null);
+                Restart(ref _trackingTimer, 0, null);
+                Restart(ref _tiltTimer, 0, null);
+                Restart(ref _servoTimer, 0, null);
+                Restart(ref _videoTimer, 0, null);
+                Restart(ref _panoramaTimer, 0, null);
+                Restart(ref _scanTimer, 0, null);
+                _calibration.StopTimer();
+                _measure.StopTimer();
+                _search.StopTimer();
+            }
+        }
+
+        /// <summary>
+        /// Runs action every period milliseconds on a timer of its own; a period of 0 stops it.
+        /// Callers hold lock (Model); the action runs without it and takes it itself to read or
+        /// change the model.
+        /// </summary>
+        private static void Restart(ref Timer timer, int period, Action action)
+        {
+            var old = Interlocked.Exchange(ref timer, null);
+            old?.Dispose();
+            if (period > 0)
+            {
+                timer = new Timer(state =>
+                {
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception e)
+                    {
+                        Console.Error.WriteLine("Instrument: " + e.Message);
+                    }
+                }, null, period, period);
+            }
+        }
+
+        /// <summary>
+        /// Fails the call as the instrument does for a function it lacks the capability for.
+        /// </summary>
+        private bool Refuse(Call call, CapabilityId capability)
+        {
+            if (Model.Has(capability))
+            {
+                return false;
+            }
+            call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.FunctionNotSupported, $"The instrument lacks {capability}");
+            return true;
+        }
+
+        /// <summary>
+        /// Starts a task that the instrument ends by itself after a delay (a calibration, a
+        /// measurement, a search) in the slot of its kind: then finish, run under the lock, gives
+        /// the completion event that goes to the client. A task still running in the slot is
+        /// aborted first: its client gets the Aborted error event in place of the completion.
+        /// </summary>
+        private void StartOneShot(OneShot slot, Call call, ImTask task, DeviceEvent complete, int delay, Func<DeviceEvent> finish)
+        {
+            StopOneShot(slot, slot.Task, "Replaced by a new request");
+            var client = new Later(call);
+            Model.RunningTasks[task] = call.Handle;
+            slot.Begin(client, task, complete, delay, () =>
+            {
+                DeviceEvent result;
+                lock (Model)
+                {
+                    if (slot.Client != client)
+                    {
+                        return;
+                    }
+                    slot.End();
+                    Model.RunningTasks.Remove(task);
+                    result = finish();
+                }
+                client.Event(result);
+            });
+        }
+
+        /// <summary>
+        /// Stops the task running in the slot when it is the given task; its client gets the
+        /// Aborted error event in place of the completion.
+        /// </summary>
+        private void StopOneShot(OneShot slot, ImTask task, string text)
+        {
+            var client = slot.Client;
+            if (client == null || slot.Task != task)
+            {
+                return;
+            }
+            var complete = slot.Complete;
+            slot.End();
+            Model.RunningTasks.Remove(task);
+            client.Error(complete, RequestStatus.Aborted, text);
         }
 
         /// <summary>
@@ -196,8 +297,8 @@ namespace Brimeto.Stubs.Instrument
             /// </summary>
             public void Event(DeviceEvent deviceEvent)
             {
-                ushort device = Device;
-                _afterwards.Add(() => Session.Send(0, device, 0, Frame(deviceEvent, FiMessageType.DeviceEvent, Handle, RequestStatus.Ok)));
+                var later = new Later(this);
+                _afterwards.Add(() => later.Event(deviceEvent));
             }
 
             /// <summary>
@@ -227,7 +328,7 @@ namespace Brimeto.Stubs.Instrument
                 {
                     (_error ?? new GenericError((byte)ProtocolErrorCode.UnknownFunction, "Unknown function")).ToBinaryStream(writer);
                 }
-                Session.Send(0, Device, _counter, stream.ToArray());
+                Session.SendFrame(Device, _counter, stream.ToArray());
             }
 
             internal void RunAfterwards()
@@ -245,6 +346,87 @@ namespace Brimeto.Stubs.Instrument
                 return DeviceSetupHelper.ResponseFunctions.TryGetValue(key, out function)
                     ? (DeviceFuncBase)Activator.CreateInstance(function.GetType())
                     : null;
+            }
+        }
+
+        /// <summary>
+        /// The way back to the client of a request that completes later: its link, the device it
+        /// asked and the request's handle.
+        /// </summary>
+        internal sealed class Later
+        {
+            private readonly Session _session;
+            private readonly ushort _device;
+            private readonly byte _handle;
+
+            public Later(Call call)
+            {
+                _session = call.Session;
+                _device = call.Device;
+                _handle = call.Handle;
+            }
+
+            public void Event(DeviceEvent deviceEvent)
+            {
+                _session.SendFrame(_device, 0, Frame(deviceEvent, FiMessageType.DeviceEvent, _handle, RequestStatus.Ok));
+            }
+
+            /// <summary>
+            /// Sends the event's error form: its header with a failed status and the error.
+            /// </summary>
+            public void Error(DeviceEvent deviceEvent, RequestStatus status, string text)
+            {
+                var header = new FiHeader(deviceEvent.Func_InterfaceId, FiMessageType.DeviceEvent, deviceEvent.Func_Id, 0, _handle, status, 0);
+                var error = new ErrorEvent(header, new GenericError(0, text));
+                _session.SendFrame(_device, 0, Frame(error, FiMessageType.DeviceEvent, _handle, status));
+            }
+        }
+
+        /// <summary>
+        /// The slot of one kind of task that the instrument ends by itself after a delay: the
+        /// task running in it, if any, and its timer.
+        /// </summary>
+        private sealed class OneShot
+        {
+            private Timer _timer;
+
+            /// <summary>
+            /// The client of the task running; null while none runs.
+            /// </summary>
+            public Later Client { get; private set; }
+
+            public ImTask Task { get; private set; }
+
+            /// <summary>
+            /// The task's completion event, for its error form.
+            /// </summary>
+            public DeviceEvent Complete { get; private set; }
+
+            /// <summary>
+            /// Holds the task and runs elapsed after the delay (every delay milliseconds until
+            /// the task ends).
+            /// </summary>
+            public void Begin(Later client, ImTask task, DeviceEvent complete, int delay, Action elapsed)
+            {
+                Client = client;
+                Task = task;
+                Complete = complete;
+                Restart(ref _timer, delay, elapsed);
+            }
+
+            /// <summary>
+            /// Empties the slot.
+            /// </summary>
+            public void End()
+            {
+                Client = null;
+                Complete = null;
+                StopTimer();
+            }
+
+            public void StopTimer()
+            {
+                Restart(ref _timer, 0, null);
             }
         }
     }

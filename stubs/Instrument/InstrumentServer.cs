@@ -17,11 +17,12 @@ namespace Brimeto.Stubs.Instrument
     internal sealed class InstrumentServer : IDisposable
     {
         internal const int HeaderSize = 14;
-        private const byte PackageXnp = 0;
+        internal const byte PackageXnp = 0;
         private const byte PackageRouter = 1;
         private const byte RouterCommand = 0;
         private const byte RouterAdd = 1;
         private const byte RouterAddAck = 2;
+        private const byte RouterAddNack = 3;
         private const byte RouterRemove = 4;
         private const byte RouterRemoveAck = 5;
         private const byte CommandWhoAreYou = 1;
@@ -69,8 +70,8 @@ namespace Brimeto.Stubs.Instrument
         }
 
         /// <summary>
-        /// Drops every link and refuses new ones for the given time, as when the instrument goes
-        /// out of reach.
+        /// Drops every TCP link and refuses new ones for the given time, as when the instrument
+        /// goes out of reach. UDP links have no connection to drop; their sessions stay.
         /// </summary>
         public void DropLinks(TimeSpan downtime)
         {
@@ -92,6 +93,7 @@ namespace Brimeto.Stubs.Instrument
         public void Dispose()
         {
             _stopped = true;
+            _instrument.StopTimers();
             _listener?.Stop();
             _udp?.Dispose();
             foreach (var session in _sessions.Keys)
@@ -127,7 +129,7 @@ namespace Brimeto.Stubs.Instrument
                     continue;
                 }
                 socket.NoDelay = true;
-                var session = new Session(this, socket, null);
+                var session = new Session(socket, null);
                 _sessions[session] = true;
                 StartThread("session", () => SessionLoop(session));
             }
@@ -161,7 +163,6 @@ namespace Brimeto.Stubs.Instrument
             }
             session.Close();
             _sessions.TryRemove(session, out _);
-            _instrument.SessionClosed(session);
         }
 
         private void UdpLoop()
@@ -193,7 +194,7 @@ namespace Brimeto.Stubs.Instrument
                 Array.Copy(buffer, HeaderSize, body, 0, body.Length);
                 var session = _udpSessions.GetOrAdd(from, endPoint =>
                 {
-                    var created = new Session(this, _udp, endPoint);
+                    var created = new Session(_udp, endPoint);
                     _sessions[created] = true;
                     return created;
                 });
@@ -207,7 +208,6 @@ namespace Brimeto.Stubs.Instrument
                         {
                             _udpSessions.TryRemove(session.UdpRemote, out _);
                             _sessions.TryRemove(session, out _);
-                            _instrument.SessionClosed(session);
                         }
                     }
                     catch (Exception e)
@@ -256,7 +256,7 @@ namespace Brimeto.Stubs.Instrument
                     {
                         session.Routes[address] = true;
                     }
-                    session.Send(PackageRouter, 0, 0, new byte[] { known ? RouterAddAck : (byte)(RouterAddAck + 1), body[1], body[2], 0 });
+                    session.Send(PackageRouter, 0, 0, new byte[] { known ? RouterAddAck : RouterAddNack, body[1], body[2], 0 });
                 }
                 else if (id == RouterRemove)
                 {
@@ -308,13 +308,11 @@ namespace Brimeto.Stubs.Instrument
     /// </summary>
     internal sealed class Session
     {
-        private readonly InstrumentServer _server;
         private readonly object _sendLock = new object();
         private volatile bool _closed;
 
-        public Session(InstrumentServer server, Socket socket, EndPoint udpRemote)
+        public Session(Socket socket, EndPoint udpRemote)
         {
-            _server = server;
             Socket = socket;
             UdpRemote = udpRemote;
         }
@@ -338,8 +336,6 @@ namespace Brimeto.Stubs.Instrument
         public string ClientName { get; set; }
 
         public uint UnlockSeed { get; set; }
-
-        public bool Unlocked { get; set; }
 
         public bool Closed
         {
@@ -405,6 +401,14 @@ namespace Brimeto.Stubs.Instrument
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Sends a frame (a message with its FiHeader) from a device; false when the link is gone.
+        /// </summary>
+        public bool SendFrame(ushort from, ushort counter, byte[] frame)
+        {
+            return Send(InstrumentServer.PackageXnp, from, counter, frame);
         }
 
         public void Close()

@@ -7,8 +7,9 @@
  * the top of stubs/XnpClient/XnpClientApi.cs.
  *
  * Options: --pin CODE enables PIN/PUK protection with that PIN (--puk CODE sets the PUK).
- * Commands on standard input: "drop SECONDS" drops every link and refuses new ones for that
- * long; "quit" ends the program. Without standard input it runs until it is stopped.
+ * Commands on standard input: "drop SECONDS" drops every TCP link (UDP links stay) and
+ * refuses new ones for that long; "quit" ends the program. Without standard input it runs
+ * until it is stopped.
  */
 using System;
 using System.Globalization;
