@@ -92,15 +92,8 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Calibration
         /// <inheritdoc />
         public void CancelCalibration()
         {
-            var runners = Steps.OfType<CalibrationStep>()
-                               .Select(step => step.Runner)
-                               .Where(runner => runner != null)
-                               .Distinct()
-                               .ToList();
-            foreach (var runner in runners)
-            {
-                runner.Cancel();
-            }
+            // All steps of a calibration belong to its one runner.
+            Steps.OfType<CalibrationStep>().FirstOrDefault()?.Runner?.Cancel();
         }
 
         /// <summary>

@@ -86,7 +86,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Calibration
             {
                 step.Runner = this;
             }
-            _publicSteps = new ReadOnlyCollection<ICalibrationStep>(steps.Clone() as ICalibrationStep[]);
+            _publicSteps = new ReadOnlyCollection<ICalibrationStep>(_steps);
         }
 
         /// <summary>
@@ -95,20 +95,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Calibration
         public IEnumerable<ICalibrationStep> Steps
         {
             get { return _publicSteps; }
-        }
-
-        /// <summary>
-        /// True while <see cref="RunSteps"/> runs.
-        /// </summary>
-        public bool IsRunning
-        {
-            get
-            {
-                lock (_sync)
-                {
-                    return _running;
-                }
-            }
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using System;
-
 namespace Brimeto.Ssi.Interfaces.Calibration
 {
     /// <summary>
@@ -58,14 +56,6 @@ namespace Brimeto.Ssi.Interfaces.Calibration
         /// </summary>
         public CalibrationException(string message, ErrorCode errorCode)
             : base(message, (int)errorCode)
-        {
-        }
-
-        /// <summary>
-        /// Creates the exception with the given error code and inner exception.
-        /// </summary>
-        public CalibrationException(string message, int errorCode, Exception innerException)
-            : base(message, errorCode, innerException)
         {
         }
     }

@@ -5,8 +5,8 @@ namespace Brimeto.Ssi.Interfaces.Calibration
 {
     /// <summary>
     /// The instrument or the target is in a position where the calibration cannot give a valid
-    /// result (vertical angle or distance out of range, tilt out of range …). The flags tell
-    /// which conditions failed; the user changes the position and runs the calibration again,
+    /// result (vertical angle or distance out of range, tilt out of range …). The message names
+    /// the conditions that failed; the user changes the position and runs the calibration again,
     /// or runs it with the IgnoreWarning parameter.
     /// </summary>
     public class InvalidCalibrationPositionException : CalibrationException
@@ -50,51 +50,7 @@ namespace Brimeto.Ssi.Interfaces.Calibration
             : base(BuildMessage(verticalAngle, slopeDistance, verticalAngleOutOfRange, slopeDistanceOutOfRange, horizontalAngleOutOfRange, targetNotCentered,
                 tiltOutOfRange, wrongFace, focusOutOfRange, brightnessOutOfRange, instrumentMoved), errorCode)
         {
-            VerticalAngle = verticalAngle;
-            SlopeDistance = slopeDistance;
-            VerticalAngleOutOfRange = verticalAngleOutOfRange;
-            SlopeDistanceOutOfRange = slopeDistanceOutOfRange;
-            HorizontalAngleOutOfRange = horizontalAngleOutOfRange;
-            TargetNotCentered = targetNotCentered;
-            TiltOutOfRange = tiltOutOfRange;
-            WrongFace = wrongFace;
-            FocusOutOfRange = focusOutOfRange;
-            BrightnessOutOfRange = brightnessOutOfRange;
-            InstrumentMoved = instrumentMoved;
         }
-
-        /// <summary>The vertical angle at which the calibration measured, in radians.</summary>
-        public double VerticalAngle { get; }
-
-        /// <summary>The slope distance to the target, in metres.</summary>
-        public double SlopeDistance { get; }
-
-        /// <summary>The vertical angle is not in the allowed range.</summary>
-        public bool VerticalAngleOutOfRange { get; }
-
-        /// <summary>The slope distance is not in the allowed range.</summary>
-        public bool SlopeDistanceOutOfRange { get; }
-
-        /// <summary>The horizontal angle is not in the allowed range.</summary>
-        public bool HorizontalAngleOutOfRange { get; }
-
-        /// <summary>The target is not near enough the centre of the view.</summary>
-        public bool TargetNotCentered { get; }
-
-        /// <summary>The instrument's tilt is out of the compensator range.</summary>
-        public bool TiltOutOfRange { get; }
-
-        /// <summary>The instrument is in the wrong face for this step.</summary>
-        public bool WrongFace { get; }
-
-        /// <summary>The focus does not match the target distance.</summary>
-        public bool FocusOutOfRange { get; }
-
-        /// <summary>The target is too dark or too bright to be detected.</summary>
-        public bool BrightnessOutOfRange { get; }
-
-        /// <summary>The instrument moved during the measurement.</summary>
-        public bool InstrumentMoved { get; }
 
         private static string BuildMessage(double verticalAngle, double slopeDistance, bool verticalAngleOutOfRange, bool slopeDistanceOutOfRange,
             bool horizontalAngleOutOfRange, bool targetNotCentered, bool tiltOutOfRange, bool wrongFace, bool focusOutOfRange, bool brightnessOutOfRange,

@@ -9,13 +9,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation
     public abstract class SsiFaceBase : ISsiFace
     {
         /// <summary>
-        /// Creates the interface.
-        /// </summary>
-        protected SsiFaceBase()
-        {
-        }
-
-        /// <summary>
         /// Identifies the interface as <see cref="InterfaceTypeTotalStation.Face"/>.
         /// </summary>
         public InterfaceType InterfaceType

@@ -13,11 +13,6 @@ namespace Brimeto.Ssi.Interfaces.TotalStation
         StreamingState CurrentStreamingState { get; }
 
         /// <summary>
-        /// Raised when <see cref="CurrentStreamingState"/> changes.
-        /// </summary>
-        event EventHandler<StateChangedEventArgs<StreamingState>> StreamingStateChanged;
-
-        /// <summary>
         /// Raised with each new direction while streaming.
         /// </summary>
         event EventHandler<IdleAnglesEventArgs> IdleAnglesChanged;

@@ -1,5 +1,4 @@
 using System;
-using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.TotalStation;
 
 namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation
@@ -11,15 +10,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation
     public abstract class SynchronizedSsiIdleAnglesBase : ISsiIdleAngles
     {
         private readonly object _callLock = new object();
-        private readonly object _stateLock = new object();
-        private StreamingState _currentStreamingState = StreamingState.NoConnection;
-
-        /// <summary>
-        /// Creates the interface in state <see cref="StreamingState.NoConnection"/>.
-        /// </summary>
-        protected SynchronizedSsiIdleAnglesBase()
-        {
-        }
+        private volatile StreamingState _currentStreamingState = StreamingState.NoConnection;
 
         /// <summary>
         /// Identifies the interface as <see cref="InterfaceTypeTotalStation.IdleAngles"/>.
@@ -30,39 +21,13 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation
         }
 
         /// <summary>
-        /// The streaming state. Setting a different value raises <see cref="StreamingStateChanged"/>.
+        /// The streaming state; it starts as <see cref="StreamingState.NoConnection"/>.
         /// </summary>
         public StreamingState CurrentStreamingState
         {
-            get
-            {
-                lock (_stateLock)
-                {
-                    return _currentStreamingState;
-                }
-            }
-            protected set
-            {
-                StreamingState oldState;
-                lock (_stateLock)
-                {
-                    oldState = _currentStreamingState;
-                    _currentStreamingState = value;
-                }
-
-                if (oldState != value)
-                {
-                    var handler = StreamingStateChanged;
-                    if (handler != null)
-                    {
-                        handler(this, new StateChangedEventArgs<StreamingState>(oldState, value));
-                    }
-                }
-            }
+            get { return _currentStreamingState; }
+            protected set { _currentStreamingState = value; }
         }
-
-        /// <inheritdoc />
-        public event EventHandler<StateChangedEventArgs<StreamingState>> StreamingStateChanged;
 
         /// <inheritdoc />
         public event EventHandler<IdleAnglesEventArgs> IdleAnglesChanged;

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 namespace Brimeto.Ssi.Interfaces.Joystick
@@ -12,11 +11,6 @@ namespace Brimeto.Ssi.Interfaces.Joystick
         /// The state of the joystick turn.
         /// </summary>
         TurningState TurningState { get; }
-
-        /// <summary>
-        /// Raised when <see cref="TurningState"/> changes.
-        /// </summary>
-        event EventHandler<StateChangedEventArgs<TurningState>> TurningStateChanged;
 
         /// <summary>
         /// Lists the kinds of turn the instrument supports.

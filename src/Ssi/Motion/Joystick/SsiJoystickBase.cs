@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.Joystick;
 
 namespace Brimeto.Ssi.DriverCommon.Interfaces.Joystick
@@ -12,8 +11,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Joystick
     /// </summary>
     public abstract class SsiJoystickBase : ISsiJoystick
     {
-        private readonly object _stateLock = new object();
-        private TurningState _turningState = TurningState.Failed;
+        private volatile TurningState _turningState = TurningState.Failed;
 
         /// <summary>
         /// Identifies the interface as <see cref="InterfaceTypeCommon.Joystick"/>.
@@ -25,39 +23,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Joystick
 
         /// <summary>
         /// The state of the turn; it starts as <see cref="TurningState.Failed"/> (not turning).
-        /// Setting a different value raises <see cref="TurningStateChanged"/>.
         /// </summary>
         public TurningState TurningState
         {
-            get
-            {
-                lock (_stateLock)
-                {
-                    return _turningState;
-                }
-            }
-            protected set
-            {
-                TurningState oldState;
-                lock (_stateLock)
-                {
-                    oldState = _turningState;
-                    _turningState = value;
-                }
-
-                if (oldState != value)
-                {
-                    var handler = TurningStateChanged;
-                    if (handler != null)
-                    {
-                        handler(this, new StateChangedEventArgs<TurningState>(oldState, value));
-                    }
-                }
-            }
+            get { return _turningState; }
+            protected set { _turningState = value; }
         }
-
-        /// <inheritdoc />
-        public event EventHandler<StateChangedEventArgs<TurningState>> TurningStateChanged;
 
         /// <inheritdoc />
         public bool IsSupported(JoystickTurnType turnType)
@@ -189,12 +160,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Joystick
         /// <param name="maximumSpeed">The largest speed on either axis in radians per second.</param>
         public JoystickTurnVariableDirection(double maximumSpeed)
         {
-            if (double.IsNaN(maximumSpeed) || maximumSpeed < 0)
-            {
-                throw new ArgumentOutOfRangeException("maximumSpeed", maximumSpeed, "The maximum speed must not be negative.");
-            }
-
-            MaximumSpeed = maximumSpeed;
+            MaximumSpeed = ParameterChecks.CheckInRange(maximumSpeed, 0.0, double.PositiveInfinity, "maximumSpeed", "The maximum speed must not be negative.");
         }
 
         /// <inheritdoc />
@@ -222,12 +188,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Joystick
 
         private double CheckSpeed(double speed, string parameterName)
         {
-            if (double.IsNaN(speed) || Math.Abs(speed) > MaximumSpeed)
-            {
-                throw new ArgumentOutOfRangeException(parameterName, speed, "The speed must lie between minus and plus the maximum speed.");
-            }
-
-            return speed;
+            return ParameterChecks.CheckInRange(speed, -MaximumSpeed, MaximumSpeed, parameterName, "The speed must lie between minus and plus the maximum speed.");
         }
     }
 
@@ -245,12 +206,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Joystick
         /// <param name="maximumSpeed">The largest speed in radians per second.</param>
         public JoystickTurnPresetDirection(double maximumSpeed)
         {
-            if (double.IsNaN(maximumSpeed) || maximumSpeed < 0)
-            {
-                throw new ArgumentOutOfRangeException("maximumSpeed", maximumSpeed, "The maximum speed must not be negative.");
-            }
-
-            MaximumSpeed = maximumSpeed;
+            MaximumSpeed = ParameterChecks.CheckInRange(maximumSpeed, 0.0, double.PositiveInfinity, "maximumSpeed", "The maximum speed must not be negative.");
             _direction = JoystickDirection.None;
         }
 
@@ -282,15 +238,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Joystick
         public double Speed
         {
             get { return _speed; }
-            set
-            {
-                if (double.IsNaN(value) || value < 0 || value > MaximumSpeed)
-                {
-                    throw new ArgumentOutOfRangeException("value", value, "The speed must lie between 0 and the maximum speed.");
-                }
-
-                _speed = value;
-            }
+            set { _speed = ParameterChecks.CheckInRange(value, 0.0, MaximumSpeed, "value", "The speed must lie between 0 and the maximum speed."); }
         }
     }
 }

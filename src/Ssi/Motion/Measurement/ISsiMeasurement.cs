@@ -14,19 +14,9 @@ namespace Brimeto.Ssi.Interfaces.TotalStation.Observations
         MeasurementState MeasurementState { get; }
 
         /// <summary>
-        /// Raised when <see cref="MeasurementState"/> changes.
-        /// </summary>
-        event EventHandler<StateChangedEventArgs<MeasurementState>> MeasurementStateChanged;
-
-        /// <summary>
         /// Lists the measurement types the instrument supports.
         /// </summary>
         IEnumerable<MeasurementType> ListSupportedMeasurementTypes();
-
-        /// <summary>
-        /// Whether the instrument supports the given measurement type.
-        /// </summary>
-        bool IsSupported(MeasurementType measurementType);
 
         /// <summary>
         /// Lists the parameter types a measurement of the given type accepts.

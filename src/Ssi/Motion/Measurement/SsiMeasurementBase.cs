@@ -1,19 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.TotalStation.Observations;
 
 namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Observations
 {
     /// <summary>
-    /// Base of a driver's <see cref="ISsiMeasurement"/>: keeps the measurement state and answers
-    /// the support query.
+    /// Base of a driver's <see cref="ISsiMeasurement"/>: keeps the measurement state.
     /// </summary>
     public abstract class SsiMeasurementBase : ISsiMeasurement
     {
-        private readonly object _stateLock = new object();
-        private MeasurementState _measurementState = MeasurementState.Failed;
+        private volatile MeasurementState _measurementState = MeasurementState.Failed;
 
         /// <summary>
         /// Identifies the interface as <see cref="InterfaceTypeTotalStation.Measurement"/>.
@@ -25,44 +21,11 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Observations
 
         /// <summary>
         /// The state of the measurement; it starts as <see cref="MeasurementState.Failed"/> (idle).
-        /// Setting a different value raises <see cref="MeasurementStateChanged"/>.
         /// </summary>
         public MeasurementState MeasurementState
         {
-            get
-            {
-                lock (_stateLock)
-                {
-                    return _measurementState;
-                }
-            }
-            protected set
-            {
-                MeasurementState oldState;
-                lock (_stateLock)
-                {
-                    oldState = _measurementState;
-                    _measurementState = value;
-                }
-
-                if (oldState != value)
-                {
-                    var handler = MeasurementStateChanged;
-                    if (handler != null)
-                    {
-                        handler(this, new StateChangedEventArgs<MeasurementState>(oldState, value));
-                    }
-                }
-            }
-        }
-
-        /// <inheritdoc />
-        public event EventHandler<StateChangedEventArgs<MeasurementState>> MeasurementStateChanged;
-
-        /// <inheritdoc />
-        public bool IsSupported(MeasurementType measurementType)
-        {
-            return ListSupportedMeasurementTypes().Contains(measurementType);
+            get { return _measurementState; }
+            protected set { _measurementState = value; }
         }
 
         /// <inheritdoc />
@@ -96,10 +59,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Observations
         /// <param name="maximum">The largest allowed standard deviation in metres.</param>
         protected MeasurementParameterPrecision(double standardDeviation, double minimum, double maximum)
         {
-            if (double.IsNaN(minimum) || double.IsNaN(maximum) || minimum > maximum)
-            {
-                throw new ArgumentException("The standard deviation range is invalid.");
-            }
+            ParameterChecks.CheckRange(minimum, maximum, null, "The standard deviation range is invalid.");
 
             Minimum = minimum;
             Maximum = maximum;
@@ -122,15 +82,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Observations
         public double StandardDeviation
         {
             get { return _standardDeviation; }
-            set
-            {
-                if (double.IsNaN(value) || value < Minimum || value > Maximum)
-                {
-                    throw new ArgumentOutOfRangeException("value", value, "The standard deviation lies outside the allowed range.");
-                }
-
-                _standardDeviation = value;
-            }
+            set { _standardDeviation = ParameterChecks.CheckInRange(value, Minimum, Maximum, "value", "The standard deviation lies outside the allowed range."); }
         }
     }
 

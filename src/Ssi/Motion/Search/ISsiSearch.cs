@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Brimeto.Ssi.Interfaces.TotalStation.Targets;
 
@@ -15,19 +14,9 @@ namespace Brimeto.Ssi.Interfaces.TotalStation.Search
         SearchState SearchState { get; }
 
         /// <summary>
-        /// Raised when <see cref="SearchState"/> changes.
-        /// </summary>
-        event EventHandler<StateChangedEventArgs<SearchState>> SearchStateChanged;
-
-        /// <summary>
         /// Lists the search parameter types the instrument supports.
         /// </summary>
         IEnumerable<SearchParameterType> ListSupportedParameterTypes();
-
-        /// <summary>
-        /// Whether the instrument supports the given search parameter type.
-        /// </summary>
-        bool IsSupported(SearchParameterType parameterType);
 
         /// <summary>
         /// Creates a search parameter of a supported type with its limits.

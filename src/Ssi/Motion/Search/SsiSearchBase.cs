@@ -1,20 +1,15 @@
-using System;
 using System.Collections.Generic;
-using System.Linq;
-using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.TotalStation.Search;
 using Brimeto.Ssi.Interfaces.TotalStation.Targets;
 
 namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Search
 {
     /// <summary>
-    /// Base of a driver's <see cref="ISsiSearch"/>: keeps the search state and answers the support
-    /// query.
+    /// Base of a driver's <see cref="ISsiSearch"/>: keeps the search state.
     /// </summary>
     public abstract class SsiSearchBase : ISsiSearch
     {
-        private readonly object _stateLock = new object();
-        private SearchState _searchState = SearchState.Idle;
+        private volatile SearchState _searchState = SearchState.Idle;
 
         /// <summary>
         /// Identifies the interface as <see cref="InterfaceTypeTotalStation.Search"/>.
@@ -25,44 +20,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Search
         }
 
         /// <summary>
-        /// The state of the search. Setting a different value raises <see cref="SearchStateChanged"/>.
+        /// The state of the search.
         /// </summary>
         public SearchState SearchState
         {
-            get
-            {
-                lock (_stateLock)
-                {
-                    return _searchState;
-                }
-            }
-            protected set
-            {
-                SearchState oldState;
-                lock (_stateLock)
-                {
-                    oldState = _searchState;
-                    _searchState = value;
-                }
-
-                if (oldState != value)
-                {
-                    var handler = SearchStateChanged;
-                    if (handler != null)
-                    {
-                        handler(this, new StateChangedEventArgs<SearchState>(oldState, value));
-                    }
-                }
-            }
-        }
-
-        /// <inheritdoc />
-        public event EventHandler<StateChangedEventArgs<SearchState>> SearchStateChanged;
-
-        /// <inheritdoc />
-        public bool IsSupported(SearchParameterType parameterType)
-        {
-            return ListSupportedParameterTypes().Contains(parameterType);
+            get { return _searchState; }
+            protected set { _searchState = value; }
         }
 
         /// <inheritdoc />
@@ -79,30 +42,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Search
 
         /// <inheritdoc />
         public abstract void CancelSearch();
-    }
-
-    /// <summary>
-    /// Checks search extents against their range.
-    /// </summary>
-    internal static class SearchAngleRange
-    {
-        internal static void CheckRange(double minimum, double maximum, string parameterName)
-        {
-            if (double.IsNaN(minimum) || double.IsNaN(maximum) || minimum > maximum)
-            {
-                throw new ArgumentException("The angle range is invalid.", parameterName);
-            }
-        }
-
-        internal static double Check(double value, double minimum, double maximum)
-        {
-            if (double.IsNaN(value) || value < minimum || value > maximum)
-            {
-                throw new ArgumentOutOfRangeException("value", value, "The search angle lies outside the allowed range.");
-            }
-
-            return value;
-        }
     }
 
     /// <summary>
@@ -123,8 +62,8 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Search
         public SearchParameterRelativeAngles(double verticalAngleMinimum, double verticalAngleMaximum,
                                              double horizontalAngleMinimum, double horizontalAngleMaximum)
         {
-            SearchAngleRange.CheckRange(verticalAngleMinimum, verticalAngleMaximum, "verticalAngleMinimum");
-            SearchAngleRange.CheckRange(horizontalAngleMinimum, horizontalAngleMaximum, "horizontalAngleMinimum");
+            ParameterChecks.CheckRange(verticalAngleMinimum, verticalAngleMaximum, "verticalAngleMinimum", "The angle range is invalid.");
+            ParameterChecks.CheckRange(horizontalAngleMinimum, horizontalAngleMaximum, "horizontalAngleMinimum", "The angle range is invalid.");
 
             VerticalAngleMinimum = verticalAngleMinimum;
             VerticalAngleMaximum = verticalAngleMaximum;
@@ -144,14 +83,14 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Search
         public double HorizontalAngle
         {
             get { return _horizontalAngle; }
-            set { _horizontalAngle = SearchAngleRange.Check(value, HorizontalAngleMinimum, HorizontalAngleMaximum); }
+            set { _horizontalAngle = ParameterChecks.CheckInRange(value, HorizontalAngleMinimum, HorizontalAngleMaximum, "value", "The search angle lies outside the allowed range."); }
         }
 
         /// <inheritdoc />
         public double VerticalAngle
         {
             get { return _verticalAngle; }
-            set { _verticalAngle = SearchAngleRange.Check(value, VerticalAngleMinimum, VerticalAngleMaximum); }
+            set { _verticalAngle = ParameterChecks.CheckInRange(value, VerticalAngleMinimum, VerticalAngleMaximum, "value", "The search angle lies outside the allowed range."); }
         }
 
         /// <inheritdoc />
@@ -181,7 +120,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Search
         /// <param name="horizontalAngleMaximum">Largest horizontal extent.</param>
         public SearchParameterHorizontalAngle(double horizontalAngleMinimum, double horizontalAngleMaximum)
         {
-            SearchAngleRange.CheckRange(horizontalAngleMinimum, horizontalAngleMaximum, "horizontalAngleMinimum");
+            ParameterChecks.CheckRange(horizontalAngleMinimum, horizontalAngleMaximum, "horizontalAngleMinimum", "The angle range is invalid.");
 
             HorizontalAngleMinimum = horizontalAngleMinimum;
             HorizontalAngleMaximum = horizontalAngleMaximum;
@@ -198,7 +137,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Search
         public double HorizontalAngle
         {
             get { return _horizontalAngle; }
-            set { _horizontalAngle = SearchAngleRange.Check(value, HorizontalAngleMinimum, HorizontalAngleMaximum); }
+            set { _horizontalAngle = ParameterChecks.CheckInRange(value, HorizontalAngleMinimum, HorizontalAngleMaximum, "value", "The search angle lies outside the allowed range."); }
         }
 
         /// <inheritdoc />

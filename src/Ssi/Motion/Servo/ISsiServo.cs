@@ -14,19 +14,9 @@ namespace Brimeto.Ssi.Interfaces.Servo
         TurnToState TurnToState { get; }
 
         /// <summary>
-        /// Raised when <see cref="TurnToState"/> changes.
-        /// </summary>
-        event EventHandler<StateChangedEventArgs<TurnToState>> TurnToStateChanged;
-
-        /// <summary>
         /// Lists the kinds of turn-to parameter the servo accepts.
         /// </summary>
         IEnumerable<TurnToParameterType> ListSupportedTurnToParameterTypes();
-
-        /// <summary>
-        /// Whether the servo accepts the given parameter type.
-        /// </summary>
-        bool IsSupported(TurnToParameterType turnToParameterType);
 
         /// <summary>
         /// Lists the features that can accompany a turn with the given parameter type.
@@ -127,18 +117,6 @@ namespace Brimeto.Ssi.Interfaces.Servo
         /// range of the instrument.
         /// </summary>
         SphericalAngles Angles { get; set; }
-
-        /// <summary>Smallest vertical angle in face 1 (rad).</summary>
-        double VerticalAngleMinimumFace1 { get; }
-
-        /// <summary>Largest vertical angle in face 1 (rad).</summary>
-        double VerticalAngleMaximumFace1 { get; }
-
-        /// <summary>Smallest vertical angle in face 2 (rad).</summary>
-        double VerticalAngleMinimumFace2 { get; }
-
-        /// <summary>Largest vertical angle in face 2 (rad).</summary>
-        double VerticalAngleMaximumFace2 { get; }
     }
 
     /// <summary>
@@ -161,18 +139,6 @@ namespace Brimeto.Ssi.Interfaces.Servo
         /// The target vertical angle in radians; it must lie in the face 1 or face 2 range.
         /// </summary>
         double VerticalAngle { get; set; }
-
-        /// <summary>Smallest vertical angle in face 1 (rad).</summary>
-        double VerticalAngleMinimumFace1 { get; }
-
-        /// <summary>Largest vertical angle in face 1 (rad).</summary>
-        double VerticalAngleMaximumFace1 { get; }
-
-        /// <summary>Smallest vertical angle in face 2 (rad).</summary>
-        double VerticalAngleMinimumFace2 { get; }
-
-        /// <summary>Largest vertical angle in face 2 (rad).</summary>
-        double VerticalAngleMaximumFace2 { get; }
     }
 
     /// <summary>

@@ -1,19 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.Servo;
 
 namespace Brimeto.Ssi.DriverCommon.Interfaces.Servo
 {
     /// <summary>
-    /// Base of a driver's <see cref="ISsiServo"/>: keeps the turn-to state, raises its change event
-    /// and answers the support queries from the driver's lists.
+    /// Base of a driver's <see cref="ISsiServo"/>: keeps the turn-to state.
     /// </summary>
     public abstract class SsiServoBase : ISsiServo
     {
-        private readonly object _stateLock = new object();
-        private TurnToState _turnToState = TurnToState.Idle;
+        private volatile TurnToState _turnToState = TurnToState.Idle;
 
         /// <summary>
         /// Identifies the interface as <see cref="InterfaceTypeCommon.Servo"/>.
@@ -24,42 +20,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Servo
         }
 
         /// <summary>
-        /// Whether a turn is running. Setting a different value raises <see cref="TurnToStateChanged"/>.
+        /// Whether a turn is running.
         /// </summary>
         public TurnToState TurnToState
         {
-            get
-            {
-                lock (_stateLock)
-                {
-                    return _turnToState;
-                }
-            }
-            protected set
-            {
-                TurnToState oldState;
-                lock (_stateLock)
-                {
-                    oldState = _turnToState;
-                    _turnToState = value;
-                }
-
-                if (oldState != value)
-                {
-                    OnTurnToStateChanged(new StateChangedEventArgs<TurnToState>(oldState, value));
-                }
-            }
-        }
-
-        /// <inheritdoc />
-        public event EventHandler<StateChangedEventArgs<TurnToState>> TurnToStateChanged;
-
-        /// <summary>
-        /// Whether the servo accepts the given parameter type.
-        /// </summary>
-        public bool IsSupported(TurnToParameterType turnToParameterType)
-        {
-            return ListSupportedTurnToParameterTypes().Contains(turnToParameterType);
+            get { return _turnToState; }
+            protected set { _turnToState = value; }
         }
 
         /// <inheritdoc />
@@ -82,18 +48,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Servo
 
         /// <inheritdoc />
         public abstract void CancelTurnTo();
-
-        /// <summary>
-        /// Raises <see cref="TurnToStateChanged"/>.
-        /// </summary>
-        protected virtual void OnTurnToStateChanged(StateChangedEventArgs<TurnToState> e)
-        {
-            var handler = TurnToStateChanged;
-            if (handler != null)
-            {
-                handler(this, e);
-            }
-        }
     }
 
     /// <summary>
@@ -103,14 +57,8 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Servo
     {
         internal VerticalAngleRanges(double minimumFace1, double maximumFace1, double minimumFace2, double maximumFace2)
         {
-            if (double.IsNaN(minimumFace1) || double.IsNaN(maximumFace1) || minimumFace1 > maximumFace1)
-            {
-                throw new ArgumentException("The face 1 vertical angle range is invalid.");
-            }
-            if (double.IsNaN(minimumFace2) || double.IsNaN(maximumFace2) || minimumFace2 > maximumFace2)
-            {
-                throw new ArgumentException("The face 2 vertical angle range is invalid.");
-            }
+            ParameterChecks.CheckRange(minimumFace1, maximumFace1, null, "The face 1 vertical angle range is invalid.");
+            ParameterChecks.CheckRange(minimumFace2, maximumFace2, null, "The face 2 vertical angle range is invalid.");
 
             MinimumFace1 = minimumFace1;
             MaximumFace1 = maximumFace1;
@@ -146,10 +94,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Servo
         /// </summary>
         internal void Check(double verticalAngle, string parameterName)
         {
-            if (double.IsNaN(verticalAngle) || double.IsInfinity(verticalAngle))
-            {
-                throw new ArgumentException("The vertical angle must be a finite number.", parameterName);
-            }
+            ParameterChecks.CheckFinite(verticalAngle, parameterName, "The vertical angle must be a finite number.");
 
             var inFace1 = verticalAngle >= MinimumFace1 && verticalAngle <= MaximumFace1;
             var inFace2 = verticalAngle >= MinimumFace2 && verticalAngle <= MaximumFace2;
@@ -195,38 +140,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Servo
             get { return _angles; }
             set
             {
-                if (double.IsNaN(value.HorizontalAngle) || double.IsInfinity(value.HorizontalAngle))
-                {
-                    throw new ArgumentException("The horizontal angle must be a finite number.", "value");
-                }
-
+                ParameterChecks.CheckFinite(value.HorizontalAngle, "value", "The horizontal angle must be a finite number.");
                 _ranges.Check(value.VerticalAngle, "value");
                 _angles = value;
             }
-        }
-
-        /// <inheritdoc />
-        public double VerticalAngleMinimumFace1
-        {
-            get { return _ranges.MinimumFace1; }
-        }
-
-        /// <inheritdoc />
-        public double VerticalAngleMaximumFace1
-        {
-            get { return _ranges.MaximumFace1; }
-        }
-
-        /// <inheritdoc />
-        public double VerticalAngleMinimumFace2
-        {
-            get { return _ranges.MinimumFace2; }
-        }
-
-        /// <inheritdoc />
-        public double VerticalAngleMaximumFace2
-        {
-            get { return _ranges.MaximumFace2; }
         }
     }
 
@@ -236,13 +153,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Servo
     public class TurnToParameterHorizontalAngle : ITurnToParameterHorizontalAngle
     {
         private double _horizontalAngle;
-
-        /// <summary>
-        /// Creates the parameter at horizontal angle 0.
-        /// </summary>
-        public TurnToParameterHorizontalAngle()
-        {
-        }
 
         /// <inheritdoc />
         public TurnToParameterType Type
@@ -254,15 +164,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Servo
         public double HorizontalAngle
         {
             get { return _horizontalAngle; }
-            set
-            {
-                if (double.IsNaN(value) || double.IsInfinity(value))
-                {
-                    throw new ArgumentException("The horizontal angle must be a finite number.", "value");
-                }
-
-                _horizontalAngle = value;
-            }
+            set { _horizontalAngle = ParameterChecks.CheckFinite(value, "value", "The horizontal angle must be a finite number."); }
         }
     }
 
@@ -302,30 +204,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Servo
                 _ranges.Check(value, "value");
                 _verticalAngle = value;
             }
-        }
-
-        /// <inheritdoc />
-        public double VerticalAngleMinimumFace1
-        {
-            get { return _ranges.MinimumFace1; }
-        }
-
-        /// <inheritdoc />
-        public double VerticalAngleMaximumFace1
-        {
-            get { return _ranges.MaximumFace1; }
-        }
-
-        /// <inheritdoc />
-        public double VerticalAngleMinimumFace2
-        {
-            get { return _ranges.MinimumFace2; }
-        }
-
-        /// <inheritdoc />
-        public double VerticalAngleMaximumFace2
-        {
-            get { return _ranges.MaximumFace2; }
         }
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 namespace Brimeto.Ssi.Interfaces.TotalStation.ServoFocusAdvanced
@@ -14,19 +13,9 @@ namespace Brimeto.Ssi.Interfaces.TotalStation.ServoFocusAdvanced
         ServoFocusState ServoFocusState { get; }
 
         /// <summary>
-        /// Raised when <see cref="ServoFocusState"/> changes.
-        /// </summary>
-        event EventHandler<StateChangedEventArgs<ServoFocusState>> ServoFocusStateChanged;
-
-        /// <summary>
         /// Lists the parameter types the instrument supports.
         /// </summary>
         IEnumerable<ServoFocusParameterType> ListSupportedParameterTypes();
-
-        /// <summary>
-        /// Whether the instrument supports the given parameter type.
-        /// </summary>
-        bool IsSupported(ServoFocusParameterType parameterType);
 
         /// <summary>
         /// Creates a parameter of a supported type with the instrument's limits.

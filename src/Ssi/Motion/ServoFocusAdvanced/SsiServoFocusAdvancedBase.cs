@@ -1,19 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.TotalStation.ServoFocusAdvanced;
 
 namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.ServoFocusAdvanced
 {
     /// <summary>
-    /// Base of a driver's <see cref="ISsiServoFocusAdvanced"/>: keeps the focus motor state and
-    /// answers the support query.
+    /// Base of a driver's <see cref="ISsiServoFocusAdvanced"/>: keeps the focus motor state.
     /// </summary>
     public abstract class SsiServoFocusAdvancedBase : ISsiServoFocusAdvanced
     {
-        private readonly object _stateLock = new object();
-        private ServoFocusState _servoFocusState = ServoFocusState.Idle;
+        private volatile ServoFocusState _servoFocusState = ServoFocusState.Idle;
 
         /// <summary>
         /// Identifies the interface as <see cref="InterfaceTypeTotalStation.ServoFocusAdvanced"/>.
@@ -24,45 +20,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.ServoFocusAdvanced
         }
 
         /// <summary>
-        /// Whether the focus motor is moving. Setting a different value raises
-        /// <see cref="ServoFocusStateChanged"/>.
+        /// Whether the focus motor is moving.
         /// </summary>
         public ServoFocusState ServoFocusState
         {
-            get
-            {
-                lock (_stateLock)
-                {
-                    return _servoFocusState;
-                }
-            }
-            protected set
-            {
-                ServoFocusState oldState;
-                lock (_stateLock)
-                {
-                    oldState = _servoFocusState;
-                    _servoFocusState = value;
-                }
-
-                if (oldState != value)
-                {
-                    var handler = ServoFocusStateChanged;
-                    if (handler != null)
-                    {
-                        handler(this, new StateChangedEventArgs<ServoFocusState>(oldState, value));
-                    }
-                }
-            }
-        }
-
-        /// <inheritdoc />
-        public event EventHandler<StateChangedEventArgs<ServoFocusState>> ServoFocusStateChanged;
-
-        /// <inheritdoc />
-        public bool IsSupported(ServoFocusParameterType parameterType)
-        {
-            return ListSupportedParameterTypes().Contains(parameterType);
+            get { return _servoFocusState; }
+            protected set { _servoFocusState = value; }
         }
 
         /// <inheritdoc />
@@ -83,7 +46,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.ServoFocusAdvanced
     /// </summary>
     public class ServoFocusParameterFocusMode : IServoFocusAdvancedParameterFocusMode
     {
-        private readonly FocusMode[] _supportedModes;
+        private readonly IReadOnlyList<FocusMode> _supportedModes;
         private FocusMode _mode;
 
         /// <summary>
@@ -93,16 +56,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.ServoFocusAdvanced
         /// <param name="mode">The initial mode; one of the supported modes.</param>
         public ServoFocusParameterFocusMode(FocusMode[] supportedModes, FocusMode mode)
         {
-            if (supportedModes == null)
-            {
-                throw new ArgumentNullException("supportedModes");
-            }
-            if (supportedModes.Length == 0)
-            {
-                throw new ArgumentException("At least one focus mode must be supported.", "supportedModes");
-            }
-
-            _supportedModes = supportedModes.Distinct().ToArray();
+            _supportedModes = ParameterChecks.CopyChoices(supportedModes, "supportedModes", "At least one focus mode must be supported.");
             Mode = mode;
         }
 
@@ -123,15 +77,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.ServoFocusAdvanced
         public FocusMode Mode
         {
             get { return _mode; }
-            set
-            {
-                if (!_supportedModes.Contains(value))
-                {
-                    throw new ArgumentOutOfRangeException("value", value, "The focus mode is not supported.");
-                }
-
-                _mode = value;
-            }
+            set { _mode = ParameterChecks.CheckChoice(value, _supportedModes, "value", "The focus mode is not supported."); }
         }
     }
 
@@ -162,15 +108,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.ServoFocusAdvanced
         public double DistanceMeters
         {
             get { return _distanceMeters; }
-            set
-            {
-                if (double.IsNaN(value) || value < 0)
-                {
-                    throw new ArgumentOutOfRangeException("value", value, "The focus distance must not be negative.");
-                }
-
-                _distanceMeters = value;
-            }
+            set { _distanceMeters = ParameterChecks.CheckInRange(value, 0.0, double.PositiveInfinity, "value", "The focus distance must not be negative."); }
         }
     }
 
@@ -189,10 +127,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.ServoFocusAdvanced
         /// <param name="maximum">The largest motor position.</param>
         public ServoFocusPositionSteps(int positionSteps, int minimum, int maximum)
         {
-            if (minimum > maximum)
-            {
-                throw new ArgumentException("The smallest motor position must not exceed the largest.", "minimum");
-            }
+            ParameterChecks.CheckRange(minimum, maximum, "minimum", "The smallest motor position must not exceed the largest.");
 
             Minimum = minimum;
             Maximum = maximum;
@@ -216,15 +151,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.ServoFocusAdvanced
         public int PositionSteps
         {
             get { return _positionSteps; }
-            set
-            {
-                if (value < Minimum || value > Maximum)
-                {
-                    throw new ArgumentOutOfRangeException("value", value, "The motor position lies outside the limits.");
-                }
-
-                _positionSteps = value;
-            }
+            set { _positionSteps = ParameterChecks.CheckInRange(value, Minimum, Maximum, "value", "The motor position lies outside the limits."); }
         }
     }
 }

@@ -13,11 +13,6 @@ namespace Brimeto.Ssi.Interfaces.TotalStation.TargetAiming
         IEnumerable<TargetAimingParameterType> ListSupportedParameterTypes();
 
         /// <summary>
-        /// Whether the instrument supports the given parameter type.
-        /// </summary>
-        bool IsSupported(TargetAimingParameterType parameterType);
-
-        /// <summary>
         /// Creates a parameter of a supported type with the instrument's limits.
         /// </summary>
         ITargetAimingParameter CreateParameter(TargetAimingParameterType parameterType);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Brimeto.Ssi.Interfaces.TotalStation.TargetAiming;
 
 namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.TargetAiming
@@ -16,12 +15,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.TargetAiming
         public InterfaceType InterfaceType
         {
             get { return InterfaceTypeTotalStation.TargetAiming; }
-        }
-
-        /// <inheritdoc />
-        public bool IsSupported(TargetAimingParameterType parameterType)
-        {
-            return ListSupportedParameterTypes().Contains(parameterType);
         }
 
         /// <inheritdoc />
@@ -51,10 +44,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.TargetAiming
         /// <param name="maximum">The longest follow time in seconds.</param>
         public TargetAimingParameterLostTargetFollowTime(double minimum, double maximum)
         {
-            if (double.IsNaN(minimum) || double.IsNaN(maximum) || minimum > maximum)
-            {
-                throw new ArgumentException("The follow time range is invalid.");
-            }
+            ParameterChecks.CheckRange(minimum, maximum, null, "The follow time range is invalid.");
 
             Minimum = minimum;
             Maximum = maximum;
@@ -78,15 +68,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.TargetAiming
         public double LostTargetFollowTime
         {
             get { return _lostTargetFollowTime; }
-            set
-            {
-                if (double.IsNaN(value) || value < Minimum || value > Maximum)
-                {
-                    throw new ArgumentOutOfRangeException("value", value, "The follow time lies outside the allowed range.");
-                }
-
-                _lostTargetFollowTime = value;
-            }
+            set { _lostTargetFollowTime = ParameterChecks.CheckInRange(value, Minimum, Maximum, "value", "The follow time lies outside the allowed range."); }
         }
     }
 }

@@ -34,13 +34,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Targets
     /// </summary>
     public class DefaultPrismTarget : ITarget
     {
-        /// <summary>
-        /// Creates the target.
-        /// </summary>
-        public DefaultPrismTarget()
-        {
-        }
-
         /// <inheritdoc />
         public TargetType TargetType
         {
@@ -54,7 +47,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Targets
     /// </summary>
     public class DefaultPrismAdvancedTarget : IPrismAdvancedTarget
     {
-        private readonly WorkingMode[] _supportedWorkingModes;
+        private readonly IReadOnlyList<WorkingMode> _supportedWorkingModes;
         private WorkingMode _workingMode;
 
         /// <summary>
@@ -64,16 +57,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Targets
         /// <param name="workingMode">The initial working mode; one of the supported modes.</param>
         public DefaultPrismAdvancedTarget(WorkingMode[] supportedWorkingModes, WorkingMode workingMode)
         {
-            if (supportedWorkingModes == null)
-            {
-                throw new ArgumentNullException("supportedWorkingModes");
-            }
-            if (supportedWorkingModes.Length == 0)
-            {
-                throw new ArgumentException("At least one working mode must be supported.", "supportedWorkingModes");
-            }
-
-            _supportedWorkingModes = supportedWorkingModes.Distinct().ToArray();
+            _supportedWorkingModes = ParameterChecks.CopyChoices(supportedWorkingModes, "supportedWorkingModes", "At least one working mode must be supported.");
             WorkingMode = workingMode;
             State = TargetState.LostTarget;
         }
@@ -95,15 +79,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Targets
         public WorkingMode WorkingMode
         {
             get { return _workingMode; }
-            set
-            {
-                if (!_supportedWorkingModes.Contains(value))
-                {
-                    throw new ArgumentOutOfRangeException("value", value, "The working mode is not supported by this target.");
-                }
-
-                _workingMode = value;
-            }
+            set { _workingMode = ParameterChecks.CheckChoice(value, _supportedWorkingModes, "value", "The working mode is not supported by this target."); }
         }
 
         /// <inheritdoc />
@@ -198,15 +174,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Targets
         public LaserPointerOperationMode OperationMode
         {
             get { return _operationMode; }
-            set
-            {
-                if (!AllOperationModes.Contains(value))
-                {
-                    throw new ArgumentOutOfRangeException("value", value, "Unknown laser pointer mode.");
-                }
-
-                _operationMode = value;
-            }
+            set { _operationMode = ParameterChecks.CheckChoice(value, AllOperationModes, "value", "Unknown laser pointer mode."); }
         }
     }
 }

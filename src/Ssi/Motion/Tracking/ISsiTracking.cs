@@ -16,11 +16,6 @@ namespace Brimeto.Ssi.Interfaces.TotalStation.Measurements
         TrackingState TrackingState { get; }
 
         /// <summary>
-        /// Raised when <see cref="TrackingState"/> changes.
-        /// </summary>
-        event EventHandler<StateChangedEventArgs<TrackingState>> TrackingStateChanged;
-
-        /// <summary>
         /// Raised with each new set of observations while tracking is started.
         /// </summary>
         event EventHandler<TrackingObservationsEventArgs> NewTrackingObservations;

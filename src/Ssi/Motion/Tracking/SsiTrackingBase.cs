@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Brimeto.Ssi.Interfaces;
 using Brimeto.Ssi.Interfaces.TotalStation.Measurements;
 using Brimeto.Ssi.Interfaces.TotalStation.Targets;
 
@@ -13,8 +12,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Observations
     /// </summary>
     public abstract class SsiTrackingBase : ISsiTracking
     {
-        private readonly object _stateLock = new object();
-        private TrackingState _trackingState = TrackingState.Stopped;
+        private volatile TrackingState _trackingState = TrackingState.Stopped;
 
         /// <summary>
         /// Identifies the interface as <see cref="InterfaceTypeTotalStation.Tracking"/>.
@@ -25,40 +23,13 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.TotalStation.Observations
         }
 
         /// <summary>
-        /// The state of tracking; it starts as <see cref="TrackingState.Stopped"/>. Setting a
-        /// different value raises <see cref="TrackingStateChanged"/>.
+        /// The state of tracking; it starts as <see cref="TrackingState.Stopped"/>.
         /// </summary>
         public TrackingState TrackingState
         {
-            get
-            {
-                lock (_stateLock)
-                {
-                    return _trackingState;
-                }
-            }
-            protected set
-            {
-                TrackingState oldState;
-                lock (_stateLock)
-                {
-                    oldState = _trackingState;
-                    _trackingState = value;
-                }
-
-                if (oldState != value)
-                {
-                    var handler = TrackingStateChanged;
-                    if (handler != null)
-                    {
-                        handler(this, new StateChangedEventArgs<TrackingState>(oldState, value));
-                    }
-                }
-            }
+            get { return _trackingState; }
+            protected set { _trackingState = value; }
         }
-
-        /// <inheritdoc />
-        public event EventHandler<StateChangedEventArgs<TrackingState>> TrackingStateChanged;
 
         /// <inheritdoc />
         public event EventHandler<TrackingObservationsEventArgs> NewTrackingObservations;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Brimeto.Ssi.Interfaces.Vision.CaptureParameter;
 
 namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameter
@@ -28,10 +27,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameter
         /// <exception cref="ArgumentException">The range is empty.</exception>
         protected static void CheckRange<T>(T minimum, T maximum) where T : IComparable<T>
         {
-            if (minimum.CompareTo(maximum) > 0)
-            {
-                throw new ArgumentException($"Minimum {minimum} exceeds maximum {maximum}.", nameof(minimum));
-            }
+            ParameterChecks.CheckRange(minimum, maximum, nameof(minimum), "Minimum {0} exceeds maximum {1}.");
         }
 
         /// <summary>
@@ -40,11 +36,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameter
         /// <exception cref="ArgumentOutOfRangeException">The value lies outside the range (NaN counts as below any minimum).</exception>
         protected static T CheckInRange<T>(T value, T minimum, T maximum, string paramName) where T : IComparable<T>
         {
-            if (!(value.CompareTo(minimum) >= 0 && value.CompareTo(maximum) <= 0))
-            {
-                throw new ArgumentOutOfRangeException(paramName, value, $"Value must lie between {minimum} and {maximum}.");
-            }
-            return value;
+            return ParameterChecks.CheckInRange(value, minimum, maximum, paramName, "Value must lie between {1} and {2}.");
         }
 
         /// <summary>
@@ -54,16 +46,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameter
         /// <exception cref="ArgumentException"><paramref name="choices"/> is empty.</exception>
         protected static IReadOnlyList<T> CopyChoices<T>(IEnumerable<T> choices, string paramName)
         {
-            if (choices == null)
-            {
-                throw new ArgumentNullException(paramName);
-            }
-            var list = choices.Distinct().ToList();
-            if (list.Count == 0)
-            {
-                throw new ArgumentException("At least one choice is required.", paramName);
-            }
-            return list.AsReadOnly();
+            return ParameterChecks.CopyChoices(choices, paramName, "At least one choice is required.");
         }
 
         /// <summary>
@@ -72,11 +55,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameter
         /// <exception cref="ArgumentOutOfRangeException">The value is not a choice.</exception>
         protected static T CheckChoice<T>(T value, IEnumerable<T> choices, string paramName)
         {
-            if (!choices.Contains(value))
-            {
-                throw new ArgumentOutOfRangeException(paramName, value, $"{value} is not supported; choose one of {string.Join(", ", choices)}.");
-            }
-            return value;
+            return ParameterChecks.CheckChoice(value, choices, paramName, "{0} is not supported; choose one of {1}.");
         }
     }
 }
