@@ -230,19 +230,10 @@ namespace Brimeto.Ssi.Driver.XNPCommon
                             else if (stateByBattery == ConnectionState.Disconnected)
                             {
                                 // The instrument is off: as after a failed wait for the link, the
-                                // link is closed here, so that the next Connect starts afresh.
-                                ConnectionState = ConnectionState.Disconnecting;
-                                System.Threading.Tasks.Task.Run(() =>
-                                {
-                                    try
-                                    {
-                                        DoDisconnect(DisconnectMode.Local);
-                                    }
-                                    finally
-                                    {
-                                        ConnectionState = ConnectionState.Disconnected;
-                                    }
-                                });
+                                // link is closed, so that the next Connect starts afresh. This runs
+                                // on a pool thread too, and without a Disconnecting step: the link
+                                // is gone, so nothing may be sent over it.
+                                System.Threading.Tasks.Task.Run(CloseLostLink);
                             }
                             break;
                     }
@@ -318,8 +309,22 @@ namespace Brimeto.Ssi.Driver.XNPCommon
                         break;
                 }
             }
-            DoDisconnect(DisconnectMode.Local);
-            ConnectionState = ConnectionState.Disconnected;
+            CloseLostLink();
+        }
+
+        /// <summary>
+        /// Closes a lost link locally. The state becomes Disconnected even when closing throws.
+        /// </summary>
+        private void CloseLostLink()
+        {
+            try
+            {
+                DoDisconnect(DisconnectMode.Local);
+            }
+            finally
+            {
+                ConnectionState = ConnectionState.Disconnected;
+            }
         }
 
         /// <summary>

@@ -37,11 +37,6 @@ namespace Brimeto.Ssi.Connection
 
         public ConnectionType ConnectionType { get; }
 
-        public IEnumerable<IConnectionParameter> Parameters
-        {
-            get { return _parameters.AsReadOnly(); }
-        }
-
         /// <summary>
         /// Adds the parameter, replacing one of the same parameter type.
         /// </summary>
@@ -55,22 +50,12 @@ namespace Brimeto.Ssi.Connection
             _parameters.Add(parameter);
         }
 
-        public bool RemoveParameter(ConnectionParameterType type)
-        {
-            return _parameters.RemoveAll(p => p.Type == type) > 0;
-        }
-
         /// <summary>
         /// The first parameter implementing T, or null (default) when there is none.
         /// </summary>
         public T GetParameter<T>() where T : IConnectionParameter
         {
             return _parameters.OfType<T>().FirstOrDefault();
-        }
-
-        public bool HasParameter(ConnectionParameterType type)
-        {
-            return _parameters.Any(p => p.Type == type);
         }
     }
 }

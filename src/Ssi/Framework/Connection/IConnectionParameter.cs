@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace Brimeto.Ssi.Connection
 {
     /// <summary>
@@ -70,23 +68,17 @@ namespace Brimeto.Ssi.Connection
     }
 
     /// <summary>
-    /// Wireless network to use for a Wifi link.
+    /// Wireless network parameter of a Wifi link; it carries no values, as Connect reads none.
     /// </summary>
     public interface IConnectionParameterWifiSettings : IConnectionParameter
     {
-        string Ssid { get; set; }
-
-        string Key { get; set; }
     }
 
     /// <summary>
-    /// Wireless network to use for a HaLow link.
+    /// Wireless network parameter of a HaLow link; it carries no values, as Connect reads none.
     /// </summary>
     public interface IConnectionParameterHaLowSettings : IConnectionParameter
     {
-        string Ssid { get; set; }
-
-        string Key { get; set; }
     }
 
     /// <summary>
@@ -94,14 +86,10 @@ namespace Brimeto.Ssi.Connection
     /// </summary>
     public interface IConnectionParameterDiagnosticSettings : IConnectionParameter
     {
-        IEnumerable<string> Keys { get; }
-
         bool Contains(string key);
 
         T Get<T>(string key);
 
         void Set(string key, object value);
-
-        bool Remove(string key);
     }
 }

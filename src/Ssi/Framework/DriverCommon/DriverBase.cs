@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Brimeto.Ssi.Connection;
 using Brimeto.Ssi.DriverCommon.Interfaces;
 
@@ -7,16 +6,15 @@ namespace Brimeto.Ssi.DriverCommon
 {
     /// <summary>
     /// Base of every sensor driver. Its constructor is the licence check: the licence the
-    /// application hands in must license the driver's LicenseName (from the metadata named by the
-    /// driver's [SensorDriver] attribute), otherwise FeatureNotLicensedException is thrown and no
-    /// driver exists. A driver creates sensors with CreateSensor.
+    /// application hands in must license the driver's LicenseName (from its
+    /// CreateDriverInformation), otherwise FeatureNotLicensedException is thrown and no driver
+    /// exists. A driver creates sensors with CreateSensor.
     /// </summary>
     public abstract class DriverBase
     {
         /// <summary>
-        /// Metadata, resolved on first use from the [SensorDriver] attribute (or
-        /// CreateDriverInformation); kept lazily so that no member depends on the constructor
-        /// having stored it.
+        /// Metadata, created on first use by CreateDriverInformation; kept lazily so that no member
+        /// depends on the constructor having stored it.
         /// </summary>
         private IDriverInformation _driverInformation;
 
@@ -60,7 +58,11 @@ namespace Brimeto.Ssi.DriverCommon
                 IDriverInformation information = _driverInformation;
                 if (information == null)
                 {
-                    information = ResolveDriverInformation();
+                    information = CreateDriverInformation();
+                    if (information == null)
+                    {
+                        throw new SsiException("The driver has no driver information.");
+                    }
                     _driverInformation = information;
                 }
                 return information;
@@ -89,23 +91,10 @@ namespace Brimeto.Ssi.DriverCommon
         }
 
         /// <summary>
-        /// Metadata of the driver, used when the class carries no [SensorDriver] attribute.
+        /// Metadata of the driver.
         /// </summary>
         protected abstract IDriverInformation CreateDriverInformation();
 
         protected abstract ISensor CreateSensorInternal();
-
-        private IDriverInformation ResolveDriverInformation()
-        {
-            SensorDriverAttribute attribute = GetType().GetCustomAttribute<SensorDriverAttribute>(false);
-            IDriverInformation information = attribute != null
-                ? attribute.CreateDriverInformation()
-                : CreateDriverInformation();
-            if (information == null)
-            {
-                throw new SsiException("The driver has no driver information.");
-            }
-            return information;
-        }
     }
 }

@@ -65,11 +65,6 @@ namespace Brimeto.Ssi.DriverCommon
             Write(TraceEventType.Information, tag, Format(format, args));
         }
 
-        public void Warning(string tag, string format, params object[] args)
-        {
-            Write(TraceEventType.Warning, tag, Format(format, args));
-        }
-
         public void Error(string tag, string format, params object[] args)
         {
             Write(TraceEventType.Error, tag, Format(format, args));

@@ -10,7 +10,7 @@ namespace Brimeto.Ssi.DriverCommon
     /// DoWork handler throws. With MaxQueueSize above 0, the oldest pending items are dropped so
     /// that no more than that many wait (the item being processed does not count).
     /// </summary>
-    public class ProcessingQueue<T> : IDisposable
+    public class ProcessingQueue<T>
     {
         private readonly object _sync = new object();
         private readonly Queue<T> _items = new Queue<T>();
@@ -57,34 +57,6 @@ namespace Brimeto.Ssi.DriverCommon
         }
 
         /// <summary>
-        /// Number of items waiting (not counting one being processed).
-        /// </summary>
-        public int Count
-        {
-            get
-            {
-                lock (_sync)
-                {
-                    return _items.Count;
-                }
-            }
-        }
-
-        /// <summary>
-        /// True when no item waits and none is being processed.
-        /// </summary>
-        public bool IsIdle
-        {
-            get
-            {
-                lock (_sync)
-                {
-                    return _items.Count == 0 && !_busy;
-                }
-            }
-        }
-
-        /// <summary>
         /// Queues the item for processing. Items queued after Stop are ignored.
         /// </summary>
         public void QueueForWork(T item)
@@ -109,33 +81,15 @@ namespace Brimeto.Ssi.DriverCommon
         /// </summary>
         public bool WaitForIdle()
         {
-            return WaitForIdle(Timeout.Infinite);
-        }
-
-        /// <summary>
-        /// As WaitForIdle(), but gives up (returns false) after the timeout.
-        /// </summary>
-        public bool WaitForIdle(int millisecondsTimeout)
-        {
             lock (_sync)
             {
                 if (_worker != null && Thread.CurrentThread == _worker)
                 {
                     return _items.Count == 0 && !_busy;
                 }
-                int start = Environment.TickCount;
                 while ((_items.Count > 0 || _busy) && !_stopped)
                 {
-                    int wait = Timeout.Infinite;
-                    if (millisecondsTimeout != Timeout.Infinite)
-                    {
-                        wait = millisecondsTimeout - unchecked(Environment.TickCount - start);
-                        if (wait <= 0)
-                        {
-                            return false;
-                        }
-                    }
-                    Monitor.Wait(_sync, wait);
+                    Monitor.Wait(_sync);
                 }
                 return _items.Count == 0 && !_busy;
             }
@@ -165,11 +119,6 @@ namespace Brimeto.Ssi.DriverCommon
                 _items.Clear();
                 Monitor.PulseAll(_sync);
             }
-        }
-
-        public void Dispose()
-        {
-            Stop();
         }
 
         private void TrimToMaxSize()

@@ -57,7 +57,7 @@ namespace Brimeto.Ssi.DriverCommon
 
                 if (value == ConnectionState.Disconnecting)
                 {
-                    RaiseDisconnectRequested();
+                    InvokeEach(DisconnectRequested, handler => handler(this, EventArgs.Empty), nameof(DisconnectRequested), "A DisconnectRequested handler failed.");
                 }
 
                 ConnectionState previous;
@@ -80,7 +80,8 @@ namespace Brimeto.Ssi.DriverCommon
                     RunStateHook(OnDisconnecting, nameof(OnDisconnecting));
                 }
 
-                RaiseConnectionStateChanged(new ConnectionStateChangedEventArgs(value, previous));
+                var e = new ConnectionStateChangedEventArgs(value, previous);
+                InvokeEach(ConnectionStateChanged, handler => handler(this, e), nameof(ConnectionStateChanged), "A ConnectionStateChanged handler failed.");
             }
         }
 
@@ -164,7 +165,6 @@ namespace Brimeto.Ssi.DriverCommon
             }
             ErrorLog(method, exception, format, args);
             ExceptionDispatchInfo.Capture(exception).Throw();
-            throw exception;
         }
 
         /// <summary>
@@ -199,22 +199,7 @@ namespace Brimeto.Ssi.DriverCommon
         /// </summary>
         protected void OnErrorOccurred(SensorErrorEventArgs e)
         {
-            EventHandler<SensorErrorEventArgs> handler = ErrorOccurred;
-            if (handler == null)
-            {
-                return;
-            }
-            foreach (EventHandler<SensorErrorEventArgs> single in handler.GetInvocationList().Cast<EventHandler<SensorErrorEventArgs>>())
-            {
-                try
-                {
-                    single(this, e);
-                }
-                catch (Exception ex)
-                {
-                    ErrorLog(nameof(OnErrorOccurred), ex, "An ErrorOccurred handler failed.");
-                }
-            }
+            InvokeEach(ErrorOccurred, handler => handler(this, e), nameof(OnErrorOccurred), "An ErrorOccurred handler failed.");
         }
 
         /// <summary>
@@ -276,42 +261,25 @@ namespace Brimeto.Ssi.DriverCommon
             }
         }
 
-        private void RaiseDisconnectRequested()
+        /// <summary>
+        /// Calls each handler of an event in turn. A handler that throws is logged under the name
+        /// with the message, and the remaining handlers still run.
+        /// </summary>
+        private void InvokeEach<THandler>(THandler handlers, Action<THandler> invoke, string name, string message) where THandler : Delegate
         {
-            EventHandler handler = DisconnectRequested;
-            if (handler == null)
+            if (handlers == null)
             {
                 return;
             }
-            foreach (EventHandler single in handler.GetInvocationList().Cast<EventHandler>())
+            foreach (THandler single in handlers.GetInvocationList().Cast<THandler>())
             {
                 try
                 {
-                    single(this, EventArgs.Empty);
+                    invoke(single);
                 }
                 catch (Exception ex)
                 {
-                    ErrorLog(nameof(DisconnectRequested), ex, "A DisconnectRequested handler failed.");
-                }
-            }
-        }
-
-        private void RaiseConnectionStateChanged(ConnectionStateChangedEventArgs e)
-        {
-            EventHandler<ConnectionStateChangedEventArgs> handler = ConnectionStateChanged;
-            if (handler == null)
-            {
-                return;
-            }
-            foreach (EventHandler<ConnectionStateChangedEventArgs> single in handler.GetInvocationList().Cast<EventHandler<ConnectionStateChangedEventArgs>>())
-            {
-                try
-                {
-                    single(this, e);
-                }
-                catch (Exception ex)
-                {
-                    ErrorLog(nameof(ConnectionStateChanged), ex, "A ConnectionStateChanged handler failed.");
+                    ErrorLog(name, ex, message);
                 }
             }
         }

@@ -1,5 +1,3 @@
-using System;
-
 namespace Brimeto.Ssi
 {
     /// <summary>
@@ -7,11 +5,6 @@ namespace Brimeto.Ssi
     /// </summary>
     public class ConnectionException : SsiException
     {
-        public ConnectionException()
-            : base("The connection failed.")
-        {
-        }
-
         public ConnectionException(string message)
             : base(message)
         {
@@ -19,16 +12,6 @@ namespace Brimeto.Ssi
 
         public ConnectionException(string message, int errorCode)
             : base(message, errorCode)
-        {
-        }
-
-        public ConnectionException(string message, Exception innerException)
-            : base(message, innerException)
-        {
-        }
-
-        public ConnectionException(string message, int errorCode, Exception innerException)
-            : base(message, errorCode, innerException)
         {
         }
     }

@@ -5,9 +5,9 @@ namespace Brimeto.Ssi
     /// <summary>
     /// Type-safe enumeration of the SSI interfaces. Every value is a singleton held by one of the
     /// static holder classes (InterfaceTypeCommon, InterfaceTypeTotalStation, InterfaceTypeVision,
-    /// InterfaceTypeScanner); values compare by their group and name.
+    /// InterfaceTypeScanner), one per group and name, so values compare by reference.
     /// </summary>
-    public sealed class InterfaceType : IEquatable<InterfaceType>
+    public sealed class InterfaceType
     {
         internal InterfaceType(string group, string name)
         {
@@ -24,40 +24,6 @@ namespace Brimeto.Ssi
         /// The interface name within its group, for example "Target".
         /// </summary>
         public string Name { get; }
-
-        public bool Equals(InterfaceType other)
-        {
-            if (ReferenceEquals(other, null))
-            {
-                return false;
-            }
-            if (ReferenceEquals(this, other))
-            {
-                return true;
-            }
-            return string.Equals(Group, other.Group, StringComparison.Ordinal)
-                && string.Equals(Name, other.Name, StringComparison.Ordinal);
-        }
-
-        public override bool Equals(object obj)
-        {
-            return Equals(obj as InterfaceType);
-        }
-
-        public override int GetHashCode()
-        {
-            return StringComparer.Ordinal.GetHashCode(Group) * 31 + StringComparer.Ordinal.GetHashCode(Name);
-        }
-
-        public static bool operator ==(InterfaceType left, InterfaceType right)
-        {
-            return ReferenceEquals(left, null) ? ReferenceEquals(right, null) : left.Equals(right);
-        }
-
-        public static bool operator !=(InterfaceType left, InterfaceType right)
-        {
-            return !(left == right);
-        }
 
         public override string ToString()
         {

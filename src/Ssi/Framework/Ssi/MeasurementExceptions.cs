@@ -1,23 +1,14 @@
 namespace Brimeto.Ssi.Interfaces.TotalStation.Observations
 {
     /// <summary>
-    /// A measurement was taken but is not valid. The observations that were obtained are kept in
-    /// Observations; the flags tell why the measurement is invalid.
+    /// Base of the exceptions for observations that were obtained but are not valid. The
+    /// observations are kept in Observations; the flags tell why they are invalid, and the
+    /// message lists the same reasons.
     /// </summary>
-    public class InvalidMeasurementException : SsiException
+    public abstract class InvalidObservationsException : SsiException
     {
-        public InvalidMeasurementException(IObservationContainer observations)
-            : this(observations, false, false, false, false)
-        {
-        }
-
-        public InvalidMeasurementException(IObservationContainer observations, bool tiltOutOfRange)
-            : this(observations, tiltOutOfRange, false, false, false)
-        {
-        }
-
-        public InvalidMeasurementException(IObservationContainer observations, bool tiltOutOfRange, bool precisionNotReached, bool distanceInvalid, bool anglesInvalid)
-            : base(BuildMessage("Invalid measurement", tiltOutOfRange, precisionNotReached, distanceInvalid, anglesInvalid))
+        protected InvalidObservationsException(string text, IObservationContainer observations, bool tiltOutOfRange, bool precisionNotReached, bool distanceInvalid, bool anglesInvalid)
+            : base(BuildMessage(text, tiltOutOfRange, precisionNotReached, distanceInvalid, anglesInvalid))
         {
             Observations = observations;
             TiltOutOfRange = tiltOutOfRange;
@@ -27,7 +18,7 @@ namespace Brimeto.Ssi.Interfaces.TotalStation.Observations
         }
 
         /// <summary>
-        /// The observations obtained before the measurement was found invalid (may be incomplete).
+        /// The observations that were found invalid (may be incomplete).
         /// </summary>
         public IObservationContainer Observations { get; }
 
@@ -51,7 +42,7 @@ namespace Brimeto.Ssi.Interfaces.TotalStation.Observations
         /// </summary>
         public bool AnglesInvalid { get; }
 
-        internal static string BuildMessage(string text, bool tiltOutOfRange, bool precisionNotReached, bool distanceInvalid, bool anglesInvalid)
+        private static string BuildMessage(string text, bool tiltOutOfRange, bool precisionNotReached, bool distanceInvalid, bool anglesInvalid)
         {
             string reasons = string.Empty;
             if (tiltOutOfRange)
@@ -75,32 +66,36 @@ namespace Brimeto.Ssi.Interfaces.TotalStation.Observations
     }
 
     /// <summary>
+    /// A measurement was taken but is not valid. The observations that were obtained before it
+    /// was found invalid are kept in Observations.
+    /// </summary>
+    public class InvalidMeasurementException : InvalidObservationsException
+    {
+        public InvalidMeasurementException(IObservationContainer observations)
+            : this(observations, false, false, false, false)
+        {
+        }
+
+        public InvalidMeasurementException(IObservationContainer observations, bool tiltOutOfRange)
+            : this(observations, tiltOutOfRange, false, false, false)
+        {
+        }
+
+        public InvalidMeasurementException(IObservationContainer observations, bool tiltOutOfRange, bool precisionNotReached, bool distanceInvalid, bool anglesInvalid)
+            : base("Invalid measurement", observations, tiltOutOfRange, precisionNotReached, distanceInvalid, anglesInvalid)
+        {
+        }
+    }
+
+    /// <summary>
     /// Tracking delivered observations that are not valid; they are attached together with the
     /// reasons.
     /// </summary>
-    public class InvalidTrackingObservationsException : SsiException
+    public class InvalidTrackingObservationsException : InvalidObservationsException
     {
         public InvalidTrackingObservationsException(IObservationContainer observations, bool tiltOutOfRange, bool precisionNotReached, bool distanceInvalid, bool anglesInvalid)
-            : base(InvalidMeasurementException.BuildMessage("Invalid tracking observations", tiltOutOfRange, precisionNotReached, distanceInvalid, anglesInvalid))
+            : base("Invalid tracking observations", observations, tiltOutOfRange, precisionNotReached, distanceInvalid, anglesInvalid)
         {
-            Observations = observations;
-            TiltOutOfRange = tiltOutOfRange;
-            PrecisionNotReached = precisionNotReached;
-            DistanceInvalid = distanceInvalid;
-            AnglesInvalid = anglesInvalid;
         }
-
-        /// <summary>
-        /// The tracking observations that were found invalid.
-        /// </summary>
-        public IObservationContainer Observations { get; }
-
-        public bool TiltOutOfRange { get; }
-
-        public bool PrecisionNotReached { get; }
-
-        public bool DistanceInvalid { get; }
-
-        public bool AnglesInvalid { get; }
     }
 }

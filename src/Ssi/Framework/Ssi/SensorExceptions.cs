@@ -7,11 +7,6 @@ namespace Brimeto.Ssi
     /// </summary>
     public class SensorException : SsiException
     {
-        public SensorException()
-            : base("The sensor reported an error.")
-        {
-        }
-
         public SensorException(string message)
             : base(message)
         {
@@ -37,11 +32,6 @@ namespace Brimeto.Ssi
             : base(message)
         {
         }
-
-        public SensorBusyException(string message, Exception innerException)
-            : base(message, innerException)
-        {
-        }
     }
 
     /// <summary>
@@ -58,11 +48,6 @@ namespace Brimeto.Ssi
             : base(message)
         {
         }
-
-        public NotConnectedException(string message, Exception innerException)
-            : base(message, innerException)
-        {
-        }
     }
 
     /// <summary>
@@ -70,18 +55,8 @@ namespace Brimeto.Ssi
     /// </summary>
     public class AlreadyConnectedException : SsiException
     {
-        public AlreadyConnectedException()
-            : base("The sensor is already connected.")
-        {
-        }
-
         public AlreadyConnectedException(string message)
             : base(message)
-        {
-        }
-
-        public AlreadyConnectedException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }
@@ -91,18 +66,8 @@ namespace Brimeto.Ssi
     /// </summary>
     public class NotSupportedModeException : SsiException
     {
-        public NotSupportedModeException()
-            : base("The requested mode is not supported.")
-        {
-        }
-
         public NotSupportedModeException(string message)
             : base(message)
-        {
-        }
-
-        public NotSupportedModeException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }
@@ -112,18 +77,8 @@ namespace Brimeto.Ssi
     /// </summary>
     public class OperationTimeoutException : SsiException
     {
-        public OperationTimeoutException()
-            : base("The operation timed out.")
-        {
-        }
-
         public OperationTimeoutException(string message)
             : base(message)
-        {
-        }
-
-        public OperationTimeoutException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }
@@ -133,18 +88,8 @@ namespace Brimeto.Ssi
     /// </summary>
     public class OperationNotSupportedException : SsiException
     {
-        public OperationNotSupportedException()
-            : base("The operation is not supported.")
-        {
-        }
-
         public OperationNotSupportedException(string message)
             : base(message)
-        {
-        }
-
-        public OperationNotSupportedException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }
@@ -154,18 +99,8 @@ namespace Brimeto.Ssi
     /// </summary>
     public class InstrumentInUseException : SsiException
     {
-        public InstrumentInUseException()
-            : base("The instrument is already in use.")
-        {
-        }
-
         public InstrumentInUseException(string message)
             : base(message)
-        {
-        }
-
-        public InstrumentInUseException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }
@@ -175,18 +110,8 @@ namespace Brimeto.Ssi
     /// </summary>
     public class InstrumentConfigurationMissingException : SsiException
     {
-        public InstrumentConfigurationMissingException()
-            : base("The instrument configuration is missing.")
-        {
-        }
-
         public InstrumentConfigurationMissingException(string message)
             : base(message)
-        {
-        }
-
-        public InstrumentConfigurationMissingException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }
@@ -196,18 +121,8 @@ namespace Brimeto.Ssi
     /// </summary>
     public class InvalidParameterException : SsiException
     {
-        public InvalidParameterException()
-            : base("A parameter is invalid.")
-        {
-        }
-
         public InvalidParameterException(string message)
             : base(message)
-        {
-        }
-
-        public InvalidParameterException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }
@@ -217,16 +132,6 @@ namespace Brimeto.Ssi
     /// </summary>
     public class FeatureNotLicensedException : SsiException
     {
-        public FeatureNotLicensedException()
-            : base("The feature is not licensed.")
-        {
-        }
-
-        public FeatureNotLicensedException(string message)
-            : base(message)
-        {
-        }
-
         public FeatureNotLicensedException(string message, string featureName)
             : base(message)
         {

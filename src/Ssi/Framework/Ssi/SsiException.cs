@@ -8,11 +8,6 @@ namespace Brimeto.Ssi
     /// </summary>
     public class SsiException : Exception
     {
-        public SsiException()
-            : this("An SSI error occurred.", 0, null)
-        {
-        }
-
         public SsiException(string message)
             : this(message, 0, null)
         {
@@ -46,18 +41,8 @@ namespace Brimeto.Ssi
     /// </summary>
     public class OperationCanceledException : SsiException
     {
-        public OperationCanceledException()
-            : base("The operation has been canceled.")
-        {
-        }
-
         public OperationCanceledException(string message)
             : base(message)
-        {
-        }
-
-        public OperationCanceledException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }

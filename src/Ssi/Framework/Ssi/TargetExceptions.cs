@@ -11,16 +11,6 @@ namespace Brimeto.Ssi
             : base("No target is configured.")
         {
         }
-
-        public NoTargetConfiguredException(string message)
-            : base(message)
-        {
-        }
-
-        public NoTargetConfiguredException(string message, Exception innerException)
-            : base(message, innerException)
-        {
-        }
     }
 
     /// <summary>
@@ -28,18 +18,8 @@ namespace Brimeto.Ssi
     /// </summary>
     public class NoTargetException : SsiException
     {
-        public NoTargetException()
-            : base("No target found.")
-        {
-        }
-
         public NoTargetException(string message)
             : base(message)
-        {
-        }
-
-        public NoTargetException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }
@@ -49,18 +29,8 @@ namespace Brimeto.Ssi
     /// </summary>
     public class TargetLostException : SsiException
     {
-        public TargetLostException()
-            : base("The target was lost.")
-        {
-        }
-
         public TargetLostException(string message)
             : base(message)
-        {
-        }
-
-        public TargetLostException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }
@@ -79,11 +49,6 @@ namespace Brimeto.Ssi
             : base(message)
         {
         }
-
-        public TargetNotSupportedException(string message, Exception innerException)
-            : base(message, innerException)
-        {
-        }
     }
 
     /// <summary>
@@ -94,16 +59,6 @@ namespace Brimeto.Ssi
     {
         public WorkingModeException()
             : base("The operation is not allowed in the current working mode.")
-        {
-        }
-
-        public WorkingModeException(string message)
-            : base(message)
-        {
-        }
-
-        public WorkingModeException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }
@@ -117,16 +72,6 @@ namespace Brimeto.Ssi
             : base("The operation is not possible while the laser pointer is active.")
         {
         }
-
-        public LaserPointerException(string message)
-            : base(message)
-        {
-        }
-
-        public LaserPointerException(string message, Exception innerException)
-            : base(message, innerException)
-        {
-        }
     }
 
     /// <summary>
@@ -136,16 +81,6 @@ namespace Brimeto.Ssi
     {
         public NoLaserPointerException()
             : base("No laser pointer is available.")
-        {
-        }
-
-        public NoLaserPointerException(string message)
-            : base(message)
-        {
-        }
-
-        public NoLaserPointerException(string message, Exception innerException)
-            : base(message, innerException)
         {
         }
     }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using Brimeto.Ssi.Interfaces.InstrumentAccuracies;
 
 namespace Brimeto.Ssi.DriverCommon.Interfaces.InstrumentAccuracies
@@ -25,10 +24,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.InstrumentAccuracies
         public abstract IEnumerable<InstrumentAccuracyProfile> ListSupportedProfile();
 
         /// <inheritdoc />
-        /// <remarks>By default, whether <see cref="ListSupportedProfile"/> holds the profile.</remarks>
-        public virtual bool IsSupported(InstrumentAccuracyProfile profile)
-        {
-            return ListSupportedProfile().Contains(profile);
-        }
+        public abstract bool IsSupported(InstrumentAccuracyProfile profile);
     }
 }

@@ -146,7 +146,7 @@ namespace Brimeto.Ssi.DriverCommon.Connection
     }
 
     /// <summary>
-    /// Wireless network of a Wifi link.
+    /// Wireless network parameter of a Wifi link (no values).
     /// </summary>
     public class ConnectionParameterWifiSettings : ConnectionParameterBase, IConnectionParameterWifiSettings
     {
@@ -154,14 +154,10 @@ namespace Brimeto.Ssi.DriverCommon.Connection
             : base(ConnectionParameterType.WifiSettings)
         {
         }
-
-        public string Ssid { get; set; }
-
-        public string Key { get; set; }
     }
 
     /// <summary>
-    /// Wireless network of a HaLow link.
+    /// Wireless network parameter of a HaLow link (no values).
     /// </summary>
     public class ConnectionParameterHaLowSettings : ConnectionParameterBase, IConnectionParameterHaLowSettings
     {
@@ -169,15 +165,11 @@ namespace Brimeto.Ssi.DriverCommon.Connection
             : base(ConnectionParameterType.HaLow)
         {
         }
-
-        public string Ssid { get; set; }
-
-        public string Key { get; set; }
     }
 
     /// <summary>
-    /// Free key/value options for diagnosis. Keys compare case-insensitively; Get converts the
-    /// stored value to the requested type.
+    /// Free key/value options for diagnosis. Keys compare case-insensitively; Get returns a value
+    /// that is not of the requested type as its invariant text.
     /// </summary>
     public class ConnectionParameterDiagnosticSettings : ConnectionParameterBase, IConnectionParameterDiagnosticSettings
     {
@@ -188,18 +180,13 @@ namespace Brimeto.Ssi.DriverCommon.Connection
         {
         }
 
-        public IEnumerable<string> Keys
-        {
-            get { return new List<string>(_values.Keys); }
-        }
-
         public bool Contains(string key)
         {
             return key != null && _values.ContainsKey(key);
         }
 
         /// <exception cref="KeyNotFoundException">The key is not set.</exception>
-        /// <exception cref="InvalidCastException">The value cannot be converted to T.</exception>
+        /// <exception cref="InvalidCastException">The value is no T and T is not string.</exception>
         public T Get<T>(string key)
         {
             if (key == null)
@@ -219,16 +206,8 @@ namespace Brimeto.Ssi.DriverCommon.Connection
             {
                 return typed;
             }
-            if (typeof(T) == typeof(string))
-            {
-                return (T)(object)Convert.ToString(value, CultureInfo.InvariantCulture);
-            }
-            Type target = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
-            if (target.IsEnum)
-            {
-                return (T)Enum.Parse(target, Convert.ToString(value, CultureInfo.InvariantCulture), true);
-            }
-            return (T)Convert.ChangeType(value, target, CultureInfo.InvariantCulture);
+            // Settings are read as strings, so any other value is given as its invariant text.
+            return (T)(object)Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         public void Set(string key, object value)
@@ -238,11 +217,6 @@ namespace Brimeto.Ssi.DriverCommon.Connection
                 throw new ArgumentNullException(nameof(key));
             }
             _values[key] = value;
-        }
-
-        public bool Remove(string key)
-        {
-            return key != null && _values.Remove(key);
         }
     }
 }
