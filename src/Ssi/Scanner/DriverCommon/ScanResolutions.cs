@@ -75,7 +75,8 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         /// <exception cref="ArgumentOutOfRangeException">A step is out of range.</exception>
         public ResolutionAngular(SphericalAngles intervalInRadian, SphericalAngles finestIntervalInRadian)
         {
-            if (!IsPositive(finestIntervalInRadian.HorizontalAngle) || !IsPositive(finestIntervalInRadian.VerticalAngle))
+            if (!double.IsFinite(finestIntervalInRadian.HorizontalAngle) || finestIntervalInRadian.HorizontalAngle <= 0
+                || !double.IsFinite(finestIntervalInRadian.VerticalAngle) || finestIntervalInRadian.VerticalAngle <= 0)
             {
                 throw new ArgumentOutOfRangeException(nameof(finestIntervalInRadian), "The finest step must be positive.");
             }
@@ -100,19 +101,15 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
             get { return _intervalInRadian; }
             set
             {
-                if (!IsPositive(value.HorizontalAngle) || value.HorizontalAngle < FinestIntervalInRadian.HorizontalAngle
-                    || !IsPositive(value.VerticalAngle) || value.VerticalAngle < FinestIntervalInRadian.VerticalAngle)
+                // The finest step is positive, so a step at least as large is too.
+                if (!double.IsFinite(value.HorizontalAngle) || value.HorizontalAngle < FinestIntervalInRadian.HorizontalAngle
+                    || !double.IsFinite(value.VerticalAngle) || value.VerticalAngle < FinestIntervalInRadian.VerticalAngle)
                 {
                     throw new ArgumentOutOfRangeException(nameof(value), value,
                         string.Format("Each step must be finite and at least the finest step {0}.", FinestIntervalInRadian));
                 }
                 _intervalInRadian = value;
             }
-        }
-
-        private static bool IsPositive(double value)
-        {
-            return value > 0 && !double.IsInfinity(value);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Brimeto.Ssi.Connection;
 using Brimeto.Ssi.Interfaces.Files;
 using Brimeto.Ssi.Interfaces.Scanner;
@@ -12,8 +13,10 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
     /// Base of an <see cref="ISsiScanner"/> implementation. It keeps the scanning state and the
     /// latest estimate, raises the events the driver fires, and runs the public scan control:
     /// each of <see cref="StartScan"/>, <see cref="SuspendScan"/>, <see cref="ResumeScan"/> and
-    /// <see cref="StopScan"/> checks the connection and the state, then calls the matching
-    /// protected *Core method that the driver implements with its instrument requests.
+    /// <see cref="StopScan"/> calls the matching protected *Core method that the driver implements
+    /// with its instrument requests. <see cref="SuspendScan"/> and <see cref="StopScan"/> check the
+    /// connection and the state first, <see cref="StartScan"/> only that no scan is starting,
+    /// running or resuming; the *Core methods make the other checks.
     /// </summary>
     public abstract class SsiScannerBase : ISsiScanner
     {
@@ -92,35 +95,32 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         public abstract IScanParameter CreateScanParameter();
 
         /// <summary>
-        /// Starts a scan: checks the settings, the connection and that no scan is starting,
-        /// running or resuming, calls <see cref="StartScanCore"/>, then forgets the estimate of
-        /// the previous scan (which the driver may still use to report that scan's file).
+        /// Starts a scan: checks that no scan is starting, running or resuming, calls
+        /// <see cref="StartScanCore"/> (which checks the connection and the settings), then
+        /// forgets the estimate of the previous scan (which the driver may still use to report
+        /// that scan's file), unless the new scan has already reported one.
         /// </summary>
         /// <exception cref="ArgumentNullException">The settings are null.</exception>
         /// <exception cref="NotConnectedException">The sensor is not connected.</exception>
         /// <exception cref="SensorBusyException">A scan is starting, running or resuming.</exception>
         public void StartScan(IScanParameter scanParameter)
         {
-            if (scanParameter == null)
-            {
-                throw new ArgumentNullException(nameof(scanParameter));
-            }
-            CheckConnected();
-
             var state = ScanningState;
             if (state == ScanState.Starting || state == ScanState.Scanning || state == ScanState.Resuming)
             {
                 throw new SensorBusyException("A scan is already running.");
             }
 
+            var previousEstimate = _latestScanEstimate;
             StartScanCore(scanParameter);
-            LatestScanEstimate = null;
+            // The scan runs once StartScanCore returns; an estimate it has reported already stays.
+            Interlocked.CompareExchange(ref _latestScanEstimate, null, previousEstimate);
         }
 
         /// <summary>
         /// Suspends the running scan by <see cref="SuspendScanCore"/>; does nothing unless the
         /// state is Scanning. The driver reports the suspension when the instrument confirms it
-        /// (state Paused, <see cref="FireScanComplete()"/>).
+        /// (state Paused, <see cref="FireScanComplete(SsiException)"/>).
         /// </summary>
         /// <exception cref="NotConnectedException">The sensor is not connected.</exception>
         public void SuspendScan()
@@ -134,30 +134,20 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         }
 
         /// <summary>
-        /// Resumes a suspended scan by <see cref="ResumeScanCore"/>; does nothing unless the
+        /// Resumes a suspended scan by <see cref="ResumeScanCore"/>, which does nothing unless the
         /// state is Paused.
         /// </summary>
         /// <exception cref="NotConnectedException">The sensor is not connected.</exception>
         /// <exception cref="SensorBusyException">A scan is running.</exception>
         public void ResumeScan()
         {
-            CheckConnected();
-            var state = ScanningState;
-            if (state == ScanState.Scanning)
-            {
-                throw new SensorBusyException("A scan is already running.");
-            }
-            if (state != ScanState.Paused)
-            {
-                return;
-            }
             ResumeScanCore();
         }
 
         /// <summary>
         /// Stops the scan by <see cref="StopScanCore"/>; does nothing when the state is Idle or
         /// Stopped. The driver reports the stop when the instrument confirms it (state Stopped,
-        /// <see cref="FireScanComplete()"/>).
+        /// <see cref="FireScanComplete(SsiException)"/>).
         /// </summary>
         /// <exception cref="NotConnectedException">The sensor is not connected.</exception>
         public void StopScan()
@@ -203,15 +193,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         }
 
         /// <summary>
-        /// Reports the end of a scan without error (<see cref="ScanCompleted"/>) in the current
-        /// <see cref="ScanningState"/>; set the state first.
-        /// </summary>
-        protected internal void FireScanComplete()
-        {
-            FireScanComplete(null);
-        }
-
-        /// <summary>
         /// Reports the end of a scan (<see cref="ScanCompleted"/>) in the current
         /// <see cref="ScanningState"/>, with the error that spoiled it or null; set the state
         /// first.
@@ -234,9 +215,11 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         }
 
         /// <summary>
-        /// Starts the scan on the instrument and sets <see cref="ScanningState"/> (Starting, then
-        /// Scanning, or back to Idle on failure).
+        /// Checks the connection and the settings, starts the scan on the instrument and sets
+        /// <see cref="ScanningState"/> (Starting, then Scanning, or back to Idle on failure).
         /// </summary>
+        /// <exception cref="ArgumentNullException">The settings are null.</exception>
+        /// <exception cref="NotConnectedException">The sensor is not connected.</exception>
         protected abstract void StartScanCore(IScanParameter scanParameter);
 
         /// <summary>
@@ -245,9 +228,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Scanner
         protected abstract void SuspendScanCore();
 
         /// <summary>
-        /// Resumes the suspended scan on the instrument and sets <see cref="ScanningState"/>
-        /// (Resuming, then Scanning, or back to Paused on failure).
+        /// Checks the connection and the state, resumes the suspended scan on the instrument and
+        /// sets <see cref="ScanningState"/> (Resuming, then Scanning, or back to Paused on
+        /// failure); does nothing unless the state is Paused.
         /// </summary>
+        /// <exception cref="NotConnectedException">The sensor is not connected.</exception>
+        /// <exception cref="SensorBusyException">A scan is running.</exception>
         protected abstract void ResumeScanCore();
 
         /// <summary>

@@ -21,8 +21,7 @@ namespace Brimeto.Ssi.Interfaces.Utilities.Frame
     public interface IFrameBounds
     {
         /// <summary>
-        /// The rectangle enclosing the frame (for a rectangle, the frame itself); null while the
-        /// frame has no extent (a polygon without vertices).
+        /// The rectangle enclosing the frame (for a rectangle, the frame itself).
         /// </summary>
         IFrameRectangular BoundingFrame { get; }
     }

@@ -18,7 +18,7 @@ namespace Brimeto.Ssi.Interfaces.Scanner
         /// minimum exceeds a non-zero maximum.</exception>
         public ScanLimit(double minimumDistance, double maximumDistance)
         {
-            if (!IsDistance(minimumDistance) || !IsDistance(maximumDistance))
+            if (!double.IsFinite(minimumDistance) || minimumDistance < 0 || !double.IsFinite(maximumDistance) || maximumDistance < 0)
             {
                 throw new ArgumentException("Scan limits must be finite distances of at least 0.");
             }
@@ -44,11 +44,6 @@ namespace Brimeto.Ssi.Interfaces.Scanner
         public override string ToString()
         {
             return string.Format(CultureInfo.InvariantCulture, "[{0} m, {1} m]", MinimumDistance, MaximumDistance);
-        }
-
-        private static bool IsDistance(double value)
-        {
-            return !double.IsNaN(value) && !double.IsInfinity(value) && value >= 0;
         }
     }
 }

@@ -37,6 +37,14 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision
         }
 
         /// <summary>
+        /// The image sizes of the camera.
+        /// </summary>
+        protected override IEnumerable<Resolution> ListSupportedResolutions()
+        {
+            return _camera.ImageResolutions;
+        }
+
+        /// <summary>
         /// Capture a still image.
         /// </summary>
         /// <returns>The captured image.</returns>

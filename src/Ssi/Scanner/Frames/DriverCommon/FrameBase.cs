@@ -19,7 +19,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame
         /// <exception cref="ArgumentException">The limits are not finite or the minimum exceeds the maximum.</exception>
         protected FrameBase(FrameType frameType, double verticalLimitMin, double verticalLimitMax)
         {
-            if (!IsFinite(verticalLimitMin) || !IsFinite(verticalLimitMax) || verticalLimitMin > verticalLimitMax)
+            if (!double.IsFinite(verticalLimitMin) || !double.IsFinite(verticalLimitMax) || verticalLimitMin > verticalLimitMax)
             {
                 throw new ArgumentException(string.Format("Invalid vertical limits [{0}, {1}].", verticalLimitMin, verticalLimitMax));
             }
@@ -47,7 +47,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame
         /// <exception cref="ArgumentOutOfRangeException">The angle is outside the limits.</exception>
         protected double CheckVerticalAngle(double verticalAngle, string parameterName)
         {
-            if (!IsFinite(verticalAngle) || verticalAngle < VerticalLimitMin || verticalAngle > VerticalLimitMax)
+            if (!double.IsFinite(verticalAngle) || verticalAngle < VerticalLimitMin || verticalAngle > VerticalLimitMax)
             {
                 throw new ArgumentOutOfRangeException(parameterName, verticalAngle,
                     string.Format("The vertical angle must lie in [{0}, {1}].", VerticalLimitMin, VerticalLimitMax));
@@ -61,7 +61,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame
         /// <exception cref="ArgumentOutOfRangeException">An angle is out of range.</exception>
         protected HaVaAngles CheckAngles(HaVaAngles angles, string parameterName)
         {
-            if (!IsFinite(angles.HorizontalAngle) || angles.HorizontalAngle < 0 || angles.HorizontalAngle > 2 * Math.PI)
+            if (!double.IsFinite(angles.HorizontalAngle) || angles.HorizontalAngle < 0 || angles.HorizontalAngle > 2 * Math.PI)
             {
                 throw new ArgumentOutOfRangeException(parameterName, angles.HorizontalAngle, "The horizontal angle must lie in [0, 2π].");
             }
@@ -69,21 +69,5 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame
             return angles;
         }
 
-        /// <summary>
-        /// A rectangle all around between two vertical angles, as bounding frame of the round frames.
-        /// </summary>
-        protected IFrameRectangular AllAround(double upperVerticalAngle, double lowerVerticalAngle)
-        {
-            return new FrameRectangular(VerticalLimitMin, VerticalLimitMax)
-            {
-                UpperLeftCorner = new HaVaAngles(0, upperVerticalAngle),
-                LowerRightCorner = new HaVaAngles(2 * Math.PI, lowerVerticalAngle),
-            };
-        }
-
-        private static bool IsFinite(double value)
-        {
-            return !double.IsNaN(value) && !double.IsInfinity(value);
-        }
     }
 }

@@ -8,7 +8,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame
     /// <see cref="VerticalAngle"/> (<see cref="FrameType.Dome"/>). It starts at the largest
     /// allowed vertical angle.
     /// </summary>
-    public class FrameDome : FrameBase, IFrameDome, IFrameBounds
+    public class FrameDome : FrameBase, IFrameDome
     {
         private double _verticalAngle;
 
@@ -30,20 +30,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame
             get { return _verticalAngle; }
             set { _verticalAngle = CheckVerticalAngle(value, nameof(VerticalAngle)); }
         }
-
-        /// <summary>
-        /// All around, from the smallest allowed vertical angle to <see cref="VerticalAngle"/>.
-        /// </summary>
-        public IFrameRectangular BoundingFrame
-        {
-            get { return AllAround(VerticalLimitMin, _verticalAngle); }
-        }
     }
 
     /// <summary>
     /// All around, over the whole vertical range the instrument allows (<see cref="FrameType.Full"/>).
     /// </summary>
-    public class FrameFull : FrameBase, IFrameFull, IFrameBounds
+    public class FrameFull : FrameBase, IFrameFull
     {
         /// <summary>
         /// Creates the frame.
@@ -54,21 +46,13 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame
             : base(FrameType.Full, verticalLimitMin, verticalLimitMax)
         {
         }
-
-        /// <summary>
-        /// All around, over the whole allowed vertical range.
-        /// </summary>
-        public IFrameRectangular BoundingFrame
-        {
-            get { return AllAround(VerticalLimitMin, VerticalLimitMax); }
-        }
     }
 
     /// <summary>
     /// All around, between <see cref="StartVerticalAngle"/> and <see cref="StopVerticalAngle"/>
     /// (<see cref="FrameType.Ring"/>). It starts over the whole allowed vertical range.
     /// </summary>
-    public class FrameRing : FrameBase, IFrameRing, IFrameBounds
+    public class FrameRing : FrameBase, IFrameRing
     {
         private double _startVerticalAngle;
         private double _stopVerticalAngle;
@@ -99,14 +83,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame
         {
             get { return _stopVerticalAngle; }
             set { _stopVerticalAngle = CheckVerticalAngle(value, nameof(StopVerticalAngle)); }
-        }
-
-        /// <summary>
-        /// All around, from the smaller to the larger of the two vertical angles.
-        /// </summary>
-        public IFrameRectangular BoundingFrame
-        {
-            get { return AllAround(Math.Min(_startVerticalAngle, _stopVerticalAngle), Math.Max(_startVerticalAngle, _stopVerticalAngle)); }
         }
     }
 }

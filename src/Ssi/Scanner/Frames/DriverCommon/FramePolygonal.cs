@@ -11,7 +11,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame
     /// A polygon of directions (<see cref="FrameType.Polygonal"/>). It starts without vertices;
     /// at least three must be set.
     /// </summary>
-    public class FramePolygonal : FrameBase, IFramePolygonal, IFrameBounds
+    public class FramePolygonal : FrameBase, IFramePolygonal
     {
         private ReadOnlyCollection<HaVaAngles> _vertexList = new ReadOnlyCollection<HaVaAngles>(new HaVaAngles[0]);
 
@@ -52,27 +52,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Utilities.Frame
                     throw new ArgumentException("A polygon needs at least three vertices.", nameof(value));
                 }
                 _vertexList = new ReadOnlyCollection<HaVaAngles>(vertices);
-            }
-        }
-
-        /// <summary>
-        /// The rectangle from the smallest to the largest horizontal and vertical angle of the
-        /// vertices; null without vertices.
-        /// </summary>
-        public IFrameRectangular BoundingFrame
-        {
-            get
-            {
-                var vertices = _vertexList;
-                if (vertices.Count == 0)
-                {
-                    return null;
-                }
-                return new FrameRectangular(VerticalLimitMin, VerticalLimitMax)
-                {
-                    UpperLeftCorner = new HaVaAngles(vertices.Min(v => v.HorizontalAngle), vertices.Min(v => v.VerticalAngle)),
-                    LowerRightCorner = new HaVaAngles(vertices.Max(v => v.HorizontalAngle), vertices.Max(v => v.VerticalAngle)),
-                };
             }
         }
     }

@@ -92,10 +92,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Focus
         public abstract IEnumerable<CaptureParameterType> ListSupportedCaptureParameterTypes();
 
         /// <inheritdoc />
-        public virtual bool IsSupported(CaptureParameterType captureParameterType)
-        {
-            return ListSupportedCaptureParameterTypes().Contains(captureParameterType);
-        }
+        public abstract bool IsSupported(CaptureParameterType captureParameterType);
 
         /// <inheritdoc />
         public abstract ICaptureParameter CreateCaptureParameter(CaptureParameterType type);

@@ -22,15 +22,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image
         /// <summary>Highest brightness correction of the cameras.</summary>
         public const int MaximumBrightness = 10;
 
-        /// <summary>Default sharpening level (none).</summary>
-        public const int DefaultSharpness = 0;
-
-        /// <summary>Lowest sharpening level of the cameras.</summary>
-        public const int MinimumSharpness = 0;
-
-        /// <summary>Highest sharpening level of the cameras.</summary>
-        public const int MaximumSharpness = 5;
-
         /// <summary>Default compression quality of still images.</summary>
         public const double DefaultQuality = 1.0;
 
@@ -56,16 +47,12 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image
         public abstract IEnumerable<CaptureParameterType> ListSupportedCaptureParameterTypes();
 
         /// <inheritdoc />
-        public virtual bool IsSupported(CaptureParameterType captureParameterType)
-        {
-            return ListSupportedCaptureParameterTypes().Contains(captureParameterType);
-        }
+        public abstract bool IsSupported(CaptureParameterType captureParameterType);
 
         /// <summary>
         /// Creates a parameter of a supported type with its default value: colour, the largest
         /// of <see cref="ListSupportedResolutions"/>, quality <see cref="DefaultQuality"/>,
-        /// brightness and sharpness unchanged, white balance automatic, exposure measured on the
-        /// whole image.
+        /// brightness unchanged, white balance automatic.
         /// </summary>
         /// <exception cref="ArgumentException">The type is not supported by this feature.</exception>
         public virtual ICaptureParameter CreateCaptureParameter(CaptureParameterType type)
@@ -87,10 +74,6 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image
                     return new CaptureParameterQuality(DefaultQuality);
                 case CaptureParameterType.Brightness:
                     return new CaptureParameterBrightness(DefaultBrightness, MinimumBrightness, MaximumBrightness);
-                case CaptureParameterType.BrightnessReferenceWindow:
-                    return new CaptureParameterBrightnessReferenceWindow(0.5, 0.5, 1.0);
-                case CaptureParameterType.Sharpness:
-                    return new CaptureParameterSharpness(DefaultSharpness, MinimumSharpness, MaximumSharpness);
                 case CaptureParameterType.WhiteBalance:
                     return new CaptureParameterWhiteBalance(WhiteBalanceType.Auto, ListSupportedWhiteBalanceTypes());
                 default:
@@ -99,15 +82,9 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Image
         }
 
         /// <summary>
-        /// Image sizes offered by <see cref="CaptureParameterType.Resolution"/>; by default the
-        /// sizes of the instrument's cameras. A camera with other sizes overrides this.
+        /// Image sizes the camera offers by <see cref="CaptureParameterType.Resolution"/>.
         /// </summary>
-        protected virtual IEnumerable<Resolution> ListSupportedResolutions()
-        {
-            yield return Resolution.VGA640x480;
-            yield return Resolution.FiveMP2592x1944;
-            yield return Resolution.EightMP3296x2472;
-        }
+        protected abstract IEnumerable<Resolution> ListSupportedResolutions();
 
         /// <summary>
         /// White balances offered by <see cref="CaptureParameterType.WhiteBalance"/>.

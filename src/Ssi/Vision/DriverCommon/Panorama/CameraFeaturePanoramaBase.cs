@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Brimeto.Ssi.Interfaces.Vision.Camera;
 using Brimeto.Ssi.Interfaces.Vision.CaptureParameter;
 using Brimeto.Ssi.Interfaces.Vision.Panorama;
@@ -59,10 +58,7 @@ namespace Brimeto.Ssi.DriverCommon.Interfaces.Vision.Panorama
         public abstract IEnumerable<CaptureParameterType> ListSupportedCaptureParameterTypes();
 
         /// <inheritdoc />
-        public virtual bool IsSupported(CaptureParameterType captureParameterType)
-        {
-            return ListSupportedCaptureParameterTypes().Contains(captureParameterType);
-        }
+        public abstract bool IsSupported(CaptureParameterType captureParameterType);
 
         /// <inheritdoc />
         public abstract ICaptureParameter CreateCaptureParameter(CaptureParameterType type);
