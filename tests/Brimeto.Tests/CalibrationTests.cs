@@ -34,14 +34,6 @@ namespace Brimeto.Tests
             return harness.Get<ISsiCalibration>().GetCalibration(type);
         }
 
-        private static T Read<T>(DriverHarness harness, Func<InstrumentModel, T> read)
-        {
-            lock (harness.Model)
-            {
-                return read(harness.Model);
-            }
-        }
-
         /// <summary>
         /// What the user does at the instrument: points the telescope so that it reads the given
         /// angles, and possibly more (focusing …).
@@ -144,12 +136,12 @@ namespace Brimeto.Tests
                 // A long calibration, cancelled on the way: the instrument stops it.
                 harness.Model.CalibrationMilliseconds = 20000;
                 var run = calibration.BeginRunCalibration(new ICalibrationParameter[0], null, null);
-                Assert.True(DriverHarness.WaitFor(() => Read(harness, model => model.RunningTasks.ContainsKey(ImTask.TiltCalibration))));
+                Assert.True(DriverHarness.WaitFor(() => harness.Read(model => model.RunningTasks.ContainsKey(ImTask.TiltCalibration))));
                 Assert.Equal(CalibrationType.Compensator, harness.Get<ISsiCalibration>().ActiveCalibrationType);
                 calibration.CancelCalibration();
                 Assert.Throws<Brimeto.Ssi.OperationCanceledException>(() => calibration.EndRunCalibration(run));
                 Assert.Equal(CalibrationState.Cancelled, calibration.Steps.Single().State);
-                Assert.False(Read(harness, model => model.RunningTasks.ContainsKey(ImTask.TiltCalibration)));
+                Assert.False(harness.Read(model => model.RunningTasks.ContainsKey(ImTask.TiltCalibration)));
                 Assert.Equal(CalibrationType.None, harness.Get<ISsiCalibration>().ActiveCalibrationType);
             }
         }

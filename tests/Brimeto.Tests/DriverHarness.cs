@@ -72,6 +72,17 @@ namespace Brimeto.Tests
             return Sensor.GetInterface<T>();
         }
 
+        /// <summary>
+        /// Reads the stand-in's model under its lock, as the stand-in's own rules do.
+        /// </summary>
+        public T Read<T>(Func<InstrumentModel, T> read)
+        {
+            lock (Model)
+            {
+                return read(Model);
+            }
+        }
+
         public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)
         {
             var watch = Stopwatch.StartNew();

@@ -33,17 +33,9 @@ namespace Brimeto.Tests
         /// <summary>
         /// A value of the stand-in's model, read under its lock.
         /// </summary>
-        private static T Read<T>(DriverHarness harness, Func<InstrumentModel, T> read)
-        {
-            lock (harness.Model)
-            {
-                return read(harness.Model);
-            }
-        }
-
         private static (double H, double V) Telescope(DriverHarness harness)
         {
-            return Read(harness, model => (model.HorizontalAngle, model.VerticalAngle));
+            return harness.Read(model => (model.HorizontalAngle, model.VerticalAngle));
         }
 
         private static void TurnTo(DriverHarness harness, double horizontal, double vertical)
@@ -59,7 +51,7 @@ namespace Brimeto.Tests
         /// </summary>
         private static (double H, double V) TurnToTarget(DriverHarness harness)
         {
-            var reading = Read(harness, model => model.TargetReading(true));
+            var reading = harness.Read(model => model.TargetReading(true));
             TurnTo(harness, reading.H, reading.V);
             return reading;
         }
@@ -100,7 +92,7 @@ namespace Brimeto.Tests
                 // A turn of 1.5 rad takes 1.5 s: cancelled on the way, it stops between.
                 horizontal.HorizontalAngle = 3.0;
                 var turn = Task.Run(() => servo.TurnTo(horizontal));
-                Assert.True(DriverHarness.WaitFor(() => Read(harness, model => model.RunningTasks.ContainsKey(ImTask.TurnTo))));
+                Assert.True(DriverHarness.WaitFor(() => harness.Read(model => model.RunningTasks.ContainsKey(ImTask.TurnTo))));
                 servo.CancelTurnTo();
                 Assert.Throws<Brimeto.Ssi.OperationCanceledException>(() => turn.GetAwaiter().GetResult());
                 var stopped = Telescope(harness);
@@ -167,7 +159,7 @@ namespace Brimeto.Tests
                 var stopped = Telescope(harness);
                 // Up in face 1 lowers the zenith angle, at the same pace as the horizontal turn.
                 Assert.InRange(before.V - stopped.V, 0.3 * (stopped.H - before.H), 0.5 * (stopped.H - before.H));
-                Assert.False(Read(harness, model => model.RunningTasks.ContainsKey(ImTask.Joystick)));
+                Assert.False(harness.Read(model => model.RunningTasks.ContainsKey(ImTask.Joystick)));
             }
         }
 
@@ -209,15 +201,15 @@ namespace Brimeto.Tests
                     targets.SetTarget(target);
                     Assert.Same(target, targets.GetTarget());
                     var expected = type == TargetType.DirectReflex || type == TargetType.LaserPointerAdvanced ? ActiveTarget.Dr : ActiveTarget.Prism;
-                    Assert.Equal(expected, Read(harness, model => model.ActiveTarget));
+                    Assert.Equal(expected, harness.Read(model => model.ActiveTarget));
                     if (expected == ActiveTarget.Prism)
                     {
                         var lockMode = target is IPrismAdvancedTarget ? LockMode.AutoLock : LockMode.Off;
-                        Assert.Equal(lockMode, Read(harness, model => model.PrismTarget.LockMode));
+                        Assert.Equal(lockMode, harness.Read(model => model.PrismTarget.LockMode));
                     }
                 }
                 Assert.Contains(TargetType.LaserPointerAdvanced, targets.ListSupportedTargetTypes());
-                Assert.Equal(LaserPointerPowerMode.Low, Read(harness, model => model.DrTarget2.LaserPointerPowerMode));
+                Assert.Equal(LaserPointerPowerMode.Low, harness.Read(model => model.DrTarget2.LaserPointerPowerMode));
 
                 harness.Sensor.Disconnect();
                 harness.Connect();
@@ -234,13 +226,13 @@ namespace Brimeto.Tests
                 var targets = SetAutolockPrism(harness);
                 var states = new ConcurrentQueue<TargetState>();
                 targets.TargetChanged += (sender, e) => states.Enqueue(((IPrismAdvancedTarget)e.Target).State);
-                Assert.Equal(LockStatus.Unlocked, Read(harness, model => model.LockStatus));
+                Assert.Equal(LockStatus.Unlocked, harness.Read(model => model.LockStatus));
 
                 // Near the prism the tracker locks it and the servos centre it.
-                var direction = Read(harness, model => (model.TargetHorizontalAngle, model.TargetVerticalAngle));
+                var direction = harness.Read(model => (model.TargetHorizontalAngle, model.TargetVerticalAngle));
                 TurnTo(harness, direction.TargetHorizontalAngle + 0.005, direction.TargetVerticalAngle);
                 Assert.True(DriverHarness.WaitFor(() => states.Contains(TargetState.OnTarget)));
-                Assert.Equal(Read(harness, model => model.TargetReading(true)), Telescope(harness));
+                Assert.Equal(harness.Read(model => model.TargetReading(true)), Telescope(harness));
 
                 lock (harness.Model)
                 {
@@ -261,7 +253,7 @@ namespace Brimeto.Tests
                 Assert.Equal((0.0, 5.0), (parameter.Minimum, parameter.Maximum));
                 parameter.LostTargetFollowTime = 2.5;
                 aiming.SetTargetAimingParameter(parameter);
-                Assert.Equal(2500u, Read(harness, model => model.PredictiveTrackingTime));
+                Assert.Equal(2500u, harness.Read(model => model.PredictiveTrackingTime));
                 var read = (ITargetAimingParameterLostTargetFollowTime)aiming.GetTargetAimingParameter(TargetAimingParameterType.LostTargetFollowTime);
                 Assert.Equal(2.5, read.LostTargetFollowTime);
             }
@@ -276,22 +268,22 @@ namespace Brimeto.Tests
                 var mode = (IServoFocusAdvancedParameterFocusMode)focus.CreateParameter(ServoFocusParameterType.FocusMode);
                 mode.Mode = FocusMode.Auto;
                 focus.SetParameter(mode);
-                Assert.Equal((SallyFocusMode.Auto, VideoDistanceMode.Frequency10Hz), Read(harness, model => (model.FocusMode, model.VideoDistanceMode)));
+                Assert.Equal((SallyFocusMode.Auto, VideoDistanceMode.Frequency10Hz), harness.Read(model => (model.FocusMode, model.VideoDistanceMode)));
                 Assert.Equal(FocusMode.Auto, ((IServoFocusAdvancedParameterFocusMode)focus.GetParameter(ServoFocusParameterType.FocusMode)).Mode);
 
                 var distance = (IServoFocusAdvancedParameterDistanceMeters)focus.CreateParameter(ServoFocusParameterType.DistanceMeters);
                 distance.DistanceMeters = 25.0;
                 focus.SetParameter(distance);
-                int position = Read(harness, model => model.FocusPositionFor(25.0));
-                Assert.Equal(position, Read(harness, model => model.FocusPosition));
+                int position = harness.Read(model => model.FocusPositionFor(25.0));
+                Assert.Equal(position, harness.Read(model => model.FocusPosition));
                 var readDistance = (IServoFocusAdvancedParameterDistanceMeters)focus.GetParameter(ServoFocusParameterType.DistanceMeters);
                 Assert.Equal(25.0, readDistance.DistanceMeters, 1);
 
                 var steps = (IServoFocusAdvancedParameterPositionSteps)focus.CreateParameter(ServoFocusParameterType.PositionSteps);
-                Assert.Equal(Read(harness, model => (model.FocusPositionMin, model.FocusPositionMax)), (steps.Minimum, steps.Maximum));
+                Assert.Equal(harness.Read(model => (model.FocusPositionMin, model.FocusPositionMax)), (steps.Minimum, steps.Maximum));
                 steps.PositionSteps = 3000;
                 focus.SetParameter(steps);
-                Assert.Equal(3000, Read(harness, model => model.FocusPosition));
+                Assert.Equal(3000, harness.Read(model => model.FocusPosition));
                 Assert.Equal(3000, ((IServoFocusAdvancedParameterPositionSteps)focus.GetParameter(ServoFocusParameterType.PositionSteps)).PositionSteps);
             }
         }
@@ -304,7 +296,7 @@ namespace Brimeto.Tests
                 var reading = TurnToTarget(harness);
                 var measurement = harness.Get<ISsiMeasurement>();
                 var observations = measurement.Measure(new MeasurementSettings());
-                double slope = Read(harness, model => model.TargetSlopeDistance);
+                double slope = harness.Read(model => model.TargetSlopeDistance);
                 Assert.Equal(slope, observations.GetObservation<IDistanceObservation>().SlopeDistance, 5);
                 var angles = observations.GetObservation<IAngleObservation>().Angles;
                 Assert.Equal(reading.H, angles.HorizontalAngle, 9);
@@ -313,7 +305,7 @@ namespace Brimeto.Tests
                 Assert.Equal(5e-6 * slope, observations.GetObservation<IDirectionalPrecisionObservation>().DirectionalPrecision, 9);
                 Assert.True(observations.HasObservation<IAngleAccuracyObservation>() && observations.HasObservation<IDistanceAccuracyObservation>());
                 Assert.True(observations.HasObservation<IAnglePrecisionObservation>() && observations.HasObservation<ITimeObservation>());
-                Assert.Equal(Read(harness, model => model.TiltTrunnion), observations.GetObservation<ITiltObservation>().Trunnion, 9);
+                Assert.Equal(harness.Read(model => model.TiltTrunnion), observations.GetObservation<ITiltObservation>().Trunnion, 9);
 
                 var backsight = measurement.Measure(new MeasurementSettings(MeasurementType.StandardBackSight));
                 Assert.Equal(reading.H, backsight.GetObservation<IAngleObservation>().Angles.HorizontalAngle, 9);
@@ -323,10 +315,10 @@ namespace Brimeto.Tests
                 var precision = (IMeasurementParameterDistancePrecision)measurement.CreateMeasurementParameter(MeasurementParameterType.MeasurementParameterDistancePrecision);
                 precision.StandardDeviation = 0.0001;
                 var measuring = Task.Run(() => measurement.Measure(new MeasurementSettings(MeasurementType.DefaultMeasurement, precision)));
-                Assert.True(DriverHarness.WaitFor(() => Read(harness, model => model.RunningTasks.ContainsKey(ImTask.Measure))));
+                Assert.True(DriverHarness.WaitFor(() => harness.Read(model => model.RunningTasks.ContainsKey(ImTask.Measure))));
                 measurement.CancelMeasure();
                 Assert.Throws<Brimeto.Ssi.OperationCanceledException>(() => measuring.GetAwaiter().GetResult());
-                Assert.False(Read(harness, model => model.RunningTasks.ContainsKey(ImTask.Measure)));
+                Assert.False(harness.Read(model => model.RunningTasks.ContainsKey(ImTask.Measure)));
             }
         }
 
@@ -344,17 +336,17 @@ namespace Brimeto.Tests
                 {
                     tracking.StartTracking(mode);
                     Assert.Equal(TrackingState.Started, tracking.TrackingState);
-                    Assert.Equal((Sally.InstrumentManager.TrackingMode.Synch, rates[(int)mode]), Read(harness, model => (model.TrackingMode, model.TrackingRate)));
+                    Assert.Equal((Sally.InstrumentManager.TrackingMode.Synch, rates[(int)mode]), harness.Read(model => (model.TrackingMode, model.TrackingRate)));
                     while (distances.TryDequeue(out _))
                     {
                     }
                     Assert.True(DriverHarness.WaitFor(() => distances.Count >= 2));
-                    Assert.Equal(Read(harness, model => model.TargetSlopeDistance), distances.Last(), 5);
+                    Assert.Equal(harness.Read(model => model.TargetSlopeDistance), distances.Last(), 5);
                 }
                 tracking.StopTracking();
                 Assert.Equal(TrackingState.Stopped, tracking.TrackingState);
-                Assert.Equal(Sally.InstrumentManager.TrackingMode.IdleAngles, Read(harness, model => model.TrackingMode));
-                Assert.True(Read(harness, model => model.RunningTasks.ContainsKey(ImTask.Tracking)));
+                Assert.Equal(Sally.InstrumentManager.TrackingMode.IdleAngles, harness.Read(model => model.TrackingMode));
+                Assert.True(harness.Read(model => model.RunningTasks.ContainsKey(ImTask.Tracking)));
             }
         }
 
@@ -365,14 +357,14 @@ namespace Brimeto.Tests
             {
                 SetAutolockPrism(harness);
                 var search = harness.Get<ISsiSearch>();
-                var reading = Read(harness, model => model.TargetReading(true));
+                var reading = harness.Read(model => model.TargetReading(true));
                 TurnTo(harness, reading.H - 0.3, reading.V + 0.05);
                 var relative = (ISearchParameterRelativeAngles)search.CreateParameter(SearchParameterType.RelativeAngles);
                 relative.HorizontalAngle = 0.8;
                 relative.VerticalAngle = 0.2;
                 search.Search(relative);
                 Assert.Equal(reading, Telescope(harness));
-                Assert.Equal(LockStatus.Locked, Read(harness, model => model.LockStatus));
+                Assert.Equal(LockStatus.Locked, harness.Read(model => model.LockStatus));
 
                 TurnTo(harness, reading.H + 1.0, reading.V);
                 var horizontal = (ISearchParameterHorizontalAngle)search.CreateParameter(SearchParameterType.HorizontalAngle);
@@ -384,7 +376,7 @@ namespace Brimeto.Tests
                 TurnTo(harness, reading.H, reading.V - 0.1);
                 horizontal.HorizontalAngle = 6.28;
                 var searching = Task.Run(() => search.Search(horizontal));
-                Assert.True(DriverHarness.WaitFor(() => Read(harness, model => model.RunningTasks.ContainsKey(ImTask.Search))));
+                Assert.True(DriverHarness.WaitFor(() => harness.Read(model => model.RunningTasks.ContainsKey(ImTask.Search))));
                 search.CancelSearch();
                 Assert.Throws<Brimeto.Ssi.OperationCanceledException>(() => searching.GetAwaiter().GetResult());
                 Assert.Equal(SearchState.Idle, search.SearchState);
@@ -396,7 +388,7 @@ namespace Brimeto.Tests
         {
             using (var harness = new DriverHarness())
             {
-                var reading = Read(harness, model => model.TargetReading(true));
+                var reading = harness.Read(model => model.TargetReading(true));
                 TurnTo(harness, reading.H + 0.5, reading.V);
                 Assert.Throws<NoTargetException>(() => harness.Get<ISsiMeasurement>().Measure(new MeasurementSettings()));
 
@@ -406,7 +398,7 @@ namespace Brimeto.Tests
                 relative.HorizontalAngle = 0.2;
                 relative.VerticalAngle = 0.2;
                 Assert.Throws<NoTargetException>(() => search.Search(relative));
-                Assert.Equal(LockStatus.Unlocked, Read(harness, model => model.LockStatus));
+                Assert.Equal(LockStatus.Unlocked, harness.Read(model => model.LockStatus));
             }
         }
     }

@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.Net;
-using System.Threading;
 using Brimeto.Core.FileTransfer;
 using Brimeto.Core.Supervisor;
 using Brimeto.Core.XnpProtocol;
@@ -40,16 +38,6 @@ namespace Brimeto.Tests
         {
             var link = new XnpTcpLinkInfo(XnpTcpLinkInfo.DefaultLocalIPEndpoint, new IPEndPoint(IPAddress.Loopback, _server.Port)) { TimeoutOffset = 2 };
             return _client.Connect(link, (level, seed) => AccessLevelHelper.GetKey(level, seed), null);
-        }
-
-        private static bool WaitFor(Func<bool> condition, int milliseconds)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < milliseconds)
-            {
-                Thread.Sleep(20);
-            }
-            return condition();
         }
 
         [Fact]
@@ -119,8 +107,8 @@ namespace Brimeto.Tests
         {
             Assert.True(Connect().IsOk);
             _server.DropLinks(TimeSpan.FromSeconds(1));
-            Assert.True(WaitFor(() => _client.ConnectionState == XnpConnectionState.LinkDown, 5000));
-            Assert.True(WaitFor(() => _client.ConnectionState == XnpConnectionState.Connected, 10000));
+            Assert.True(DriverHarness.WaitFor(() => _client.ConnectionState == XnpConnectionState.LinkDown, 5000));
+            Assert.True(DriverHarness.WaitFor(() => _client.ConnectionState == XnpConnectionState.Connected, 10000));
             Assert.True(_client.SupervisorHandler.SendRequest(new GetInstrumentInfo_Request(), out GetInstrumentInfo_Response response).IsOk);
         }
 
@@ -130,7 +118,7 @@ namespace Brimeto.Tests
             Assert.True(Connect().IsOk);
             Assert.True(_client.Disconnect().IsOk);
             Assert.Equal(XnpConnectionState.Disconnected, _client.ConnectionState);
-            Assert.True(WaitFor(() => !_instrument.Model.Clients.ContainsKey("xnp test"), 2000));
+            Assert.True(DriverHarness.WaitFor(() => !_instrument.Model.Clients.ContainsKey("xnp test"), 2000));
         }
     }
 }
