@@ -231,7 +231,10 @@ namespace Brimeto.Tests
                 Run(reset, null, CameraParameter(reset, CameraInformation.Wideangle));
                 Assert.Equal((0.0, 0.0), harness.Model.CameraCollimation[CameraId.OverviewCamera]);
 
-                // The tele camera needs a target 50 m away; this one is 42 m away.
+                // The tele camera needs a target 50 m away; this one is 42 m away. A plummet call
+                // before it, which ignores the warning, does not switch the check off.
+                Assert.True(double.IsNaN(calibration.GetCalibrationRequirement<ICalibrationRequirementSlopeDistance>(
+                    CalibrationRequirementTypeTotalstation.SlopeDistance, new[] { CameraParameter(calibration, CameraInformation.ZoomableOverview) }).SlopeDistanceMin));
                 video.StopVideo();
                 StartVideo(harness, CameraInformation.TeleCamera);
                 Assert.Throws<InvalidCalibrationPositionException>(() => Run(calibration, () => { }, CameraParameter(calibration, CameraInformation.VerticalCamera)));

@@ -88,7 +88,7 @@ namespace Brimeto.Tests
                 Assert.Equal(0, harness.Model.Captures.Last().Brightness);
 
                 var brightness = (ICaptureParameterBrightness)image.CreateCaptureParameter(CaptureParameterType.Brightness);
-                brightness.Brightness = 3;
+                brightness.Brightness = 8;
                 var whiteBalance = (ICaptureParameterWhiteBalance)image.CreateCaptureParameter(CaptureParameterType.WhiteBalance);
                 whiteBalance.WhiteBalanceType = WhiteBalanceType.Daylight;
                 var resolution = (ICaptureParameterResolution)image.CreateCaptureParameter(CaptureParameterType.Resolution);
@@ -97,10 +97,11 @@ namespace Brimeto.Tests
                 Assert.Equal(new[] { 3296, 2472 }, JpegSize(capture.Stream));
                 Assert.Equal(WhiteBalanceType.Daylight, ((IImagePropertyWhiteBalance)capture.GetProperty(ImagingPropertyType.WhiteBalance)).WhiteBalanceType);
 
-                // The camera took it with the parameters (a still's brightness counts double) and
-                // went back to its video settings afterwards.
+                // The camera took it with the parameters, exposed brighter than the plain picture,
+                // and went back to its video settings afterwards.
                 var taken = harness.Model.Captures.Last();
-                Assert.Equal(6, taken.Brightness);
+                Assert.Equal(8, taken.Brightness);
+                Assert.True(taken.Exposure > harness.Model.Captures.First().Exposure);
                 Assert.Equal(Brimeto.Sally.CameraS.WhiteBalanceType.Daylight, taken.WhiteBalance);
                 Assert.Equal(new[] { 0.3, 0.4, 20 }, new[] { taken.SpotColumn, taken.SpotRow, taken.SpotPercent });
                 Assert.Equal(0, harness.Model.Cameras[CameraId.TeleCamera].Brightness);

@@ -2763,9 +2763,6 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
             var ssiBrightness = captureParameters.OfType<ICaptureParameterBrightness>().SingleOrDefault();
             newCaptureParameter.Brightness = (short) (ssiBrightness?.Brightness ?? 0);
-            // The brightness sent for still images is twice the caller's value, for example 10
-            // becomes 20. The video path sends it unscaled.
-            newCaptureParameter.Brightness = (short) (newCaptureParameter.Brightness*2);
 
             var ssiSharpness = captureParameters.OfType<ICaptureParameterSharpness>().SingleOrDefault();
             newCaptureParameter.Sharpness = (ushort) (ssiSharpness?.SharpnessModifier ?? 0);

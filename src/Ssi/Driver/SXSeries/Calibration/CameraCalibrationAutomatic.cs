@@ -127,12 +127,8 @@ namespace Brimeto.Ssi.Driver.SXSeries.Calibration
             }
 
             CalibrationParameterIgnoreWarning ignoreWarningParameter = calibrationParameters.OfType<CalibrationParameterIgnoreWarning>().FirstOrDefault();
-            // If the parameter is absent, the flag keeps its earlier value; it is not reset to
-            // false.
-            if (ignoreWarningParameter != null)
-            {
-                _ignoreWarning = ignoreWarningParameter.Ignore;
-            }
+            // Each call takes the flag from its own parameters; false when absent.
+            _ignoreWarning = ignoreWarningParameter != null && ignoreWarningParameter.Ignore;
 
             var cameraInformationParameter = calibrationParameters.OfType<CalibrationParameterCameraInformation>().FirstOrDefault();
             // A camera the instrument did not report as supported is rejected with the same
@@ -146,9 +142,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Calibration
             // Plasma camera doesn't support 2 measurements per face
             if (_cameraId == CameraInformation.ZoomableOverview)
             {
-                // This override is applied after the caller's value and makes the flag stay true
-                // for later runs with other cameras, unless an IgnoreWarning parameter is passed
-                // again.
+                // This override holds for this call only.
                 _ignoreWarning = true;
             }
         }
