@@ -104,6 +104,19 @@ namespace Brimeto.Stubs.Instrument
 
         public List<uint> HalowChannels { get; set; } = new List<uint> { 1, 3, 5, 7, 9 };
 
+        /// <summary>
+        /// The HaLow channels each region allows.
+        /// </summary>
+        public Dictionary<RegulatoryDomain, uint[]> HalowRegionChannels { get; } = new Dictionary<RegulatoryDomain, uint[]>
+        {
+            { RegulatoryDomain.WorldWide, new uint[] { 1, 3, 5 } },
+            { RegulatoryDomain.Fcc, new uint[] { 1, 3, 5, 7, 9, 11, 13, 15, 17, 19, 21, 23, 25 } },
+            { RegulatoryDomain.Eu, new uint[] { 1, 3, 5, 7, 9 } },
+            { RegulatoryDomain.Japan, new uint[] { 9, 13, 15, 17, 19, 21 } },
+            { RegulatoryDomain.NewZealand, new uint[] { 27, 29, 31, 33, 35, 37 } },
+            { RegulatoryDomain.Australia, new uint[] { 27, 29, 31, 33, 35, 37 } },
+        };
+
         public uint HalowChannel { get; set; } = 3;
 
         public uint HalowTxPower { get; set; } = 14;
@@ -250,6 +263,22 @@ namespace Brimeto.Stubs.Instrument
                     call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.ParameterOutOfRange, $"Channel {(uint)request.Channel} is not allowed in {Model.HalowRegion}");
                     return;
                 }
+                Model.HalowChannel = request.Channel;
+            });
+            On<SetHalowApChannelAndRegion_Request>((call, request) =>
+            {
+                if (Refuse(call, CapabilityId.MainHalowAp))
+                {
+                    return;
+                }
+                uint[] channels;
+                if (!Model.HalowRegionChannels.TryGetValue(request.Region, out channels) || !channels.Contains((uint)request.Channel))
+                {
+                    call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.ParameterOutOfRange, $"Channel {(uint)request.Channel} is not allowed in {request.Region}");
+                    return;
+                }
+                Model.HalowRegion = request.Region.ToString();
+                Model.HalowChannels = channels.ToList();
                 Model.HalowChannel = request.Channel;
             });
             On<SetHalowApTxPower_Request>((call, request) =>

@@ -214,7 +214,7 @@ namespace Brimeto.Tests
         }
 
         [Fact]
-        public void HaLowSettingsAreReadAndChannelPowerAndKeyAreSet()
+        public void HaLowSettingsAreReadAndChannelPowerRegionAndKeyAreSet()
         {
             using (var harness = new DriverHarness())
             {
@@ -236,9 +236,12 @@ namespace Brimeto.Tests
                 txPower.TxPower = 20;
                 var encryption = (IHaLowParameterEncryption)halow.CreateHaLowParameter(HaLowParameterType.Encryption);
                 encryption.Key = "long-range-link";
+                var region = (IHaLowParameterRegulatoryDomain)halow.CreateHaLowParameter(HaLowParameterType.RegulatoryDomain);
+                region.Domain = HaLowRegulatoryDomain.Fcc;
                 var changes = new HaLowSettings();
                 changes.Parameters.Add(channel);
                 changes.Parameters.Add(txPower);
+                changes.Parameters.Add(region);
                 changes.Parameters.Add(encryption);
                 halow.SetHaLowSettings(changes);
 
@@ -246,6 +249,14 @@ namespace Brimeto.Tests
                 settings = halow.GetHaLowSettings();
                 Assert.Equal((Channel)7, settings.Parameters.OfType<IHaLowParameterChannel>().Single().Channel);
                 Assert.Equal(20u, settings.Parameters.OfType<IHaLowParameterTxPower>().Single().TxPower);
+                Assert.Equal(HaLowRegulatoryDomain.Fcc, settings.Parameters.OfType<IHaLowParameterRegulatoryDomain>().Single().Domain);
+
+                // A region alone keeps the current channel, which Japan does not allow.
+                region.Domain = HaLowRegulatoryDomain.Japan;
+                changes = new HaLowSettings();
+                changes.Parameters.Add(region);
+                Assert.Throws<SsiException>(() => halow.SetHaLowSettings(changes));
+                Assert.Equal(HaLowRegulatoryDomain.Fcc, halow.GetHaLowSettings().Parameters.OfType<IHaLowParameterRegulatoryDomain>().Single().Domain);
             }
         }
 

@@ -1013,6 +1013,17 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			ApplyWirelessChangesAfterConnectionClose();
 		}
 
+		public void SetHaLowChannelAndRegion(uint channel, RegulatoryDomain region)
+		{
+			var req = new SetHalowApChannelAndRegion_Request()
+			{
+				Channel = channel,
+				Region = region
+			};
+			SendRequest(req, _xnpClientUser.SupervisorHandler, out SetHalowApChannelAndRegion_Response _);
+			ApplyWirelessChangesAfterConnectionClose();
+		}
+
 		public void SetHaLowTxPower(uint power)
 		{
 			var req = new SetHalowApTxPower_Request()

@@ -182,6 +182,11 @@ namespace Brimeto.Ssi.Driver.XNPCommon
             Connection.SetHaLowChannel(channel);
         }
 
+        public void SetHaLowChannelAndRegion(uint channel, RegulatoryDomain region)
+        {
+            Connection.SetHaLowChannelAndRegion(channel, region);
+        }
+
         public void SetHaLowTxPower(uint power)
         {
             Connection.SetHaLowTxPower(power);

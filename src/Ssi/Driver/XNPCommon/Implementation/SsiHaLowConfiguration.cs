@@ -144,7 +144,15 @@ namespace Brimeto.Ssi.Driver.XNPCommon.Implementation
                 // SingleOrDefault throws if settings hold more than one parameter of a type. An
                 // absent parameter leaves that setting unchanged.
                 var channel = settings.Parameters.OfType<IHaLowParameterChannel>().SingleOrDefault();
-                if (channel != null)
+                var region = settings.Parameters.OfType<IHaLowParameterRegulatoryDomain>().SingleOrDefault();
+                if (region != null)
+                {
+                    // Channel and region change together: the channel parameter's, else the
+                    // current one.
+                    var ch = channel != null ? ChannelHelper.Map(channel.Channel) : _instrument.GetHaLowChannel();
+                    _instrument.SetHaLowChannelAndRegion(ch, MapRegulatoryDomain(region.Domain));
+                }
+                else if (channel != null)
                 {
                     var ch = ChannelHelper.Map(channel.Channel);
                     _instrument.SetHaLowChannel(ch);
@@ -153,8 +161,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon.Implementation
                 var txPower = settings.Parameters.OfType<IHaLowParameterTxPower>().SingleOrDefault();
                 if (txPower != null)
                 {
-                    // Region and SSID parameters are never written here, even when present in the
-                    // settings.
+                    // The SSID parameter is never written here, even when present in the settings.
                     _instrument.SetHaLowTxPower(txPower.TxPower);
                 }
             }
