@@ -240,7 +240,7 @@ namespace Brimeto.Stubs.Instrument
                     {
                         var face1 = Model.CameraTargetReading(camera, true);
                         var face2 = Model.CameraTargetReading(camera, false);
-                        return new CollimationCalibrationMeasurementComplete_Event(new SphericalAngle(face1.H, face1.V), new SphericalAngle(face2.H, face2.V));
+                        return new CollimationCalibrationMeasurementComplete_Event(new SphericalAngle(Model.AdjustHorizontal(face1.H, 1), face1.V), new SphericalAngle(Model.AdjustHorizontal(face2.H, 1), face2.V));
                     });
                 }
             });

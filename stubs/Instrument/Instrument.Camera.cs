@@ -505,7 +505,7 @@ namespace Brimeto.Stubs.Instrument
             int sourceWidth = (int)Math.Round(size.Item1 * share);
             int sourceHeight = (int)Math.Round(size.Item2 * share);
             var extrinsic = new ExtrinsicCamProperties(sensor.Id, level.Level, Transform(0, sensor.Offset, 0, 0, 0, 0),
-                Transform(0, 0, 0, Model.VerticalAngle, 0, Model.HorizontalAngle));
+                Transform(0, 0, 0, Model.VerticalAngle, 0, Model.AdjustHorizontal(Model.HorizontalAngle, 1)));
             return new ImgProperties2
             {
                 ImageWidth = (ushort)width,

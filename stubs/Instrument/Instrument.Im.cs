@@ -12,7 +12,8 @@ namespace Brimeto.Stubs.Instrument
     internal sealed partial class InstrumentModel
     {
         /// <summary>
-        /// The telescope's horizontal angle in radians, [0, 2π).
+        /// The telescope's horizontal circle reading in radians, [0, 2π); the instrument reports
+        /// it plus HorizontalCircleAdjust.
         /// </summary>
         public double HorizontalAngle { get; set; } = 1.0;
 
@@ -146,7 +147,7 @@ namespace Brimeto.Stubs.Instrument
             Model.TrackingCounter++;
             var distance = TrackingDistance();
             return new TrackingData(Model.TrackingCounter, SyncTime(DateTime.UtcNow), Model.LockStatus, distance,
-                new AngleData(AngleStatus.Ok, Model.HorizontalAngle, Model.VerticalAngle), CurrentTiltData());
+                new AngleData(AngleStatus.Ok, Model.AdjustHorizontal(Model.HorizontalAngle, 1), Model.VerticalAngle), CurrentTiltData());
         }
 
         /// <summary>

@@ -121,12 +121,12 @@ namespace Brimeto.Stubs.Instrument
         {
             On<TurnTo_Request>((call, request) =>
             {
-                TurnTo(call, request.HAngle, request.VAngle);
+                TurnTo(call, Model.AdjustHorizontal(request.HAngle, -1), request.VAngle);
             });
             On<TurnToHa_Request>((call, request) =>
             {
                 AdvanceServo();
-                TurnTo(call, request.HAngle, Model.VerticalAngle);
+                TurnTo(call, Model.AdjustHorizontal(request.HAngle, -1), Model.VerticalAngle);
             });
             On<TurnToVa_Request>((call, request) =>
             {

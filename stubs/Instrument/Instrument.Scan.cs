@@ -499,7 +499,7 @@ namespace Brimeto.Stubs.Instrument
         /// </summary>
         private void WritePoint(BinaryWriter writer, double ha, double va)
         {
-            double incidence = Math.Sin(va) * Math.Cos(ha - Model.WallDirection);
+            double incidence = Math.Sin(va) * Math.Cos(Model.AdjustHorizontal(ha, -1) - Model.WallDirection);
             double range = incidence > 0 ? Model.WallDistance / incidence : double.PositiveInfinity;
             if (range > Model.MaxScanRange)
             {

@@ -59,6 +59,16 @@ namespace Brimeto.Stubs.Instrument
         public double HorizontalCircleAdjust { get; set; }
 
         /// <summary>
+        /// With sign 1, the horizontal angle reported for a circle reading: the reading plus
+        /// HorizontalCircleAdjust, in [0, 2π); with sign −1, the circle reading of a reported
+        /// angle.
+        /// </summary>
+        public double AdjustHorizontal(double angle, int sign)
+        {
+            return Normalize(angle + sign * HorizontalCircleAdjust);
+        }
+
+        /// <summary>
         /// The tracker's collimation error in radians: the direction to the prism that the
         /// tracker sees, less the direction of the line of sight.
         /// </summary>

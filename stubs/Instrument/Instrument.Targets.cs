@@ -345,7 +345,7 @@ namespace Brimeto.Stubs.Instrument
             Model.MeasureCounter++;
             var deviation = new StdDev(distanceDeviation * 1e5, acrossNoise / Math.Sqrt(taken) * 1e5);
             return new MeasureData(status, Model.MeasureCounter, SyncTime(DateTime.UtcNow), Model.LockStatus, distance,
-                new AngleData(AngleStatus.Ok, Model.HorizontalAngle, Model.VerticalAngle), CurrentTiltData(), deviation);
+                new AngleData(AngleStatus.Ok, Model.AdjustHorizontal(Model.HorizontalAngle, 1), Model.VerticalAngle), CurrentTiltData(), deviation);
         }
 
         /// <summary>

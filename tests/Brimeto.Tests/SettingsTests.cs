@@ -290,9 +290,13 @@ namespace Brimeto.Tests
             using (var harness = new DriverHarness())
             {
                 var adjustment = harness.Get<ISsiHorizontalAngleAdjustment>();
+                var idle = harness.Get<ISsiIdleAngles>();
+                double before = idle.GetIdleAngles().HorizontalAngle;
                 adjustment.SetHorizontalAngleOffset(0.7312);
                 Assert.Equal(0.7312, harness.Model.HorizontalCircleAdjust);
                 Assert.Equal(0.7312, adjustment.GetHorizontalAngleOffset());
+                // The instrument reports its horizontal circle plus the offset.
+                Assert.Equal(before + 0.7312, idle.GetIdleAngles().HorizontalAngle, 6);
             }
         }
 
