@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the calibrations
+ * (tilt offset, tracker and camera collimation, plummet, laser pointer, focus).
+ */
 using System;
 using System.Collections.Generic;
 using Brimeto.Core.Error;

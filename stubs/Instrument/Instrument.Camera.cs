@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the cameras, their
+ * still pictures and H.264 video.
+ */
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the restart of the
+ * wireless links that applies wireless changes.
+ */
 using System;
 using Brimeto.Core.WirelessNetworking;
 

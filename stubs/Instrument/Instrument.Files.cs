@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the file areas and
+ * the file transfer that reads them in chunks.
+ */
 using System;
 using System.Collections.Generic;
 using System.IO;

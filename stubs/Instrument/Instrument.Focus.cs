@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the telescope's
+ * focus lens.
+ */
 using System;
 using Brimeto.Core.Error;
 using Brimeto.Core.XnpProtocol;

@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the instrument
+ * manager's running tasks and its status and tracking streams.
+ */
 using System;
 using System.Collections.Generic;
 using System.Linq;

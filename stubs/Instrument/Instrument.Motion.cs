@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the servos (turning,
+ * changing the face, the joystick) and the errors of the line of sight.
+ */
 using System;
 using System.Threading;
 using Brimeto.Core.Error;

@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the power supply
+ * and the batteries.
+ */
 using Brimeto.Core.Battery;
 
 namespace Brimeto.Stubs.Instrument

@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the scanner: frames,
+ * estimates, runs and point files.
+ */
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the settings
+ * (accuracies, circle adjustment, tracker collimation, illumination, Wi-Fi, HaLow, radios).
+ */
 using System;
 using System.Collections.Generic;
 using System.Linq;

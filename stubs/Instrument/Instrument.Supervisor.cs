@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the supervisor
+ * (registration, unlocking, PIN/PUK, sessions, state, identity and capabilities).
+ */
 using System;
 using System.Linq;
 using Brimeto.Core.Battery;

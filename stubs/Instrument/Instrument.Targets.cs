@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the target, the
+ * measurements, tracking and search.
+ */
 using System;
 using Brimeto.Core.XnpProtocol;
 using Brimeto.Sally.InstrumentManager;

@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the tilt, the level
+ * sensor and the compensator.
+ */
 using System;
 using System.Threading;
 using Brimeto.Sally.InstrumentManager;

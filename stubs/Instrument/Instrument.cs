@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the rule table that
+ * parses each request frame with the project's message classes and answers it from the model.
+ */
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the core of the
+ * instrument model: its devices, identity, state and capabilities.
+ */
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the instrument (see Program.cs): the TCP and UDP
+ * links on 127.0.0.1, one session per client, packages in and out.
+ */
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -1,3 +1,7 @@
+/*
+ * Part of the stand-in for the RWCX point-cloud writer library (see RWCXCloudWriter.cs):
+ * the batch of points that the scanner hands to the writer.
+ */
 using System.Collections.Generic;
 
 namespace RWCXWrapper
