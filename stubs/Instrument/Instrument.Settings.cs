@@ -114,9 +114,12 @@ namespace Brimeto.Stubs.Instrument
             get { return $"{ModelName}-{SerialNumber}-HaLow"; }
         }
 
-        public string HalowRegion { get; set; } = "EU";
+        public RegulatoryDomain HalowRegion { get; set; } = RegulatoryDomain.Eu;
 
-        public List<uint> HalowChannels { get; set; } = new List<uint> { 1, 3, 5, 7, 9 };
+        public uint[] HalowChannels
+        {
+            get { return HalowRegionChannels[HalowRegion]; }
+        }
 
         /// <summary>
         /// The HaLow channels each region allows.
@@ -256,7 +259,7 @@ namespace Brimeto.Stubs.Instrument
             {
                 if (!Refuse(call, CapabilityId.MainHalowAp))
                 {
-                    call.Reply(new GetHalowNetworkApInfo_Response(Model.HalowSsid, Model.HalowChannel, Model.HalowTxPower, Model.HalowRegion, Model.HalowAuthentication));
+                    call.Reply(new GetHalowNetworkApInfo_Response(Model.HalowSsid, Model.HalowChannel, Model.HalowTxPower, Model.HalowRegion.ToString(), Model.HalowAuthentication));
                 }
             });
             On<GetHalowApChannels_Request>((call, request) =>
@@ -268,32 +271,11 @@ namespace Brimeto.Stubs.Instrument
             });
             On<SetHalowApChannel_Request>((call, request) =>
             {
-                if (Refuse(call, CapabilityId.MainHalowAp))
-                {
-                    return;
-                }
-                if (!Model.HalowChannels.Contains(request.Channel))
-                {
-                    call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.ParameterOutOfRange, $"Channel {(uint)request.Channel} is not allowed in {Model.HalowRegion}");
-                    return;
-                }
-                Model.HalowChannel = request.Channel;
+                SetHalowChannel(call, Model.HalowRegion, request.Channel);
             });
             On<SetHalowApChannelAndRegion_Request>((call, request) =>
             {
-                if (Refuse(call, CapabilityId.MainHalowAp))
-                {
-                    return;
-                }
-                uint[] channels;
-                if (!Model.HalowRegionChannels.TryGetValue(request.Region, out channels) || !channels.Contains((uint)request.Channel))
-                {
-                    call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.ParameterOutOfRange, $"Channel {(uint)request.Channel} is not allowed in {request.Region}");
-                    return;
-                }
-                Model.HalowRegion = request.Region.ToString();
-                Model.HalowChannels = channels.ToList();
-                Model.HalowChannel = request.Channel;
+                SetHalowChannel(call, request.Region, request.Channel);
             });
             On<SetHalowApTxPower_Request>((call, request) =>
             {
@@ -360,6 +342,25 @@ namespace Brimeto.Stubs.Instrument
                 default:
                     return false;
             }
+        }
+
+        /// <summary>
+        /// Sets the HaLow region and channel, refusing a channel the region does not allow.
+        /// </summary>
+        private void SetHalowChannel(Call call, RegulatoryDomain region, uint channel)
+        {
+            if (Refuse(call, CapabilityId.MainHalowAp))
+            {
+                return;
+            }
+            uint[] channels;
+            if (!Model.HalowRegionChannels.TryGetValue(region, out channels) || !channels.Contains(channel))
+            {
+                call.Fail(RequestStatus.ProtocolError, (byte)ProtocolErrorCode.ParameterOutOfRange, $"Channel {channel} is not allowed in {region}");
+                return;
+            }
+            Model.HalowRegion = region;
+            Model.HalowChannel = channel;
         }
 
         private static bool IsWifiChannel(RadioFrequency frequency, ushort channel)
