@@ -57,7 +57,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Calibration
             var tiltOutOfRange = false;
             switch (_lastCompleteEvent.Status)
             {
-                // StdDevNotReached and TiltOutOfRange do not stop the run by themselves. They only
+                // StdDevNotReached and TiltOutOfRange do not throw here. They only
                 // set the tilt flag and then get the same position check as Ok.
                 case MeasureStatus.StdDevNotReached:
                     tiltOutOfRange = true;
@@ -76,7 +76,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Calibration
                     // flag, never raise an exception, and the result is kept.
                     if (ignoreWarning == false)
                     {
-                        if (!_lastCompleteEvent.VerticalAngleOk || !_lastCompleteEvent.SlopeDistanceOk)
+                        if (!_lastCompleteEvent.VerticalAngleOk || !_lastCompleteEvent.SlopeDistanceOk || tiltOutOfRange)
                         {
                             // The raw slope distance is divided by 100000 before it is reported.
                             // For example, a raw value of 2500000 becomes 25.
