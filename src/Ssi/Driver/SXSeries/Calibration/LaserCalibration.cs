@@ -114,7 +114,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Calibration
             // This guards the division below against a zero or negative Face 2 distance.
             if (_distanceFace2 < double.Epsilon)
             {
-                throw new ArgumentNullException("Distance measurement on Face 2 is invalid.");
+                throw new CalibrationException("Distance measurement on Face 2 is invalid.", (int)CalibrationError.ErrorDuringExecution);
             }
 
             // The two distances may differ by at most 5% relative to Face 2. For example, 10.4
