@@ -82,7 +82,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             BITMAPFILEHEADER file_header;
 
             file_header.bfType = 0x4D42;// 0x42 = "B" 0x4d = "M"
-            file_header.bfSize = Marshal.SizeOf(typeof(BITMAPFILEHEADER));
+            file_header.bfSize = Marshal.SizeOf(typeof(BITMAPFILEHEADER)) + Marshal.SizeOf(typeof(BITMAPINFOHEADER)) + width * height * 4;
             file_header.bfReserved1 = 0;
             file_header.bfReserved2 = 0;
             // Pixel data starts right after both headers: 14 + 40 = 54 bytes with Pack = 1.
