@@ -141,7 +141,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             }
             catch (NotConnectedException ex)
             {
-                TurningState = TurningState.Running;
+                TurningState = TurningState.Failed;
                 _sensor.LogAndThrowException(Logger.GetMethodName(), ex, String.Empty, String.Empty);
             }
             catch (Exception ex)
