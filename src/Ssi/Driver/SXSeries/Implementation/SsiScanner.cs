@@ -131,8 +131,9 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
         }
 
         /// <summary>
-        /// Closes the file and reports it. The size is an estimate of 8 bytes per scanned point,
-        /// not the real file length, and the uint cast wraps above about 536 million points.
+        /// Closes the file and reports it. The size is an estimate of 8 bytes per scanned point
+        /// reported so far (0 before the first report), not the real file length, and the uint
+        /// cast wraps above about 536 million points.
         /// </summary>
         private void DisposeRWCXCloudWriter()
         {
@@ -146,15 +147,15 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
                     Created = DateTime.Now,
                     Name = _scanName,
                     Path = _scanPath,
-                    Size = (uint)(LatestScanEstimate.PointsNumberScanned * 8)
+                    Size = (uint)((LatestScanEstimate?.PointsNumberScanned ?? 0) * 8)
                 };
                 FireScanFileEvent(fileinfo);
             }
         }
 
         /// <summary>
-        /// An empty path closes any writer left open from an earlier scan; a non-empty path opens a
-        /// new writer without closing a previous one.
+        /// An empty path closes any writer left open from an earlier scan; a non-empty path closes
+        /// a previous writer and opens a new one.
         /// </summary>
         private void InitiateScanFile(string scanFilePath)
         {
@@ -167,6 +168,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             }
             else
             {
+                DisposeRWCXCloudWriter();
                 CreateRWCXCloudWriter(scanFilePath);
             }
         }
@@ -200,8 +202,8 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
                
                 var pointCartesian = point as Cartesian3DPoint;
 
-                // With limits active, a point that is not a Cartesian3DPoint makes CheckLimits
-                // dereference null and throw.
+                // With limits active, a point that is not a Cartesian3DPoint is rejected by
+                // CheckLimits.
                 if (CheckLimits(pointCartesian))
                 {
                     if (pointCartesian != null)
@@ -264,6 +266,8 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
                 throw new SensorBusyException("Scanning already started!");
             }
 
+            var scanFileOpened = false;
+
             try
             {
                 string path = "";
@@ -288,6 +292,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
                 SetLimits(minDistance, maxDistance);
 
                 InitiateScanFile(path);
+                scanFileOpened = _rwcxCloudWriter != null;
 
                 ScanningState = ScanState.Starting;
 
@@ -390,6 +395,11 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             {
                 // Any failure, including an unknown frame, returns the state to Idle and rethrows.
                 // CommandEnd still runs in the finally block.
+                if (scanFileOpened && _rwcxCloudWriter != null)
+                {
+                    ((RWCXCloudWriter)_rwcxCloudWriter).Dispose();
+                    _rwcxCloudWriter = null;
+                }
                 ScanningState = ScanState.Idle;
                 throw;
             }
@@ -431,6 +441,11 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             if (!_useLimits)
             {
                 return true;
+            }
+
+            if (point == null)
+            {
+                return false;
             }
 
             // A point at the exact origin is treated as a missing return and rejected whenever
