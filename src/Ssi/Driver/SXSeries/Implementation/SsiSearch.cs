@@ -93,6 +93,11 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
                     throw new WorkingModeException();
                 }
 
+                if (target == null)
+                {
+                    throw new NoTargetConfiguredException();
+                }
+
                 if (!IsTargetSupported(target))
                 {
                     throw new TargetNotSupportedException("Search is not allowed in manual lock mode");
