@@ -88,7 +88,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
         private void HandleLaser()
         {
             ITarget target = _sensor.GetInterface<ISsiTargets>(InterfaceTypeTotalStation.Target).GetTarget();
-            if (target.TargetType == TargetType.LaserPointer)
+            if (target != null && target.TargetType == TargetType.LaserPointer)
             {
                 // Need to re-send these when we return to fine tracking.
                 if (((ILaserPointerAdvancedTarget)target).OperationMode != LaserPointerOperationMode.LaserOff)
