@@ -204,7 +204,11 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 		public DeviceInfo[] GetDevices()
 		{
 			GetDeviceInfo_Response response;
-			_xnpClientUser.SupervisorHandler.GetDeviceInfo(out response);
+			IRequestInfo requestInfo = _xnpClientUser.SupervisorHandler.GetDeviceInfo(out response);
+			if (!requestInfo.IsOk)
+			{
+				throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
+			}
 			return response.Devices;
 		}
 
@@ -1246,8 +1250,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 		}
 
 		/// <summary>
-		/// Disconnects only while connected. The UDP client is disposed only when a UDP session was
-		/// opened.
+		/// Disconnects only while connected. The UDP client is always disposed.
 		/// </summary>
 		public void Dispose()
 		{
@@ -1259,8 +1262,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 				_xnpClientUser.Disconnect();
 			}
 
-			if (_UDPVideo)
-				_xnpClientUDP.Dispose();
+			_xnpClientUDP.Dispose();
 
 			_xnpClientUser.Dispose();
 		}
