@@ -58,8 +58,8 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
       genericError = genericError ?? new GenericError();
 
-      // Only the low byte of the error code is kept here, so a code of 300 is passed on as 44.
-      var errorCode = (byte)genericError.ErrorCode;
+      // The full error code is kept here, as in the other mapping paths.
+      var errorCode = genericError.ErrorCode;
       TStringA stringA = genericError.ErrorString;
 
       switch (status)
