@@ -84,13 +84,16 @@ namespace Brimeto.Ssi.Driver.XNPCommon.Implementation
                 }
             }
 
-            // Any nonzero line state counts as external power being present, even when the state
-            // maps to NotConnected.
+            // Any nonzero line state updates the external power state, but external power is only
+            // taken as the current source when that state maps to Connected.
             if ((uint)instrumentBatteryStatus.AcLine != 0u)
             {
                 _externalPower.State = MapToExternalPowerState(instrumentBatteryStatus.AcLine);
 
-                CurrentPowerSource = _externalPower;
+                if (_externalPower.State == ExternalPowerState.Connected)
+                {
+                    CurrentPowerSource = _externalPower;
+                }
             }
 
             // Raised on every update, whether or not the source actually changed.
