@@ -356,9 +356,20 @@ namespace Brimeto.Ssi.Driver.XNPCommon
             // The previous name is kept so that the busy message can name the command still
             // running. For example, "Measure" arriving while "Search" is busy gives "Executing
             // operation 'Measure' failed because 'Search' is executing."
-            _previousCommand = _currentCommand;
-            _currentCommand = command;
-            CommandBegin();
+            lock (this)
+            {
+                _previousCommand = _currentCommand;
+                _currentCommand = command;
+                try
+                {
+                    CommandBegin();
+                }
+                catch
+                {
+                    _currentCommand = _previousCommand;
+                    throw;
+                }
+            }
         }
 
         private void CommandBegin()
@@ -499,6 +510,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
             // Reset on every connect, so UDP stays off unless the diagnostic settings explicitly
             // contain UDP=enable.
             EnableUDP = false;
+            _logTraffic = true;
             if (diagSettings != null)
             {
                 // Only the exact value "Off" disables traffic logging; a missing key or any other
