@@ -7,10 +7,11 @@ namespace TBrimeto.Ssi.Driver.SXSeries
     public class FFMpegH264Decoder
     {
         /// <summary>
-        /// Fixed 2,000,000-byte unmanaged output buffer shared by every decoded frame. A 32-bit
-        /// frame needs width*height*4 bytes, so 640x480 uses 1,228,800 bytes.
+        /// Unmanaged output buffer of at least 2,000,000 bytes, sized by InitDecoder and shared by
+        /// every decoded frame. A 32-bit frame needs width*height*4 bytes, so 640x480 uses
+        /// 1,228,800 bytes.
         /// </summary>
-        private readonly IntPtr _ptr = Marshal.AllocHGlobal(2000000);
+        private IntPtr _ptr = Marshal.AllocHGlobal(2000000);
         private IntPtr _hDecoder = new IntPtr(0);
         private int _width;
         /// <summary>
@@ -72,6 +73,7 @@ namespace TBrimeto.Ssi.Driver.SXSeries
             _width = width;
             _hight = height;
             CloseDecoder();
+            _ptr = Marshal.ReAllocHGlobal(_ptr, new IntPtr(Math.Max(2000000L, (long)width * height * 4)));
 
             switch (DecoderInvoker.initDecoderWithSize(ref _hDecoder, width, height))
             {
@@ -126,7 +128,8 @@ namespace TBrimeto.Ssi.Driver.SXSeries
             var bfh = new BITMAPFILEHEADER
             {
                 bfType = 0x4d42, //'BM',
-                bfSize = Marshal.SizeOf(typeof(BITMAPFILEHEADER)),
+                bfSize = Marshal.SizeOf(typeof(BITMAPFILEHEADER)) +
+                         Marshal.SizeOf(typeof(BITMAPINFOHEADER)) + width * height * 4,
                 bfReserved1 = 0,
                 bfReserved2 = 0,
                 bfOffBits = Marshal.SizeOf(typeof(BITMAPFILEHEADER)) +
