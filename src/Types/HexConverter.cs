@@ -65,7 +65,7 @@ namespace Brimeto.Types
 
             // Capacity estimate: count items of 2 hex digits plus prefix, plus separators between
             // them.
-            StringBuilder hexString = new StringBuilder(count * (2 + prefix.Length) + separator.Length * (count - 1));
+            StringBuilder hexString = new StringBuilder(Math.Max(0, count * (2 + prefix.Length) + separator.Length * (count - 1)));
 
             for (Int32 i = 0, pos = index; i < count && pos < bytes.Length; i++, pos++)
             {
@@ -136,9 +136,9 @@ namespace Brimeto.Types
         /// </summary>
         public static Byte[] GetBytes(String input)
         {
-            // Splitting "0x01 0x02" yields an empty first element; Convert.ToByte on an empty
-            // string throws.
-            String[] hexBytes = input.Split(new String[] { " ", "0x", ",", "-", "_" }, StringSplitOptions.None);
+            // Splitting "0x01 0x02" yields empty elements, which are dropped because Convert.ToByte
+            // on an empty string throws.
+            String[] hexBytes = input.Split(new String[] { " ", "0x", ",", "-", "_" }, StringSplitOptions.RemoveEmptyEntries);
 
             if (hexBytes != null && hexBytes.Length > 0)
             {
