@@ -26,6 +26,10 @@ namespace Brimeto.Types
         {
             this.parent = parent;
             theList = new List<T>(collection);
+            foreach (T item in theList)
+            {
+                SetParent(item);
+            }
         }
 
         public RelationList(ICollectableBase parent, Int32 capacity)
