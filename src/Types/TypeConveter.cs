@@ -77,8 +77,12 @@ namespace Brimeto.Types
             }
             if (IsType(destinationType))
             {
-                // Builds the wrapper through its string parser, so value must be a string or the
-                // cast throws.
+                // Builds the wrapper through its string parser, so a non-string value is passed
+                // in its string form.
+                if (value != null && !(value is String))
+                {
+                    value = value.ToString();
+                }
                 return DoConvertFromString(destinationType, culture, value);
             }
             return base.ConvertTo(context, culture, value, destinationType);
@@ -130,8 +134,8 @@ namespace Brimeto.Types
             }
 
             /// <summary>
-            /// Only byte, int, uint, long and ulong enums are handled; other underlying types give
-            /// null.
+            /// Only byte, short, ushort, int, uint, long and ulong enums are handled; other
+            /// underlying types give null.
             /// </summary>
             public override Object GetValue(Object component)
             {
@@ -140,6 +144,14 @@ namespace Brimeto.Types
                     // Unboxing a boxed enum to its underlying integer type works, so the byte cast
                     // is valid for a byte enum.
                     return (((byte)component) & GetEnumFlagValue<byte>()) != 0;
+                }
+                if (enumBaseType == typeof(short))
+                {
+                    return (((short)component) & GetEnumFlagValue<short>()) != 0;
+                }
+                if (enumBaseType == typeof(ushort))
+                {
+                    return (((ushort)component) & GetEnumFlagValue<ushort>()) != 0;
                 }
                 if (enumBaseType == typeof(int))
                 {
@@ -264,7 +276,7 @@ namespace Brimeto.Types
                 }
                 if (enumBaseType == typeof(short))
                 {
-                    valuefield.SetValue(component, BitwizeOp(bActive, (short)component));
+                    valuefield.SetValue(component, (short)BitwizeOp(bActive, (short)component));
                 }
                 if (enumBaseType == typeof(ushort))
                 {
@@ -301,8 +313,8 @@ namespace Brimeto.Types
             }
 
             /// <summary>
-            /// Reads the owning property's DefaultValue and tests this flag in it. The cast to int
-            /// assumes the default is an int-sized value.
+            /// Reads the owning property's DefaultValue and tests this flag in it. Both values are
+            /// compared as 64-bit patterns.
             /// </summary>
             private Boolean GetDefaultValueFromProperty()
             {
@@ -316,7 +328,12 @@ namespace Brimeto.Types
                 }
 
                 // No DefaultValue attribute counts as every flag being off.
-                return defaultValue != null && ((int)defaultValue & (int)(Enum.Parse(this.ComponentType, this.Name))) != 0;
+                return defaultValue != null && (ToBits(defaultValue) & ToBits(Enum.Parse(this.ComponentType, this.Name))) != 0;
+            }
+
+            private static ulong ToBits(Object v)
+            {
+                return Convert.GetTypeCode(v) == TypeCode.UInt64 ? Convert.ToUInt64(v) : unchecked((ulong)Convert.ToInt64(v));
             }
 
             public override Boolean ShouldSerializeValue(Object component)
