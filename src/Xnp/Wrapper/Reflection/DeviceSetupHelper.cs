@@ -199,19 +199,13 @@ namespace Brimeto.Xnp.Wrapper.Reflection
             List<DirectoryInfo> result = new List<DirectoryInfo>();
 
             string profcsCodeBase = Assembly.GetExecutingAssembly().GetName().CodeBase;
-            string profcsPath = Path.GetDirectoryName(profcsCodeBase.Substring("file://".Length - 2));
-
-            if (profcsCodeBase.StartsWith("file:///"))
-                profcsPath = Path.GetDirectoryName(profcsCodeBase.Substring("file:///".Length));
+            string profcsPath = Path.GetDirectoryName(new Uri(profcsCodeBase).LocalPath);
 
             if (profcsPath != null)
                 result.Add(new DirectoryInfo(profcsPath));
 
             string callingAssemblyCodeBase = Assembly.GetCallingAssembly().GetName().CodeBase;
-            string callingAssemblyPath = Path.GetDirectoryName(callingAssemblyCodeBase.Substring("file://".Length - 2));
-
-            if (callingAssemblyCodeBase.StartsWith("file:///"))
-                callingAssemblyPath = Path.GetDirectoryName(callingAssemblyCodeBase.Substring("file:///".Length));
+            string callingAssemblyPath = Path.GetDirectoryName(new Uri(callingAssemblyCodeBase).LocalPath);
 
             if (callingAssemblyPath != null)
                 result.Add(new DirectoryInfo(callingAssemblyPath));
