@@ -121,10 +121,10 @@ namespace Brimeto.Xnp.Wrapper
             // registration. Otherwise the original failed request info is returned.
             if (requestInfo.IsOk)
             {
-                deviceHandler = new TDeviceHandler();
+                TDeviceHandler newHandler = new TDeviceHandler();
                 // Initialize lives on DeviceHandlerBase, so a TDeviceHandler that does not derive
                 // from it cannot be bound to the device.
-                if (!(deviceHandler is DeviceHandlerBase))
+                if (!(newHandler is DeviceHandlerBase))
                 {
                     return new RequestInfo(
                         RequestStatus.InternalError,
@@ -159,9 +159,10 @@ namespace Brimeto.Xnp.Wrapper
                         new GenericError((byte)GenericErrorCode.NoneSpecified, $"{nameof(SupervisorHandler)}.{nameof(RegisterClientToDevice)}: received {nameof(RegisterClientToDevice_Response)}.{nameof(RegisterClientToDevice_Response.TargetDeviceName)} is null"));
                 }
 
-                (deviceHandler as DeviceHandlerBase).Initialize(
+                (newHandler as DeviceHandlerBase).Initialize(
                     _xnpClient, deviceActorType, responseData.TargetDeviceAddress,
                     responseData.TargetDeviceSerial, responseData.TargetDeviceName);
+                deviceHandler = newHandler;
 
                 // The result of setting up the connection replaces the registration result. The
                 // caller can therefore get a failure here while deviceHandler is already non-null
