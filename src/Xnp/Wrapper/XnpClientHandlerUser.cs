@@ -175,13 +175,12 @@ namespace Brimeto.Xnp.Wrapper
                         {
                             foreach (DeviceHandlerInfo devHandler in completeEvent.Devices)
                             {
-                                // A zero state or a zero address stops the whole loop. The devices
-                                // after it are not processed, and the caller gets the last
-                                // requestInfo value.
+                                // A zero state or a zero address skips that device. The devices
+                                // after it are still processed.
                                 if ((devHandler.CurrentState == 0) || (devHandler.DeviceHandlerAddress.Value == 0))
                                 {
                                     System.Console.WriteLine("Device handler address was invalid in response from prepare");
-                                    break;
+                                    continue;
                                 }
 
                                 var matcher = new DeviceMatch(devHandler.DeviceHandlerInstance.Type, devHandler.DeviceHandlerInstance.Serial);
@@ -344,7 +343,18 @@ namespace Brimeto.Xnp.Wrapper
                         GenericDeviceHandler newHandle;
                         requestInfo = SupervisorHandler.RegisterClientToDevice(deviceType, 0, serialNumber, out newHandle);
                         deviceHandler = newHandle;
-                        _deviceHandlers.Add(newHandle);
+                        if (newHandle != null)
+                        {
+                            _deviceHandlers.Add(newHandle);
+                        }
+                        else
+                        {
+                            int added = _requestedDevices.FindIndex(matcher.IsMatchingDevice);
+                            if (added >= 0)
+                            {
+                                _requestedDevices.RemoveAt(added);
+                            }
+                        }
                     }
                     else
                     {
