@@ -152,7 +152,11 @@ namespace Brimeto.Tests
             using (var harness = new DriverHarness())
             {
                 SetTarget(harness, TargetType.PrismAdvanced, target => ((IPrismAdvancedTarget)target).WorkingMode = WorkingMode.Tracking);
-                User(harness, model => model.TargetReading(true));
+                User(harness, model => model.TargetReading(true), model => model.TiltTrunnion = 2 * model.TiltRange);
+                var tilted = Assert.Throws<InvalidCalibrationPositionException>(() => Run(Calibration(harness, CalibrationType.AutolockAutomatic), null));
+                Assert.Contains("tilt out of range", tilted.Message);
+
+                User(harness, model => model.TargetReading(true), model => model.TiltTrunnion = 0);
                 var results = Run(Calibration(harness, CalibrationType.AutolockAutomatic), null);
 
                 var expected = (harness.Model.TrackerTrueCollimationHa, harness.Model.TrackerTrueCollimationVa);

@@ -164,11 +164,15 @@ namespace Brimeto.Tests
                     Assert.False(harness.Model.RunningTasks.ContainsKey(ImTask.Scanning));
 
                     // Once stopped, an estimate is of the frame asked for, not of the stopped scan; the
-                    // next scan closes the stopped scan's file.
+                    // next scan, with a file or without one, closes the stopped scan's file.
                     Assert.Equal(FramePoints, RectangleAt1Mrad(scanner).EstimateScan().PointsNumberPredicted);
+                    scanner.StartScan(planar);
+                    Assert.Equal(folder, recorder.Files.Single().Path);
+                    scanner.StopScan();
+                    Assert.True(DriverHarness.WaitFor(() => scanner.ScanningState == ScanState.Stopped));
                     scanner.StartScan(RectangleAt1Mrad(scanner));
                     Assert.Equal(ScanState.Scanning, scanner.ScanningState);
-                    Assert.Equal(folder, recorder.Files.Single().Path);
+                    Assert.Equal(2, recorder.Files.Count);
                 }
             }
             finally

@@ -137,6 +137,14 @@ namespace Brimeto.Tests
                 power.CurrentPowerSourceChanged += (sender, e) => changedTo = e.PowerSource;
                 lock (harness.Model)
                 {
+                    harness.Model.AcLine = Ac.BackupPower;
+                }
+                harness.Instrument.PowerChanged();
+                Assert.True(DriverHarness.WaitFor(() => changedTo != null));
+                Assert.Same(battery, power.CurrentPowerSource);
+
+                lock (harness.Model)
+                {
                     harness.Model.AcLine = Ac.Online;
                     harness.Model.BatteryFlag = Flag.Charging;
                     harness.Model.BatteryCurrent = 1.4f;

@@ -204,6 +204,7 @@ namespace Brimeto.Tests
 
                 var bitmap = new BinaryReader(vision.DecodeH264Frame(frames.First(), 640, 480));
                 Assert.Equal("BM", new string(bitmap.ReadChars(2)));
+                Assert.Equal(54 + 640 * 480 * 4, bitmap.ReadInt32());
                 bitmap.BaseStream.Position = 18;
                 Assert.Equal(new[] { 640, -480 }, new[] { bitmap.ReadInt32(), bitmap.ReadInt32() });
                 Assert.Equal(54 + 640 * 480 * 4, bitmap.BaseStream.Length);
