@@ -51,7 +51,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
         /// Normalizes into [0, 2π) with at most 20 turns in each direction, so very large inputs
         /// are only partly reduced; a result within 1e-15 of 2π snaps to 0.
         /// </summary>
-        private static void math_Winkel(ref double value)
+        private static void NormalizeAngle(ref double value)
         {
             var noLoops = 0;
             while (value >= TwoPi && noLoops < 20)
@@ -76,16 +76,16 @@ namespace Brimeto.Ssi.Driver.SXSeries
         /// </summary>
         static double math_atan(double z, double n)
         {
-            double rCoati=0;
+            double angle=0;
             if (z == 0 && n == 0)
                 return 0;
 
-            rCoati = Math.Atan2(z, n);
+            angle = Math.Atan2(z, n);
 
-            if (rCoati < 0)
-                rCoati = 4 * Math.Asin(1) + rCoati;
+            if (angle < 0)
+                angle = 4 * Math.Asin(1) + angle;
 
-            return rCoati;
+            return angle;
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             {
                 if (dVertCircle > Math.PI)
                 {
-                    corrAngle = (2 * Math.PI) - dVertCircle;
+                    corrAngle = TwoPi - dVertCircle;
                 }
                 else
                 {
@@ -119,10 +119,10 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
                 rValueC = -0.00544364081387558 * corrAngle * corrAngle + 0.0171017019896531 * corrAngle - 0.013424821050095;
 
-                var tmp2 = -0.0182449143622567 * corrAngle + 0.0286590444629203;
+                var verticalOffset = -0.0182449143622567 * corrAngle + 0.0286590444629203;
 
                 rValueH -= rValueC;
-                rValueV -= tmp2;
+                rValueV -= verticalOffset;
 
                 rValueC = math_atan(rValueV, rValueH);
 
@@ -134,14 +134,14 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
                     if (dVertCircle > Math.PI)
                     {
-                        dVertCircle = (2 * Math.PI) - corrAngle;
+                        dVertCircle = TwoPi - corrAngle;
                     }
                     else
                     {
                         dVertCircle = corrAngle;
                     }
 
-                    math_Winkel(ref dVertCircle);
+                    NormalizeAngle(ref dVertCircle);
                 }
 
                 dEDMDistance = Math.Sqrt(rValueH * rValueH + rValueV * rValueV);
@@ -167,7 +167,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             {
                 if (dVertCircle > Math.PI)
                 {
-                    corrAngle = (2 * Math.PI) - dVertCircle;
+                    corrAngle = TwoPi - dVertCircle;
                 }
                 else
                 {
@@ -198,14 +198,14 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
                 if (dVertCircle > Math.PI)
                 {
-                    dVertCircle = (2 * Math.PI) - corrAngle;
+                    dVertCircle = TwoPi - corrAngle;
                 }
                 else
                 {
                     dVertCircle = corrAngle;
                 }
 
-                math_Winkel(ref dVertCircle);
+                NormalizeAngle(ref dVertCircle);
 
             }
         }

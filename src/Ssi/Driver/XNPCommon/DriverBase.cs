@@ -79,7 +79,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
         case RequestStatus.Timeout:
           return MapTimeoutError(genericError);
         case RequestStatus.ProtocolError:
-          return MapProtocollError(genericError);
+          return MapProtocolError(genericError);
         case RequestStatus.RuntimeError:
           return MapRuntimeError(genericError);
         case RequestStatus.PermanentHardwareError:
@@ -122,7 +122,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
       }
     }
 
-    private static SsiException MapProtocollError(GenericError genericError)
+    private static SsiException MapProtocolError(GenericError genericError)
     {
       var errorCode = (ProtocolErrorCode)(byte)genericError.ErrorCode;
       TStringA stringA = genericError.ErrorString;

@@ -151,7 +151,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
                 }
                 bytesLogged = bufferLength > 512 ? 512 : bufferLength;
                 // The last argument is true when the second byte of the buffer is 1 or 4.
-                Logger.Traffic(bufferLength > 512 ? "XNP(T)" : "XNP", xnpBuffer, (int)bytesLogged, xnpBuffer[1] == (byte)1 || xnpBuffer[1] == (byte)4);
+                Logger.Traffic(bufferLength > 512 ? "XNP(T)" : "XNP", xnpBuffer, bytesLogged, xnpBuffer[1] == (byte)1 || xnpBuffer[1] == (byte)4);
             }
          }
 
@@ -170,10 +170,11 @@ namespace Brimeto.Ssi.Driver.XNPCommon
             {
                 try
                 {
-                    // With no battery status recorded, HandleSpecialCase returns the current
-                    // state. Any recorded status yields LowBattery, Disconnected or Disconnecting,
-                    // so the reload runs only while connected and with no battery status recorded.
-                    if (HandleSpecialCase() != ConnectionState.Connected)
+                    // With no battery status recorded, GetConnectionStateFromBatteryStatus returns
+                    // the current state. Any recorded status yields LowBattery, Disconnected or
+                    // Disconnecting, so the reload runs only while connected and with no battery
+                    // status recorded.
+                    if (GetConnectionStateFromBatteryStatus() != ConnectionState.Connected)
                     {
                         return;
                     }
@@ -219,7 +220,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
                             ConnectionState = ConnectionState.Disconnected;
                             break;
                         case XnpConnectionState.LinkDown:
-                            ConnectionState stateByBattery = HandleSpecialCase();
+                            ConnectionState stateByBattery = GetConnectionStateFromBatteryStatus();
                             if (stateByBattery == ConnectionState.LowBattery)
                             {
                                 ConnectionState = stateByBattery;
@@ -258,7 +259,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
         /// means Disconnected. Any other status also yields LowBattery. With no status recorded,
         /// the current state is returned unchanged.
         /// </summary>
-        private ConnectionState HandleSpecialCase()
+        private ConnectionState GetConnectionStateFromBatteryStatus()
         {
             if (Instrument.LastBatteryStatus == null)
             {
@@ -772,7 +773,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
             {
                 return;
             }
-            string[] capIds = missing.Select(c => GetBrokenCapabilititySummary(c)).ToArray();
+            string[] capIds = missing.Select(c => GetBrokenCapabilitySummary(c)).ToArray();
             List<string> rootCauses = this.Instrument.GetRootCause();
             string caps = string.Join(Environment.NewLine, capIds);
             if (rootCauses.Count > 0)
@@ -790,7 +791,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
         /// Builds text like "Name [Id]", adds any calibration status that is not Ok, and then adds
         /// only those dependencies that are themselves broken, joined with "; ".
         /// </summary>
-        private string GetBrokenCapabilititySummary(CapabilityV2 cap)
+        private string GetBrokenCapabilitySummary(CapabilityV2 cap)
         {
             string result = String.Empty;
             result += $"{GetCapabilityIdText((ushort)cap.Id)} [{cap.Id}]";

@@ -320,7 +320,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             {
                 _sensor.CommandEnd();
                 // This runs after every call, successful or not, so MeasurementState is Measuring
-                // only while a Measure call is inside the instrument call. UpdatMeasureState
+                // only while a Measure call is inside the instrument call. UpdateMeasureState
                 // relies on that.
                 MeasurementState = MeasurementState.Failed;
             }
@@ -329,7 +329,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             return null;
         }
 
-        public void UpdatMeasureState(bool measurementRunning)
+        public void UpdateMeasureState(bool measurementRunning)
         {
             // Get result of the last measurement if the infrastructure didn't take them from the instrument
             if (!measurementRunning && MeasurementState == MeasurementState.Measuring)

@@ -46,7 +46,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
         /// Hard upper bound applied on top of the user limits whenever limits are active, in the
         /// same units as the point coordinates.
         /// </summary>
-        private readonly double _maxVaildDistance = 10000.0;
+        private readonly double _maxValidDistance = 10000.0;
         private bool _useLimits;
 
         public SsiScanner(SXSeriesSensor sensor)
@@ -459,7 +459,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             // 4, 0) has range 5.
             var distance = Math.Sqrt(point.X * point.X + point.Y * point.Y + point.Z * point.Z);
 
-            if (distance > _maxVaildDistance)
+            if (distance > _maxValidDistance)
             {
                 return false;
             }

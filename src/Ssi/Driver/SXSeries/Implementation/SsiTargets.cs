@@ -68,7 +68,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
 
          // The previous target is kept so the cache can be restored if the instrument rejects the
          // new one.
-         var tmpTarget = _currentTarget;
+         var previousTarget = _currentTarget;
 
          try
          {
@@ -80,7 +80,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
          }
          catch (Exception exception)
          {
-            SetTargetInternal(tmpTarget);
+            SetTargetInternal(previousTarget);
             _sensor.LogAndThrowException(Logger.GetMethodName("SetTarget"), exception);
          }
          finally

@@ -91,10 +91,10 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision
             double ha = 0.0, va = 0.0;
             try
             {
-                var pp = (_properties.FirstOrDefault(p => p.ImagingPropertyType == ImagingPropertyType.Intrinsic)
+                var principalDistance = (_properties.FirstOrDefault(p => p.ImagingPropertyType == ImagingPropertyType.Intrinsic)
                                as IImagePropertyIntrinsic)?.PrincipalDistanceInPixel ?? 0;
                 SXSeriesCollimationError collimationError;
-                this.Sensor.Instrument.GetCameraCollimationCalibration(CameraInfo, pp, out collimationError);
+                this.Sensor.Instrument.GetCameraCollimationCalibration(CameraInfo, principalDistance, out collimationError);
                 ha = collimationError.Ha;
                 va = collimationError.Va;
             }

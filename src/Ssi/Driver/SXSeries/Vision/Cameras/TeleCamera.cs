@@ -78,13 +78,13 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision.Cameras
 
     public override void UpdateCalibrationValue()
     {
-      double a = 0;
-      double b = 0;
+      double offsetFace1 = 0;
+      double offsetFace2 = 0;
 
       // A failed read is swallowed, so the calibration property then carries a and b as zero.
       try
       {
-        Sensor.Instrument.GetUserAutoFocusCalibration(out a, out b);
+        Sensor.Instrument.GetUserAutoFocusCalibration(out offsetFace1, out offsetFace2);
       }
       catch (SsiException)
       {
@@ -100,7 +100,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision.Cameras
         }
       }
 
-      _properties.Add(new CameraImagePropertyAutoFocusCalibration(a, b));
+      _properties.Add(new CameraImagePropertyAutoFocusCalibration(offsetFace1, offsetFace2));
 
       // Base update runs last, after the auto-focus property has been replaced.
       base.UpdateCalibrationValue();
