@@ -350,7 +350,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
         internal void RegisterInstrumentManager ( )
         {
-            _sensor.XnpConnection.RegisterClient ( (byte) 16, 0u, out _imDeviceHandler );
+            _sensor.XnpConnection.RegisterClient ( (byte) Brimeto.Sally.Sally.DeviceType.InstrumentManager, 0u, out _imDeviceHandler );
             _imDeviceHandler.FiEvent += OnImClientFiEvent;
         }
 
@@ -365,7 +365,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             // either case.
             if ( _sensor.XnpConnection.IsConnected )
             {
-                _sensor.XnpConnection.RemoveDevice ( 16, 0u );
+                _sensor.XnpConnection.RemoveDevice ( (byte) Brimeto.Sally.Sally.DeviceType.InstrumentManager, 0u );
             }
 
             _imDeviceHandler.FiEvent -= OnImClientFiEvent;
@@ -471,7 +471,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
                      internalStates.MeasurementRunning == false &&
                      measurement.MeasurementState == Ssi.Interfaces.TotalStation.Observations.MeasurementState.Measuring )
                 {
-                    measurement.UpdatMeasureState ( internalStates.MeasurementRunning );
+                    measurement.UpdateMeasureState ( internalStates.MeasurementRunning );
                 }
 
                 if ( joystick != null )
@@ -607,7 +607,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
         {
             var requestInfo = _imDeviceHandler.SendRequestAndWaitForFiEvent<Brimeto.Sally.InstrumentManager.StartInstrumentStatus_Response, Brimeto.Sally.InstrumentManager.InstrumentStatus_Event>
                 ( new Brimeto.Sally.InstrumentManager.StartInstrumentStatus_Request { Mode = Brimeto.Sally.InstrumentManager.InstrumentStatusMode.Slow }
-                , 5000
+                , DefaultTimeouts.FirstInstrumentStatusTimeoutMs
                 , out var response
                 , out var instrumentStatusEvent);
 
@@ -744,7 +744,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
         internal void CalibrateTiltOffset ( )
         {
             // The eight-point tilt calibration waits up to 120 s for completion.
-            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.TiltCalibrationComplete_Event>(new Brimeto.Sally.InstrumentManager.CalibrateTiltOffset_Request(Brimeto.Sally.InstrumentManager.CalibrationPoints.Eight), 120000, out _);
+            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.TiltCalibrationComplete_Event>(new Brimeto.Sally.InstrumentManager.CalibrateTiltOffset_Request(Brimeto.Sally.InstrumentManager.CalibrationPoints.Eight), DefaultTimeouts.TiltCalibrationTimeoutMs, out _);
         }
 
         internal void CancelTiltCalibration ( )
@@ -761,7 +761,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
         internal Brimeto.Sally.InstrumentManager.TrackerCollimationErrorCalcComplete_Event CalculateTrackerCollimationError ( )
         {
-            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.TrackerCollimationErrorCalcComplete_Event>(new Brimeto.Sally.InstrumentManager.CalculateTrackerCollimationError_Request(), 30000, out var response);
+            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.TrackerCollimationErrorCalcComplete_Event>(new Brimeto.Sally.InstrumentManager.CalculateTrackerCollimationError_Request(), DefaultTimeouts.TrackerCalibrationTimeoutMs, out var response);
             return response;
         }
 
@@ -811,7 +811,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             return false;
         }
 
-        internal void GetCameraCollimationCalibrationMeasurementPoints ( CameraInformation cameraInfo, out double measurementFace1Value1, out double measurementFace1Value2, out double measurementFace2Value1, out double measurementFace2Value2, bool ignorWarning, double? requiredDistance = null )
+        internal void GetCameraCollimationCalibrationMeasurementPoints ( CameraInformation cameraInfo, out double measurementFace1Value1, out double measurementFace1Value2, out double measurementFace2Value1, out double measurementFace2Value2, bool ignoreWarning, double? requiredDistance = null )
         {
             if ( _lastImageProperties == null )
             {
@@ -825,7 +825,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
             // The distance check runs only when a distance is required and warnings are not
             // ignored. Slope distance is in 1e-5 m, so 250000 means 2.5 m.
-            if ( requiredDistance != null && !ignorWarning)
+            if ( requiredDistance != null && !ignoreWarning)
             {
                 if ( (uint) _lastImageProperties.DistData.Status != 0 )
                 {
@@ -841,7 +841,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
             if ( cameraInfo == CameraInformation.FootPrint )
             {
-                GetPlummentCameraCalibrationMeasurements ( out measurementFace1Value1, out measurementFace1Value2, out measurementFace2Value1, out measurementFace2Value2 );
+                GetPlummetCameraCalibrationMeasurements ( out measurementFace1Value1, out measurementFace1Value2, out measurementFace2Value1, out measurementFace2Value2 );
             }
             else
             {
@@ -849,7 +849,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             }
         }
 
-        void GetPlummentCameraCalibrationMeasurements ( out double pixelXF1, out double pixelYF1, out double pixelXF2, out double pixelYF2 )
+        void GetPlummetCameraCalibrationMeasurements ( out double pixelXF1, out double pixelYF1, out double pixelXF2, out double pixelYF2 )
         {
             // Plummet calibration points must start in face 1, so the face is changed first when
             // needed.
@@ -860,7 +860,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
             var request = new Brimeto.Sally.CameraUserCalibration.GetRotationCenterCalibrationMeasurementPoints_Request ( ) { CameraId = Brimeto.Sally.CameraS.CameraId.PlummetCamera };
             // Up to 90 s are allowed for both faces to be measured.
-            SendRequestAndWaitForEvent<Brimeto.Sally.CameraUserCalibration.RotationCenterCalibrationMeasurementComplete_Event> ( request, 90 * 1000, out var response );
+            SendRequestAndWaitForEvent<Brimeto.Sally.CameraUserCalibration.RotationCenterCalibrationMeasurementComplete_Event> ( request, DefaultTimeouts.AutomaticCameraCalibrationTimeoutMs, out var response );
 
             pixelXF1 = response.MeasurementF1.PixelX;
             pixelYF1 = response.MeasurementF1.PixelY;
@@ -871,7 +871,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
         void GetCameraCalibrationMeasurements ( CameraInformation cameraInfo, out double haFace1, out double vaFace1, out double haFace2, out double vaFace2 )
         {
             var request = new Brimeto.Sally.CameraUserCalibration.GetCameraCollimationCalibrationMeasurementPoints2_Request ( ) { CameraId = GetCameraId ( cameraInfo ) };
-            SendRequestAndWaitForEvent<Brimeto.Sally.CameraUserCalibration.CollimationCalibrationMeasurementComplete_Event> ( request, 90 * 1000, out var response );
+            SendRequestAndWaitForEvent<Brimeto.Sally.CameraUserCalibration.CollimationCalibrationMeasurementComplete_Event> ( request, DefaultTimeouts.AutomaticCameraCalibrationTimeoutMs, out var response );
 
             haFace1 = response.MeasurementF1.Ha;
             vaFace1 = response.MeasurementF1.Va;
@@ -1286,7 +1286,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
         internal void ChangeFace ( )
         {
-            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.ChangeFaceComplete_Event>(new Brimeto.Sally.InstrumentManager.ChangeFace_Request(), 5000, out _);
+            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.ChangeFaceComplete_Event>(new Brimeto.Sally.InstrumentManager.ChangeFace_Request(), DefaultTimeouts.ChangeFaceTimeoutMs, out _);
         }
 
         public bool IsInstrumentInFace1 ( )
@@ -1308,21 +1308,21 @@ namespace Brimeto.Ssi.Driver.SXSeries
                             (TD64) Helper.CorrectedRadianAngle(angles.HorizontalAngle), 
                             (TD64) Helper.CorrectedRadianAngle(angles.VerticalAngle));
             
-            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.TurnToComplete_Event>(request, 5000, out _);
+            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.TurnToComplete_Event>(request, DefaultTimeouts.TurnToTimeoutMs, out _);
         }
 
         internal void TurnToVa ( double va )
         {
-            var difCorrection = (TD64)0d;
-            var request = new Brimeto.Sally.InstrumentManager.TurnToVa_Request((TD64) Helper.CorrectedRadianAngle(va), difCorrection);
-            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.TurnToComplete_Event>(request, 5000, out _);
+            var accuracy = (TD64)0d;
+            var request = new Brimeto.Sally.InstrumentManager.TurnToVa_Request((TD64) Helper.CorrectedRadianAngle(va), accuracy);
+            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.TurnToComplete_Event>(request, DefaultTimeouts.TurnToTimeoutMs, out _);
         }
 
         internal void TurnToHa ( double ha )
         {
-            var difCorrection = (TD64)0d;
-            var request = new Brimeto.Sally.InstrumentManager.TurnToHa_Request((TD64) Helper.CorrectedRadianAngle(ha), difCorrection);
-            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.TurnToComplete_Event>(request, 5000, out _);
+            var accuracy = (TD64)0d;
+            var request = new Brimeto.Sally.InstrumentManager.TurnToHa_Request((TD64) Helper.CorrectedRadianAngle(ha), accuracy);
+            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.TurnToComplete_Event>(request, DefaultTimeouts.TurnToTimeoutMs, out _);
         }
 
         // ReSharper disable once UnusedMember.Global
@@ -1378,7 +1378,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
         internal void StopJoystick ( )
         {
-            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.JoystickTurnComplete_Event>(new Brimeto.Sally.InstrumentManager.StopPositioning_Request(), 5000, out _);
+            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.JoystickTurnComplete_Event>(new Brimeto.Sally.InstrumentManager.StopPositioning_Request(), DefaultTimeouts.JoystickTimeoutMs, out _);
         }
 
         internal void StopJoystickWithoutTimeout ( )
@@ -1666,7 +1666,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
         internal void BlinkLaser ( Int32 flashes )
         {
             // responds progress event
-            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.LaserPointerAckFlashComplete_Event>(new Brimeto.Sally.InstrumentManager.LaserPointerAckFlash_Request((Brimeto.Types.TU8) flashes), 8000, out _);
+            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.LaserPointerAckFlashComplete_Event>(new Brimeto.Sally.InstrumentManager.LaserPointerAckFlash_Request((Brimeto.Types.TU8) flashes), DefaultTimeouts.BlinkLaserTimeout, out _);
         }
 
         /// <summary>
@@ -1708,7 +1708,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
             // A search waits up to 120 s. The missing-target and not-found results become their
             // own exceptions.
-            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.SearchComplete_Event>(request, 120000, out var sxResponse);
+            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.SearchComplete_Event>(request, DefaultTimeouts.SearchTimeoutMs, out var sxResponse);
 
             if ( sxResponse.Result == Brimeto.Sally.InstrumentManager.SearchResult.TargetNotSet )
             {
@@ -1780,7 +1780,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
                               StdDev = stdDev
                           };
 
-            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.MeasureComplete_Event>(request, 12000, out var response);
+            SendRequestAndWaitForEvent<Brimeto.Sally.InstrumentManager.MeasureComplete_Event>(request, DefaultTimeouts.MeasurementTimeoutMs, out var response);
 
             var observations = MapMeasureCompleteDataToObservation ( response.MeasureData, measureMode == Brimeto.Sally.InstrumentManager.MeasureMode.Synch, _data.IsDROn );
 
@@ -2154,7 +2154,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             }
 
             _sensor.XnpConnection.RegisterClient
-                ( (byte) 23
+                ( (byte) Brimeto.Sally.Sally.DeviceType.Ccb_Camera
                 , 0u
                 , out _ccbCameraDeviceHandler
                 , false );
@@ -2165,7 +2165,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
                 // The UDP handler is registered as a second client on the same client id and
                 // passed to the camera together with the stream handler.
                 _sensor.XnpConnection.RegisterClient
-                    ( (byte) 23
+                    ( (byte) Brimeto.Sally.Sally.DeviceType.Ccb_Camera
                     , 0u
                     , out _ccbCameraUDPDeviceHandler
                     , true );
@@ -2240,7 +2240,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             }
 
             _sensor.XnpConnection.RegisterClient
-                ( (byte) 24
+                ( (byte) Brimeto.Sally.Sally.DeviceType.Plummet_Camera
                 , 0u
                 , out _plummetCameraDeviceHandler
                 , false );
@@ -2329,7 +2329,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             }
 
 
-            var pars = GetImageCaptureParameter(captureParameters, cameraId);
+            var imageCaptureParameter = GetImageCaptureParameter(captureParameters, cameraId);
             var oldVideoParam = GetOldVideoParameter(cameraInfo);
 
             var stream = new MemoryStream();
@@ -2340,16 +2340,16 @@ namespace Brimeto.Ssi.Driver.SXSeries
             // The handler is attached only around the capture call. It lets a capture failure
             // caused by a link loss be reported as NotConnectedException rather than as the mapped
             // error.
-            System.EventHandler < Ssi.Connection.ConnectionStateChangedEventArgs > lamda = ( sender, args ) =>
+            System.EventHandler < Ssi.Connection.ConnectionStateChangedEventArgs > onConnectionStateChanged = ( sender, args ) =>
             {
                 if (args.ConnectionState == ConnectionState.Linkdown)
                 {
                     hadLinkdown = true;
                 }
             };
-            _sensor.ConnectionStateChanged += lamda;
-            requestInfo = xnpCamera.CaptureImage(pars, oldVideoParam, out imageProperties, out _, ref binWriter);
-            _sensor.ConnectionStateChanged -= lamda;
+            _sensor.ConnectionStateChanged += onConnectionStateChanged;
+            requestInfo = xnpCamera.CaptureImage(imageCaptureParameter, oldVideoParam, out imageProperties, out _, ref binWriter);
+            _sensor.ConnectionStateChanged -= onConnectionStateChanged;
 
             if (!requestInfo.IsOk)
             {
@@ -2381,7 +2381,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             IRequestInfo requestInfo = new RequestInfo(RequestStatus.OK);
             if ( zoomParam != null )
             {
-                var guiZoom = GetZoomFactor(zoomParam);
+                var guiZoom = GetZoomStep(zoomParam);
                 Int32 zoom;
                 Brimeto.Sally.Common.Vision.Camera.ZoomStep zoomStep;
                 // The instrument zoom is cached as soon as the zoom request is sent.
@@ -2494,18 +2494,18 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
             // Default quality is 0.5, 0.4 over WLAN and 0.3 over the long-range radio. It is sent
             // as a percentage, for example 0.4 becomes 40.
-            var defaultCompression = 0.5;
+            var defaultQuality = Defaults.VideoQuality;
             if ( _sensor.ConnectionSettings.ConnectionType == ConnectionType.WlanClient
                 || _sensor.ConnectionSettings.ConnectionType == ConnectionType.WlanServer )
             {
-                defaultCompression = 0.4;
+                defaultQuality = 0.4;
             }
             else if ( _sensor.XnpConnection.UsesCirronet )
             {
-                defaultCompression = 0.3;
+                defaultQuality = Defaults.VideoQualityCirronet;
             }
 
-            var quality = qualityParam?.Quality  ?? defaultCompression;
+            var quality = qualityParam?.Quality  ?? defaultQuality;
             xnpCamera.SetVideoQuality((Int32)(quality * 100));
 
             return requestInfo;
@@ -2536,7 +2536,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             // Zoom steps map from GUI step to instrument zoom. An unknown step falls back to
             // instrument zoom 1. ReadCameraZoomProperties must have run for this camera first, or
             // the indexer throws KeyNotFoundException.
-            if (_zoomMap[cameraInfo].TryGetValue(GetZoomFactor(zoomParam), out zoomStep))
+            if (_zoomMap[cameraInfo].TryGetValue(GetZoomStep(zoomParam), out zoomStep))
             {
                 zoom = zoomStep.Zoom;
             }
@@ -2767,8 +2767,8 @@ namespace Brimeto.Ssi.Driver.SXSeries
             var ssiSharpness = captureParameters.OfType<ICaptureParameterSharpness>().SingleOrDefault();
             newCaptureParameter.Sharpness = (ushort) (ssiSharpness?.SharpnessModifier ?? 0);
 
-            var ssiwhiteBalance = captureParameters.OfType<ICaptureParameterWhiteBalance>().SingleOrDefault();
-            newCaptureParameter.WhiteBalanceType = ssiwhiteBalance != null ? MapWhiteBalance(ssiwhiteBalance.WhiteBalanceType) : MapWhiteBalance(WhiteBalanceType.Auto);
+            var ssiWhiteBalance = captureParameters.OfType<ICaptureParameterWhiteBalance>().SingleOrDefault();
+            newCaptureParameter.WhiteBalanceType = ssiWhiteBalance != null ? MapWhiteBalance(ssiWhiteBalance.WhiteBalanceType) : MapWhiteBalance(WhiteBalanceType.Auto);
 
             return newCaptureParameter;
         }
@@ -2801,7 +2801,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             }
         }
 
-        static Int32 GetZoomFactor(ICaptureParameterVideoDigitalZoom zoomParam)
+        static Int32 GetZoomStep(ICaptureParameterVideoDigitalZoom zoomParam)
         {
             Int32 zoom = 1;
             if ( zoomParam != null )
@@ -2878,8 +2878,8 @@ namespace Brimeto.Ssi.Driver.SXSeries
                 }
             }
 
-            var ssiSensor = _sensor.GetInterfaceInternal<SsiVision>();
-            ssiSensor.FirePanoramaStatusUpdate(args.Work);
+            var vision = _sensor.GetInterfaceInternal<SsiVision>();
+            vision.FirePanoramaStatusUpdate(args.Work);
 
             var stream = GetImageFromIm(args.Work.FileArea, args.Work.ImageFileName);
             // Images are de-duplicated by their ImagesCaptured number. The image is downloaded
@@ -2887,7 +2887,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             // twice.
             if (!_panoramaFileNumbers.Contains((int)args.Work.Estimation.ImagesCaptured))
             {
-                ssiSensor.FirePanoramaCapture(args.Work, stream);
+                vision.FirePanoramaCapture(args.Work, stream);
                 _panoramaFileNumbers.Add((int)args.Work.Estimation.ImagesCaptured);
             }
         }
@@ -3036,9 +3036,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             }
 
             var timeEstimate = new TimeEstimate(TimeSpan.FromMilliseconds(timeElapsed), TimeSpan.FromMilliseconds(msPredicted) - TimeSpan.FromMilliseconds(timeElapsed), TimeSpan.FromMilliseconds(msPredicted));
-            var estimate = new PanoramaEstimate(imagesDone, imagesTotal, timeEstimate);
-
-            return estimate;
+            return new PanoramaEstimate(imagesDone, imagesTotal, timeEstimate);
         }
 
         void CheckForMissingPanoramaUpdatesAndResolve(int expectedCount)
@@ -3059,13 +3057,13 @@ namespace Brimeto.Ssi.Driver.SXSeries
         {
             var updateInfos = ReadPanoramaHeader("Xnp_0206", FileArea.Panorama, _panoramaHeaderFileName);
 
-            var ssiSensor = _sensor.GetInterfaceInternal<SsiVision>();
+            var vision = _sensor.GetInterfaceInternal<SsiVision>();
 
             foreach (var updateInfo in updateInfos)
             {
                 if (!_panoramaFileNumbers.Contains((int) updateInfo.ImageNumber))
                 {
-                    var stream = GetImageFromIm((Brimeto.Core.FileTransfer.FileArea)updateInfo.FileArea, updateInfo.ImageFileName);
+                    var stream = GetImageFromIm(updateInfo.FileArea, updateInfo.ImageFileName);
 
                     var eventData = new Brimeto.Sally.Panorama.PanoramaUpdate_Event
                     {
@@ -3078,7 +3076,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
                     if (!_panoramaFileNumbers.Contains((int) updateInfo.ImageNumber))
                     {
-                        ssiSensor.FirePanoramaCapture(eventData, stream);
+                        vision.FirePanoramaCapture(eventData, stream);
                         _panoramaFileNumbers.Add((int) updateInfo.ImageNumber);
                     }
                 }
@@ -3189,7 +3187,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             bool frameTypeRectLimitedHaReverse = frame.FrameType == FrameType.RectangleLimitedHaReverse;
 
             double upperLeftCornerHa = boundingFrame.UpperLeftCorner.HorizontalAngle;
-            double upperLeftValVa = boundingFrame.UpperLeftCorner.VerticalAngle;
+            double upperLeftCornerVa = boundingFrame.UpperLeftCorner.VerticalAngle;
             double lowerRightCornerHa = boundingFrame.LowerRightCorner.HorizontalAngle;
             double lowerRightCornerVa = boundingFrame.LowerRightCorner.VerticalAngle;
 
@@ -3202,7 +3200,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
                 {
                     lowerRightCornerHa = lowerRightCornerHa + 2.0 * Math.PI;
                 }
-                request.UpperLeftCorner = new Brimeto.Sally.InstrumentManager.SphericalAngle(upperLeftCornerHa, upperLeftValVa);
+                request.UpperLeftCorner = new Brimeto.Sally.InstrumentManager.SphericalAngle(upperLeftCornerHa, upperLeftCornerVa);
                 request.LowerRightCorner = new Brimeto.Sally.InstrumentManager.SphericalAngle(lowerRightCornerHa, lowerRightCornerVa);
             }
             else
@@ -3214,7 +3212,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
                 {
                     upperLeftCornerHa = upperLeftCornerHa + 2.0 * Math.PI;
                 }
-                request.UpperLeftCorner = new Brimeto.Sally.InstrumentManager.SphericalAngle(lowerRightCornerHa, upperLeftValVa);
+                request.UpperLeftCorner = new Brimeto.Sally.InstrumentManager.SphericalAngle(lowerRightCornerHa, upperLeftCornerVa);
                 request.LowerRightCorner = new Brimeto.Sally.InstrumentManager.SphericalAngle(upperLeftCornerHa, lowerRightCornerVa);
             }
 
@@ -3235,8 +3233,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             int i = 0;
             foreach (var vertex in frame.VertexList)
             {
-                var vertexTmp = new Brimeto.Sally.InstrumentManager.SphericalAngle(vertex.HorizontalAngle, vertex.VerticalAngle);
-                vertexArray[i++] = vertexTmp;
+                vertexArray[i++] = new Brimeto.Sally.InstrumentManager.SphericalAngle(vertex.HorizontalAngle, vertex.VerticalAngle);
             }
             
             request.Vertices = vertexArray;
@@ -3257,8 +3254,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             int i = 0;
             foreach (var vertex in frame.VertexList)
             {
-                var vertexTmp = new Brimeto.Sally.InstrumentManager.SphericalAngle(vertex.HorizontalAngle, vertex.VerticalAngle);
-                vertexArray[i++] = vertexTmp;
+                vertexArray[i++] = new Brimeto.Sally.InstrumentManager.SphericalAngle(vertex.HorizontalAngle, vertex.VerticalAngle);
             }
 
             request.Vertices = vertexArray;
@@ -3267,7 +3263,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             return response.Estimation;
         }
 
-        internal void StartScanRectangular(double haUpperLeft, double vaUpperleft, double haLowerRight, double vaLowerRight, PointFormatType pointFormat, IScanResolution resolution)
+        internal void StartScanRectangular(double haUpperLeft, double vaUpperLeft, double haLowerRight, double vaLowerRight, PointFormatType pointFormat, IScanResolution resolution)
         {
             _scanPointFormatType = pointFormat;
 
@@ -3279,7 +3275,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             }
             var request = new Brimeto.Sally.InstrumentManager.StartScanRectangularFrameAngularResolution_Request
             {
-                UpperLeftCorner = new Brimeto.Sally.InstrumentManager.SphericalAngle(haUpperLeft, vaUpperleft),
+                UpperLeftCorner = new Brimeto.Sally.InstrumentManager.SphericalAngle(haUpperLeft, vaUpperLeft),
                 LowerRightCorner = new Brimeto.Sally.InstrumentManager.SphericalAngle(haLowerRight, vaLowerRight),
                 PointFormat = Brimeto.Sally.InstrumentManager.ScanPointFormat.Cartesian,
                 Resolution = GetScanResolution(resolution)
@@ -3308,8 +3304,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             int i = 0;
             foreach (var vertex in vertices)
             {
-                var vertexTmp = new Brimeto.Sally.InstrumentManager.SphericalAngle(vertex.HorizontalAngle, vertex.VerticalAngle);
-                vertexArray[i++] = vertexTmp;
+                vertexArray[i++] = new Brimeto.Sally.InstrumentManager.SphericalAngle(vertex.HorizontalAngle, vertex.VerticalAngle);
             }
 
             request.Vertices = vertexArray;
@@ -3333,8 +3328,7 @@ namespace Brimeto.Ssi.Driver.SXSeries
             int i = 0;
             foreach (var vertex in vertices)
             {
-                var vertexTmp = new Brimeto.Sally.InstrumentManager.SphericalAngle(vertex.HorizontalAngle, vertex.VerticalAngle);
-                vertexArray[i++] = vertexTmp;
+                vertexArray[i++] = new Brimeto.Sally.InstrumentManager.SphericalAngle(vertex.HorizontalAngle, vertex.VerticalAngle);
             }
 
             request.Vertices = vertexArray;
@@ -3822,8 +3816,8 @@ namespace Brimeto.Ssi.Driver.SXSeries
 
                 // Error events are matched by message id and interface id. This pair ends the
                 // running panorama with the mapped exception.
-                if (error.EventFiHeader.MessageId == 2 &&
-                    error.EventFiHeader.InterfaceId == 49)
+                if (error.EventFiHeader.MessageId == (byte)Brimeto.Sally.Panorama.EventId.PanoramaComplete &&
+                    error.EventFiHeader.InterfaceId == (byte)Brimeto.Sally.Sally.InterfaceId.Panorama)
                 {
                     if (error.EventFiHeader.RequestStatus == RequestStatus.Aborted)
                     {
@@ -3839,8 +3833,8 @@ namespace Brimeto.Ssi.Driver.SXSeries
                 }
 
                 // This pair ends the running scan with the mapped exception, reported as Stopped.
-                if (error.EventFiHeader.MessageId == 18 &&
-                    error.EventFiHeader.InterfaceId == 14)
+                if (error.EventFiHeader.MessageId == (byte)Brimeto.Sally.InstrumentManager.EventId.ScanComplete3 &&
+                    error.EventFiHeader.InterfaceId == (byte)Brimeto.Sally.Sally.InterfaceId.InstrumentManager)
                 {
                     CompleteScan(_sensor.MapToException(error.EventFiHeader.RequestStatus, errorData.ErrorInfo, Connection.RootCauses),
                                                         Brimeto.Sally.InstrumentManager.CompletionStatus.Stopped);
@@ -3849,8 +3843,8 @@ namespace Brimeto.Ssi.Driver.SXSeries
                 // For this pair the sensor error is raised on its own task, so the emergency
                 // stop-tracking request goes out without waiting for subscribers. A failed stop is
                 // only logged and never rethrown into the event task.
-                if (error.EventFiHeader.MessageId == 1 &&
-                    error.EventFiHeader.InterfaceId == 14)
+                if (error.EventFiHeader.MessageId == (byte)Brimeto.Sally.InstrumentManager.EventId.Tracking &&
+                    error.EventFiHeader.InterfaceId == (byte)Brimeto.Sally.Sally.InterfaceId.InstrumentManager)
                 {
                     //  async emergency handling of emergency ,
                     //  don't forget: in parallel servo could command "stop tracking", too
