@@ -71,7 +71,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 		private readonly string _driverName;
 
-		private readonly DriverBase _sallnicusInstrument;
+		private readonly DriverBase _driver;
 
 		private readonly Assembly _assembly;
 
@@ -87,11 +87,11 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 		#endregion        // Members
 
-		public Connection(Assembly assembly, DriverBase sallnicusInstrument)
+		public Connection(Assembly assembly, DriverBase driver)
 		{
 			_assembly = assembly;
-			_sallnicusInstrument = sallnicusInstrument;
-			_driverName = sallnicusInstrument.Name();
+			_driver = driver;
+			_driverName = driver.Name();
 			_xnpClientUser = new XnpClientHandlerUser(String.Format("{0} SSI driver", _driverName), DefaultSessionTimeoutSeconds);
 			_xnpClientUDP = new XnpClientHandler(String.Format("{0} SSI driver (UDP)", _driverName));
 
@@ -207,7 +207,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			IRequestInfo requestInfo = _xnpClientUser.SupervisorHandler.GetDeviceInfo(out response);
 			if (!requestInfo.IsOk)
 			{
-				throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
+				throw _driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
 			}
 			return response.Devices;
 		}
@@ -234,7 +234,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 					xnpClientResult = _xnpClientUser.SwitchLinkTo(linkInfo.XnpLinkInfo);
 					if (xnpClientResult != XnpClientResult.XNP_CLIENT_SUCCESS)
 					{
-						throw _sallnicusInstrument.MapToException(xnpClientResult);
+						throw _driver.MapToException(xnpClientResult);
 					}
 
 					if (_UDPVideo)
@@ -242,7 +242,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 						xnpClientResult = _xnpClientUDP.SwitchLinkTo(linkInfo.XnpLinkInfo);
 						if (xnpClientResult != XnpClientResult.XNP_CLIENT_SUCCESS)
 						{
-							throw _sallnicusInstrument.MapToException(xnpClientResult);
+							throw _driver.MapToException(xnpClientResult);
 						}
 					}
 				}
@@ -264,12 +264,12 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 					{
 						// Error code 28 is turned into an AuthorizationException built from the
 						// last PIN/PUK state that PinPukCallback recorded during this connect.
-						if (requestInfo.ErrorInfo != null && requestInfo.ErrorInfo.ErrorCode == (byte)28)
+						if (requestInfo.ErrorInfo != null && requestInfo.ErrorInfo.ErrorCode == (byte)Brimeto.Core.Error.ProtocolErrorCode.InstrumentPinPukLocked)
 						{
 							ThrowInstrumentPinPukLocked(pin, puk);
 						}
 
-						throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
+						throw _driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
 					}
 
 					try
@@ -331,13 +331,13 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			IRequestInfo requestInfo = xnpClient.SupervisorHandler.GetSessionInfo(out sessionInfo);
 			if (!requestInfo.IsOk)
 			{
-				throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
+				throw _driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
 			}
 
 			requestInfo = xnpClient.JoinSession(sessionInfo.SessionId, DefaultSessionTimeoutSeconds);
 			if (!requestInfo.IsOk)
 			{
-				throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
+				throw _driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
 			}
 		}
 
@@ -351,7 +351,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 						getNextServiceDateReq, _xnpClientUser.SupervisorHandler, out getNextServiceDateRes);
 				if (requestInfo.IsOk == false)
 				{
-					throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo,
+					throw _driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo,
 							"LoadServiceInfos failed;", RootCauses);
 				}
 				SensorServiceDate = getNextServiceDateRes.NextServiceDate;
@@ -375,7 +375,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 					getTimeRequest, _xnpClientUser.SupervisorHandler, out response);
 			if (requestInfo.IsOk == false)
 			{
-				throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo,
+				throw _driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo,
 						"GetSystemTime failed;", RootCauses);
 			}
 
@@ -403,7 +403,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 					getInstrumentInfoRequest, _xnpClientUser.SupervisorHandler, out response);
 			if (requestInfo.IsOk == false)
 			{
-				throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo,
+				throw _driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo,
 						"GetInstrumentInfo failed;", RootCauses);
 			}
 
@@ -435,7 +435,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 			if (!requestInfo.IsOk)
 			{
-				throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo, "GetCapabilities failed;"
+				throw _driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo, "GetCapabilities failed;"
 					, RootCauses);
 			}
 
@@ -449,7 +449,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 			if (!requestInfo2.IsOk)
 			{
-				throw _sallnicusInstrument.MapToException(requestInfo2.Status, requestInfo2.ErrorInfo, "GetCapabilitiesEx failed;"
+				throw _driver.MapToException(requestInfo2.Status, requestInfo2.ErrorInfo, "GetCapabilitiesEx failed;"
 					, RootCauses);
 			}
 
@@ -464,7 +464,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 			if (!requestInfo3.IsOk)
 			{
-				throw _sallnicusInstrument.MapToException(requestInfo3.Status, requestInfo3.ErrorInfo, "GetCapabilitiesEx failed;"
+				throw _driver.MapToException(requestInfo3.Status, requestInfo3.ErrorInfo, "GetCapabilitiesEx failed;"
 					, RootCauses);
 			}
 
@@ -476,7 +476,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			// Only the valid main capability with id 7016 is checked. Each NotOk status type asks
 			// the instrument for root causes, and they are merged into one list without
 			// duplicates.
-			foreach (CapabilityV2 lServerCapability in getCapabilitiesExResponse2.Caps.Where(cap => (ushort)cap.Id == 7016))
+			foreach (CapabilityV2 lServerCapability in getCapabilitiesExResponse2.Caps.Where(cap => (ushort)cap.Id == (ushort)CapabilityId.MainOperationalSummary))
 			{
 				if (lServerCapability.FactoryCalibrated == CapabilityStatus.NotOk)
 				{
@@ -501,7 +501,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 				getCapabilitiesResponse.DetectedCapabilities.SelectMany(detectedCapabilityList => detectedCapabilityList.Capabilities
 					.Where(capability => brokenMainCapabilities.Contains(capability.Id))).ToArray();
 
-			BrokenCapabilities = brokenFunctionalCapabilities.Where(cap => (ushort)cap.Id != 7017).ToArray();
+			BrokenCapabilities = brokenFunctionalCapabilities.Where(cap => (ushort)cap.Id != (ushort)CapabilityId.MainWiFi).ToArray();
 			// Root causes are kept as invariant culture strings so exception mapping sees the same
 			// text on any locale. RootCauses stays null until this method completes.
 			RootCauses = rootCauses.Select(cause => cause.ToString(CultureInfo.InvariantCulture)).ToList();
@@ -517,7 +517,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			var puk = _linkInfo.Puk;
 
 			var localIp = XnpTcpLinkInfo.DefaultLocalIPEndpoint;
-			var remoteIP = new System.Net.IPEndPoint(((XnpTcpLinkInfo)_linkInfo.XnpLinkInfo).RemoteEndpoint.Address, 6555);
+			var remoteIP = new System.Net.IPEndPoint(((XnpTcpLinkInfo)_linkInfo.XnpLinkInfo).RemoteEndpoint.Address, XnpUdpLinkInfo.DefaultRemotePortNumber);
 
 
 			var linkInfo = new XnpUdpLinkInfo(localIp, remoteIP);
@@ -525,7 +525,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			var requestInfo = _xnpClientUDP.Connect(linkInfo, InstrumentAccessLevel.UdpUser, (level, seed) => AccessLevelHelper.GetKey(level, seed), PinPukCallback);
 			if (!requestInfo.IsOk)
 			{
-				if (requestInfo.ErrorInfo != null && requestInfo.ErrorInfo.ErrorCode == (byte)28)
+				if (requestInfo.ErrorInfo != null && requestInfo.ErrorInfo.ErrorCode == (byte)Brimeto.Core.Error.ProtocolErrorCode.InstrumentPinPukLocked)
 				{
 					ThrowInstrumentPinPukLocked(pin, puk);
 				}
@@ -535,7 +535,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 				{
 					throw new Exception("UDP link should not require session handling.");
 				}
-				throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
+				throw _driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo, RootCauses);
 			}
 			_UDPVideo = true;
 		}
@@ -550,7 +550,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 			if (!requestInfo.IsOk)
 			{
-				throw _sallnicusInstrument.MapToException(requestInfo.Status, requestInfo.ErrorInfo, "CapabilityRootCause failed;"
+				throw _driver.MapToException(requestInfo.Status, requestInfo.ErrorInfo, "CapabilityRootCause failed;"
 					, RootCauses);
 			}
 
@@ -625,14 +625,14 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 				IRequestInfo result = _xnpClientUDP.Disconnect();
 				if (!result.IsOk)
 				{
-					throw _sallnicusInstrument.MapToException(result.Status, result.ErrorInfo, RootCauses);
+					throw _driver.MapToException(result.Status, result.ErrorInfo, RootCauses);
 				}
 				_UDPVideo = false;
 
 				result = _xnpClientUser.Disconnect();
 				if (!result.IsOk)
 				{
-					throw _sallnicusInstrument.MapToException(result.Status, result.ErrorInfo, RootCauses);
+					throw _driver.MapToException(result.Status, result.ErrorInfo, RootCauses);
 				}
 			}
 		}
@@ -695,7 +695,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			IRequestInfo result = _xnpClientUser.AddDevice(deviceId, deviceSerial, out deviceHandler);
 			if (result.IsOk == false)
 			{
-				throw _sallnicusInstrument.MapToException(
+				throw _driver.MapToException(
 					result.Status, result.ErrorInfo,
 					String.Format("Failed to register instrument manager client {0} of type {1};"
 						, deviceSerial, deviceId), RootCauses);
@@ -708,7 +708,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 			if (!result.IsOk)
 			{
-				throw _sallnicusInstrument.MapToException(result.Status, result.ErrorInfo, String.Format("Failed to register instrument manager client {0} of type {1};", deviceSerial, deviceId), RootCauses);
+				throw _driver.MapToException(result.Status, result.ErrorInfo, String.Format("Failed to register instrument manager client {0} of type {1};", deviceSerial, deviceId), RootCauses);
 			}
 		}
 
@@ -717,7 +717,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			IRequestInfo result = _xnpClientUser.RemoveDevice(deviceType, serialNumber);
 			if (result.IsOk == false)
 			{
-				throw _sallnicusInstrument.MapToException(
+				throw _driver.MapToException(
 					result.Status, result.ErrorInfo,
 					String.Format("Failed to unregister client {0};", serialNumber), RootCauses);
 			}
@@ -734,7 +734,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			IRequestInfo result = _xnpClientUser.SupervisorHandler.UnregisterClientFromDevice(deviceHandler);
 			if (result.IsOk == false)
 			{
-				throw _sallnicusInstrument.MapToException(
+				throw _driver.MapToException(
 					result.Status, result.ErrorInfo,
 					String.Format("Failed to unregister client {0};"
 						, deviceHandler.Name), RootCauses);
@@ -883,7 +883,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 
 				if (SensorError != null)
 				{
-					SensorError(_sallnicusInstrument.MapToException(result.Status, result.ErrorInfo, RootCauses));
+					SensorError(_driver.MapToException(result.Status, result.ErrorInfo, RootCauses));
 				}
 
 				_batteryTimer.Dispose();
@@ -907,7 +907,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 		/// </summary>
 		internal bool IsSimulator()
 		{
-			const ushort simulatorId = 5031;
+			const ushort simulatorId = (ushort)CapabilityId.FuncSimulated;
 			return FunctionalCapabilities.Any(c => (ushort)c.Id == simulatorId);
 		}
 
@@ -942,15 +942,15 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			return LinkTypes.Cirronet;
 		}
 
-		public void SetActiveRadio(Brimeto.Core.Supervisor.LinkTypes linkTyp)
+		public void SetActiveRadio(Brimeto.Core.Supervisor.LinkTypes linkType)
 		{
-			if (GetActiveRadio() == linkTyp)
+			if (GetActiveRadio() == linkType)
 			{
 				return;
 			}
 
 			var requestData = new Brimeto.Core.WirelessNetworking.SetActiveRadio_Request(
-					new List<Brimeto.Core.Supervisor.LinkTypeWrap> { new Brimeto.Core.Supervisor.LinkTypeWrap(linkTyp) }.ToArray());
+					new List<Brimeto.Core.Supervisor.LinkTypeWrap> { new Brimeto.Core.Supervisor.LinkTypeWrap(linkType) }.ToArray());
 			SendRequest(requestData, _xnpClientUser.SupervisorHandler);
 			ApplyWirelessChangesAfterConnectionClose();
 		}
@@ -1100,7 +1100,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 				throw new NotConnectedException();
 			}
 
-			throw _sallnicusInstrument.MapToException(result.Status, result.ErrorInfo, RootCauses);
+			throw _driver.MapToException(result.Status, result.ErrorInfo, RootCauses);
 		}
 
 		/// <summary>
@@ -1133,7 +1133,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			}
 
 			// map Error
-			throw _sallnicusInstrument.MapToException(result.Status, result.ErrorInfo, RootCauses);
+			throw _driver.MapToException(result.Status, result.ErrorInfo, RootCauses);
 		}
 
 		/// <summary>
@@ -1198,7 +1198,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 					SendRequestWithInfo(requestData, deviceHandler, out responseData);
 				if (result.IsOk == false)
 				{
-					throw _sallnicusInstrument.MapToException(result.Status, result.ErrorInfo, RootCauses);
+					throw _driver.MapToException(result.Status, result.ErrorInfo, RootCauses);
 				}
 
 				// wait for expected event or timeout
@@ -1238,7 +1238,7 @@ namespace Brimeto.Ssi.Driver.XNPCommon
 			else if (requestedEvent is ErrorEvent)
 			{
 				ErrorEvent eventError = requestedEvent as ErrorEvent;
-				throw _sallnicusInstrument.MapToException(
+				throw _driver.MapToException(
 					eventError.EventFiHeader.RequestStatus, eventError.ErrorInfo, RootCauses);
 			}
 			else
