@@ -24,8 +24,8 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision
             _sensor = sensor;
             _camera = camera;
 
-            MinimalStepperPosition = (int)_sensor.Instrument.ServoFocusLimitMin;
-            MaximalStepperPosition = (int)_sensor.Instrument.ServoFocusLimitMax;
+            MinimalStepperPosition = _sensor.Instrument.ServoFocusLimitMin;
+            MaximalStepperPosition = _sensor.Instrument.ServoFocusLimitMax;
         }
 
 

@@ -129,7 +129,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision
 
                 case CaptureParameterType.PanoramaOverlap:
                     // Overlap defaults to 10 within a range of 10 to 50.
-                    return new CaptureParameterPanoramaOverlap(10, 10, 50);
+                    return new CaptureParameterPanoramaOverlap(Defaults.PanoramaOverlap, 10, 50);
 
                 case CaptureParameterType.PanoramaExposureMode:
                     var panoramaExposureModes = new[] {PanoramaExposureMode.Auto, PanoramaExposureMode.Fixed};
@@ -340,7 +340,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision
             // instrument's vertical limit, and automatic exposure. With an empty resolution list,
             // FirstOrDefault yields the enum default, which Map accepts only if it is one of the
             // three mapped values.
-            overlap = 10;
+            overlap = Defaults.PanoramaOverlap;
 
             if (_resolutions.Any(r => Map(r) == PanoramaResolution.Res04Millirad))
                 resolution = PanoramaResolution.Res04Millirad;

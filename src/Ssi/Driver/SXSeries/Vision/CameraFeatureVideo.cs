@@ -289,8 +289,8 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision {
                 case CaptureParameterType.VideoDigitalZoom:
                     // Reports the instrument's current zoom only while running; otherwise it
                     // reports 1.
-                    int digitZoom = VideoStreamingState == StreamingState.Running ? _sensor.Instrument.GetLastZoomLevel(_camera.CameraInfo) : 1;
-                    return new Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameterVideoDigitalZoom(_sensor.Instrument.GetMagnificationArray(_camera.CameraInfo), digitZoom);
+                    int zoomStep = VideoStreamingState == StreamingState.Running ? _sensor.Instrument.GetLastZoomLevel(_camera.CameraInfo) : 1;
+                    return new Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameterVideoDigitalZoom(_sensor.Instrument.GetMagnificationArray(_camera.CameraInfo), zoomStep);
                 case CaptureParameterType.VideoFrameRate:
                     // TCP and USB connections get 0.4, Cirronet radio links 0.3, and all other
                     // links 0.5.
@@ -301,10 +301,10 @@ namespace Brimeto.Ssi.Driver.SXSeries.Vision {
 
                     if (_sensor.XnpConnection.UsesCirronet)
                     {
-                        return new Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameterVideoQuality(0.3);
+                        return new Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameterVideoQuality(Defaults.VideoQualityCirronet);
                     }
                                     
-                    return new Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameterVideoQuality(0.5);
+                    return new Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameterVideoQuality(Defaults.VideoQuality);
                 case CaptureParameterType.VideoResolution:
                     // Only one resolution is offered, and it is also the default.
                     return new Brimeto.Ssi.DriverCommon.Interfaces.Vision.CaptureParameterVideoResolution(new Brimeto.Ssi.Interfaces.Vision.Image.Resolution[] {Defaults.VideoResolution}, Defaults.VideoResolution);
