@@ -18,7 +18,7 @@ namespace TBrimeto.Ssi.Driver.SXSeries
         /// Height of the decoded frame; used together with _width to size the bitmap copied out of
         /// _ptr.
         /// </summary>
-        private int _hight;
+        private int _height;
 
         /// <summary>
         /// Pack = 1 keeps the 14-byte on-disk layout; default packing would insert padding after
@@ -71,7 +71,7 @@ namespace TBrimeto.Ssi.Driver.SXSeries
         public void InitDecoder(int width, int height)
         {
             _width = width;
-            _hight = height;
+            _height = height;
             CloseDecoder();
             _ptr = Marshal.ReAllocHGlobal(_ptr, new IntPtr(Math.Max(2000000L, (long)width * height * 4)));
 
@@ -116,7 +116,7 @@ namespace TBrimeto.Ssi.Driver.SXSeries
 
             return bytesRead <= 0
                 ? null
-                : CreateBitmapStream(_width, _hight, _ptr);
+                : CreateBitmapStream(_width, _height, _ptr);
         }
 
         /// <summary>
@@ -154,25 +154,25 @@ namespace TBrimeto.Ssi.Driver.SXSeries
                 biClrImportant = 0
             };
 
-            var outBytes = new byte[Marshal.SizeOf(typeof(BITMAPFILEHEADER))];
+            var fileHeaderBytes = new byte[Marshal.SizeOf(typeof(BITMAPFILEHEADER))];
             // Each buffer is pinned only while StructureToPtr writes into it, then released.
-            var h = GCHandle.Alloc(outBytes, GCHandleType.Pinned);
+            var h = GCHandle.Alloc(fileHeaderBytes, GCHandleType.Pinned);
             Marshal.StructureToPtr(bfh, h.AddrOfPinnedObject(), true);
             h.Free();
 
-            var outBytes2 = new byte[Marshal.SizeOf(typeof(BITMAPINFOHEADER))];
-            h = GCHandle.Alloc(outBytes2, GCHandleType.Pinned);
+            var infoHeaderBytes = new byte[Marshal.SizeOf(typeof(BITMAPINFOHEADER))];
+            h = GCHandle.Alloc(infoHeaderBytes, GCHandleType.Pinned);
             Marshal.StructureToPtr(bih, h.AddrOfPinnedObject(), true);
             h.Free();
 
-            var outBytes3 = new byte[outBytes.Length + outBytes2.Length + bih.biSizeImage];
-            Array.Copy(outBytes, 0, outBytes3, 0, outBytes.Length);
-            Array.Copy(outBytes2, 0, outBytes3, outBytes.Length, outBytes2.Length);
-            Marshal.Copy(input, outBytes3, outBytes.Length + outBytes2.Length, bih.biSizeImage);
+            var bitmapBytes = new byte[fileHeaderBytes.Length + infoHeaderBytes.Length + bih.biSizeImage];
+            Array.Copy(fileHeaderBytes, 0, bitmapBytes, 0, fileHeaderBytes.Length);
+            Array.Copy(infoHeaderBytes, 0, bitmapBytes, fileHeaderBytes.Length, infoHeaderBytes.Length);
+            Marshal.Copy(input, bitmapBytes, fileHeaderBytes.Length + infoHeaderBytes.Length, bih.biSizeImage);
 
             // publiclyVisible is true so callers can reach the backing array through GetBuffer;
             // the stream is read-only.
-            return new MemoryStream(outBytes3, 0, outBytes3.Length, false, true);
+            return new MemoryStream(bitmapBytes, 0, bitmapBytes.Length, false, true);
         }
 
         /// <summary>
