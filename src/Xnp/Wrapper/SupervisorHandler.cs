@@ -185,13 +185,13 @@ namespace Brimeto.Xnp.Wrapper
             byte deviceActorType, ushort deviceAddress, uint deviceSerialNumber,
             out IXnpDeviceHandler deviceHandler)
         {
-            GenericDeviceHandler tDeviceHandler;
+            GenericDeviceHandler genericHandler;
             // Non-generic overload. It always creates a GenericDeviceHandler and hands it out
             // through the interface type.
             IRequestInfo requestInfo = RegisterClientToDevice(
                 deviceActorType, deviceAddress, deviceSerialNumber,
-                out tDeviceHandler);
-            deviceHandler = tDeviceHandler;
+                out genericHandler);
+            deviceHandler = genericHandler;
 
             return requestInfo;
         }

@@ -333,10 +333,10 @@ namespace Brimeto.Xnp.Wrapper
                 // The supervisor's lock code is the seed for the callback; for example, a lock
                 // code of 1234 is passed as the seed and whatever the callback returns is sent as
                 // the unlock code.
-                var reqInfo2 = SupervisorHandler.GetUnlockAccessCode(AccessLevel, out uint lockCode);
+                var lockCodeInfo = SupervisorHandler.GetUnlockAccessCode(AccessLevel, out uint lockCode);
                 uint code;
 
-                if (reqInfo2.IsOk)
+                if (lockCodeInfo.IsOk)
                 {
                     code = accessLevelCallback(AccessLevel, lockCode);
                 }
@@ -1610,12 +1610,12 @@ namespace Brimeto.Xnp.Wrapper
         {
             // Throws on any non-zero native result; Disconnect and RemoveConnectionToDevice are
             // the callers.
-            var requestStatus = XnpClientApi.XnpDeleteConnection(LinkHandle, deviceAddress);
+            var resultXnp = XnpClientApi.XnpDeleteConnection(LinkHandle, deviceAddress);
 
-            if (requestStatus != 0)
+            if (resultXnp != 0)
             {
                 var message = String.Format("XnpClientApi.XnpDeleteConnection call failed: {0}",
-                                            XnpClientApi.ParseXnpClientResult(requestStatus));
+                                            XnpClientApi.ParseXnpClientResult(resultXnp));
                 throw new Exception(message);
             }
         }
@@ -1697,7 +1697,7 @@ namespace Brimeto.Xnp.Wrapper
             DeviceSetupHelper.Reload();
 
             VersionTagAttribute versionTagAttribute = new VersionTagAttribute(versionTag, versionNumber);
-            var paths = DeviceSetupHelper.GetAvaliblePaths();
+            var paths = DeviceSetupHelper.GetAvailablePaths();
 
             List<Assembly> assemblies = new List<Assembly>();
             List<Assembly> referenceAssemblies = new List<Assembly>();

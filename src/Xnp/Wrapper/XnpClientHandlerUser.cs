@@ -206,7 +206,7 @@ namespace Brimeto.Xnp.Wrapper
                                 }
                                 else
                                 {
-                                    var newHandle = new GenericDeviceHandler();
+                                    var newHandler = new GenericDeviceHandler();
                                     // Falls back to "Unknown" when the type has no known name, so
                                     // a handler is never created without a name.
                                     string deviceName = DeviceSetupHelper.GetDeviceName(devHandler.DeviceHandlerInstance.Type);
@@ -214,13 +214,13 @@ namespace Brimeto.Xnp.Wrapper
                                     {
                                         deviceName = "Unknown";
                                     }
-                                    newHandle.Initialize(this, devHandler.DeviceHandlerInstance.Type, (ushort)devHandler.DeviceHandlerAddress.Value,
+                                    newHandler.Initialize(this, devHandler.DeviceHandlerInstance.Type, (ushort)devHandler.DeviceHandlerAddress.Value,
                                         devHandler.DeviceHandlerInstance.Serial, deviceName);
 
                                    // The handler is added to the list whether or not setup
                                    // succeeded; the check below then stops the loop on a failure.
-                                   requestInfo= SetupConnectionToDevice(newHandle.Address);
-                                    _deviceHandlers.Add(newHandle);
+                                   requestInfo= SetupConnectionToDevice(newHandler.Address);
+                                    _deviceHandlers.Add(newHandler);
                                 }
 
                                 if (!requestInfo.IsOk)
@@ -340,12 +340,12 @@ namespace Brimeto.Xnp.Wrapper
                     // Otherwise, the entry waits for the next prepare and Ok is returned.
                     if (IsConnected)
                     {
-                        GenericDeviceHandler newHandle;
-                        requestInfo = SupervisorHandler.RegisterClientToDevice(deviceType, 0, serialNumber, out newHandle);
-                        deviceHandler = newHandle;
-                        if (newHandle != null)
+                        GenericDeviceHandler newHandler;
+                        requestInfo = SupervisorHandler.RegisterClientToDevice(deviceType, 0, serialNumber, out newHandler);
+                        deviceHandler = newHandler;
+                        if (newHandler != null)
                         {
-                            _deviceHandlers.Add(newHandle);
+                            _deviceHandlers.Add(newHandler);
                         }
                         else
                         {
@@ -396,11 +396,11 @@ namespace Brimeto.Xnp.Wrapper
                         // When connected but no handler matches, Ok is returned as well.
                         if (IsConnected)
                         {
-                            GenericDeviceHandler handle = _deviceHandlers.FirstOrDefault(matcher.IsMatchingDevice);
-                            if (handle != null)
+                            GenericDeviceHandler handler = _deviceHandlers.FirstOrDefault(matcher.IsMatchingDevice);
+                            if (handler != null)
                             {
-                                requestInfo = SupervisorHandler.UnregisterClientFromDevice(handle);
-                                _deviceHandlers.Remove(handle);
+                                requestInfo = SupervisorHandler.UnregisterClientFromDevice(handler);
+                                _deviceHandlers.Remove(handler);
                             }
                         }
                     }

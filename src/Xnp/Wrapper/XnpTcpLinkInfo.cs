@@ -62,7 +62,7 @@ namespace Brimeto.Xnp.Wrapper
         {
             // Port 6555 is the UDP default, so a TCP link info aimed at that port makes a UDP link
             // instead.
-            if (this.RemoteEndpoint.Port == 6555)
+            if (this.RemoteEndpoint.Port == XnpUdpLinkInfo.DefaultRemotePortNumber)
             {
                 return XnpClientApi.CallXnpCreateLinkUdp(RemoteEndpoint.Address.ToString(), RemoteEndpoint.Port.ToString(CultureInfo.InvariantCulture), eventCallback, connectCallback, ref linkHandle, pingTimeout);
             }

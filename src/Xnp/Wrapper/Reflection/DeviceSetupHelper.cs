@@ -194,7 +194,7 @@ namespace Brimeto.Xnp.Wrapper.Reflection
             LoadedAssemblies.Add(assembly);
         }
 
-        internal static DirectoryInfo[] GetAvaliblePaths()
+        internal static DirectoryInfo[] GetAvailablePaths()
         {
             List<DirectoryInfo> result = new List<DirectoryInfo>();
 
