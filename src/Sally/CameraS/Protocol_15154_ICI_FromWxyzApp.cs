@@ -55,7 +55,7 @@ namespace Brimeto.Sally.CameraS
         /// <summary>
         /// that event - because this RRC client is built up as event driven in each object. But see: mostly this events are requests to the Instrument which will be executed!
         /// </summary>
-        public override byte Func_Id { get { return (byte) Id; } }
+        public override byte Func_Id { get { return Id; } }
 
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsInternal
@@ -223,7 +223,7 @@ namespace Brimeto.Sally.CameraS
         /// <summary>
         /// that event - because this RRC client is built up as event driven in each object. But see: mostly this events are requests to the Instrument which will be executed!
         /// </summary>
-        public override byte Func_Id { get { return (byte) Id; } }
+        public override byte Func_Id { get { return Id; } }
 
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsInternal
@@ -363,7 +363,7 @@ namespace Brimeto.Sally.CameraS
         /// <summary>
         /// that event - because this RRC client is built up as event driven in each object. But see: mostly this events are requests to the Instrument which will be executed!
         /// </summary>
-        public override byte Func_Id { get { return (byte) Id; } }
+        public override byte Func_Id { get { return Id; } }
 
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsInternal
@@ -554,7 +554,7 @@ namespace Brimeto.Sally.CameraS
         /// <summary>
         /// that event - because this RRC client is built up as event driven in each object. But see: mostly this events are requests to the Instrument which will be executed!
         /// </summary>
-        public override byte Func_Id { get { return (byte) Id; } }
+        public override byte Func_Id { get { return Id; } }
 
         [global::System.ComponentModel.DefaultValue(false)]
         public override bool IsInternal

@@ -111,12 +111,12 @@ namespace Brimeto.Sally.Deflection
 			Type thisType = typeof(PrismZero);
 			if (obj.GetType() == thisType)
 			{
-				PrismZero tObj = (PrismZero)obj;
+				PrismZero other = (PrismZero)obj;
 
-				if (angleAtIndex.Equals(tObj.angleAtIndex) == false) return false;
-				if (coarse.Equals(tObj.coarse) == false) return false;
-				if (fine.Equals(tObj.fine) == false) return false;
-				if (angleAtZero.Equals(tObj.angleAtZero) == false) return false;
+				if (angleAtIndex.Equals(other.angleAtIndex) == false) return false;
+				if (coarse.Equals(other.coarse) == false) return false;
+				if (fine.Equals(other.fine) == false) return false;
+				if (angleAtZero.Equals(other.angleAtZero) == false) return false;
 
 				return true;
 			}

@@ -89,26 +89,26 @@ namespace Brimeto.Sally.Edm
             // base.Equals instead of the field comparison.
             if (obj.GetType() == typeof(ScanPoint))
             {
-                ScanPoint tmpObj = (ScanPoint)obj;
+                ScanPoint other = (ScanPoint)obj;
 
                 // The first field that differs returns false. For example, two points with equal
                 // offset times but different status stop at the status check.
-                if (!(this.offsetTime.Equals(tmpObj.offsetTime)))
+                if (!(this.offsetTime.Equals(other.offsetTime)))
                 {
                     return retVal;
                 }
 
-                if (!(this.pointStatus.Equals(tmpObj.pointStatus)))
+                if (!(this.pointStatus.Equals(other.pointStatus)))
                 {
                     return retVal;
                 }
 
-                if (!(this.illumination.Equals(tmpObj.illumination)))
+                if (!(this.illumination.Equals(other.illumination)))
                 {
                     return retVal;
                 }
 
-                if (!(this.distance.Equals(tmpObj.distance)))
+                if (!(this.distance.Equals(other.distance)))
                 {
                     return retVal;
                 }

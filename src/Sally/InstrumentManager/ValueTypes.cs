@@ -76,7 +76,7 @@ namespace Brimeto.Sally.InstrumentManager
         }
         public override UInt16 Type_Id
         {
-            get { return (ushort)TypeId; }
+            get { return TypeId; }
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace Brimeto.Sally.InstrumentManager
         }
         public override UInt16 Type_Id
         {
-            get { return (ushort)TypeId; }
+            get { return TypeId; }
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace Brimeto.Sally.InstrumentManager
         }
         public override UInt16 Type_Id
         {
-            get { return (ushort)TypeId; }
+            get { return TypeId; }
         }
 
         /// <summary>
@@ -476,7 +476,7 @@ namespace Brimeto.Sally.InstrumentManager
         }
         public override UInt16 Type_Id
         {
-            get { return (ushort)TypeId; }
+            get { return TypeId; }
         }
 
         /// <summary>
@@ -646,7 +646,7 @@ namespace Brimeto.Sally.InstrumentManager
         }
         public override UInt16 Type_Id
         {
-            get { return (ushort)TypeId; }
+            get { return TypeId; }
         }
 
         /// <summary>
@@ -834,7 +834,7 @@ namespace Brimeto.Sally.InstrumentManager
         }
         public override UInt16 Type_Id
         {
-            get { return (ushort)TypeId; }
+            get { return TypeId; }
         }
 
         /// <summary>
@@ -962,7 +962,7 @@ namespace Brimeto.Sally.InstrumentManager
         }
         public override UInt16 Type_Id
         {
-            get { return (ushort)TypeId; }
+            get { return TypeId; }
         }
 
         /// <summary>
@@ -1062,7 +1062,7 @@ namespace Brimeto.Sally.InstrumentManager
         }
         public override UInt16 Type_Id
         {
-            get { return (ushort)TypeId; }
+            get { return TypeId; }
         }
 
         /// <summary>
@@ -1173,7 +1173,7 @@ namespace Brimeto.Sally.InstrumentManager
         }
         public override UInt16 Type_Id
         {
-            get { return (ushort)TypeId; }
+            get { return TypeId; }
         }
 
         /// <summary>

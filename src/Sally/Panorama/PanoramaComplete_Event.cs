@@ -41,7 +41,7 @@ namespace Brimeto.Sally.Panorama
 
         public override Byte Func_Id
         {
-            get { return (Byte)Id; }
+            get { return Id; }
         }
 
       [DefaultValue(false)]

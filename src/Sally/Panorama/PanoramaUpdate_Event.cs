@@ -72,7 +72,7 @@ namespace Brimeto.Sally.Panorama
 
         public override Byte Func_Id
         {
-            get { return (Byte)Id; }
+            get { return Id; }
         }
 
       [DefaultValue(false)]

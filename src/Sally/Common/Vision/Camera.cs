@@ -214,58 +214,58 @@ namespace Brimeto.Sally.Common.Vision
             // Fixed tables with keys starting at 1. The ZoomStep constructor derives each
             // magnification as maxFOV / fov, e.g. overview step 2 gives 57.56 / 28.78 = 2.0 and
             // tele step 6 gives 2.61 / .16 ≈ 16.3.
-            Dictionary<int, ZoomStep> zoomDump = new Dictionary<int, ZoomStep>();
+            Dictionary<int, ZoomStep> zoomSteps = new Dictionary<int, ZoomStep>();
 
             switch (id)
             {
                 case CameraId.OverviewCamera:
-                    zoomDump.Add(1, new ZoomStep(1, 57.56, 57.56));
-                    zoomDump.Add(2, new ZoomStep(2, 28.78, 57.56));
-                    zoomDump.Add(3, new ZoomStep(3, 19.19, 57.56));
-                    zoomDump.Add(4, new ZoomStep(4, 14.21, 57.56));
-                    zoomDump.Add(5, new ZoomStep(5, 7.11, 57.56));
-                    zoomDump.Add(6, new ZoomStep(6, 3.55, 57.56));
+                    zoomSteps.Add(1, new ZoomStep(1, 57.56, 57.56));
+                    zoomSteps.Add(2, new ZoomStep(2, 28.78, 57.56));
+                    zoomSteps.Add(3, new ZoomStep(3, 19.19, 57.56));
+                    zoomSteps.Add(4, new ZoomStep(4, 14.21, 57.56));
+                    zoomSteps.Add(5, new ZoomStep(5, 7.11, 57.56));
+                    zoomSteps.Add(6, new ZoomStep(6, 3.55, 57.56));
                     break;
 
                 case CameraId.MeasureCamera:
-                    zoomDump.Add(1, new ZoomStep(1, 12.69, 12.69));
-                    zoomDump.Add(2, new ZoomStep(2, 6.35, 12.69));
-                    zoomDump.Add(3, new ZoomStep(3, 4.23, 12.69));
-                    zoomDump.Add(4, new ZoomStep(4, 3.13, 12.69));
-                    zoomDump.Add(5, new ZoomStep(5, 1.57, 12.69));
-                    zoomDump.Add(6, new ZoomStep(6, .78, 12.69));
+                    zoomSteps.Add(1, new ZoomStep(1, 12.69, 12.69));
+                    zoomSteps.Add(2, new ZoomStep(2, 6.35, 12.69));
+                    zoomSteps.Add(3, new ZoomStep(3, 4.23, 12.69));
+                    zoomSteps.Add(4, new ZoomStep(4, 3.13, 12.69));
+                    zoomSteps.Add(5, new ZoomStep(5, 1.57, 12.69));
+                    zoomSteps.Add(6, new ZoomStep(6, .78, 12.69));
                     break;
 
                 case CameraId.TeleCamera:
-                    zoomDump.Add(1, new ZoomStep(1, 2.61, 2.61));
-                    zoomDump.Add(2, new ZoomStep(2, 1.31, 2.61));
-                    zoomDump.Add(3, new ZoomStep(3, .87, 2.61));
-                    zoomDump.Add(4, new ZoomStep(4, .65, 2.61));
-                    zoomDump.Add(5, new ZoomStep(5, .32, 2.61));
-                    zoomDump.Add(6, new ZoomStep(6, .16, 2.61));
+                    zoomSteps.Add(1, new ZoomStep(1, 2.61, 2.61));
+                    zoomSteps.Add(2, new ZoomStep(2, 1.31, 2.61));
+                    zoomSteps.Add(3, new ZoomStep(3, .87, 2.61));
+                    zoomSteps.Add(4, new ZoomStep(4, .65, 2.61));
+                    zoomSteps.Add(5, new ZoomStep(5, .32, 2.61));
+                    zoomSteps.Add(6, new ZoomStep(6, .16, 2.61));
                     break;
                 // Single entry under key 1 but with zoom level 4, which is the only level
                 // ReadCameraZoomProperties keeps for the plummet camera; 1 / 1 gives magnification
                 // 1.
                 case CameraId.PlummetCamera:
-                    zoomDump.Add(1, new ZoomStep(4, 1, 1));
+                    zoomSteps.Add(1, new ZoomStep(4, 1, 1));
                     break;
                 case CameraId.BundleCam:
-                    zoomDump.Add(1, new ZoomStep(1, 57.56, 57.56));
-                    zoomDump.Add(2, new ZoomStep(2, 19.19, 57.56));
-                    zoomDump.Add(3, new ZoomStep(3, 12.69, 57.56));
-                    zoomDump.Add(4, new ZoomStep(4, 4.23, 57.56));
-                    zoomDump.Add(5, new ZoomStep(5, 1.31, 57.56));
-                    zoomDump.Add(6, new ZoomStep(6, .65, 57.56));
-                    zoomDump.Add(7, new ZoomStep(7, .32, 57.56));
-                    zoomDump.Add(8, new ZoomStep(8, .16, 57.56));
+                    zoomSteps.Add(1, new ZoomStep(1, 57.56, 57.56));
+                    zoomSteps.Add(2, new ZoomStep(2, 19.19, 57.56));
+                    zoomSteps.Add(3, new ZoomStep(3, 12.69, 57.56));
+                    zoomSteps.Add(4, new ZoomStep(4, 4.23, 57.56));
+                    zoomSteps.Add(5, new ZoomStep(5, 1.31, 57.56));
+                    zoomSteps.Add(6, new ZoomStep(6, .65, 57.56));
+                    zoomSteps.Add(7, new ZoomStep(7, .32, 57.56));
+                    zoomSteps.Add(8, new ZoomStep(8, .16, 57.56));
                     break;
                 default:
                     // Any other id, IllegalCameraId included, throws; the exception names
                     // "cameraId" rather than "id".
                     throw new ArgumentOutOfRangeException("cameraId");
             }
-            return zoomDump;
+            return zoomSteps;
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace Brimeto.Sally.Common.Vision
             // key can differ from ZoomStep.Zoom. For example, if device level 2 is laser-only,
             // device levels 1 and 3 become keys 1 and 2.
             int zoomCounter = 0;
-            var zoomDump = new Dictionary<int, ZoomStep>();
+            var zoomSteps = new Dictionary<int, ZoomStep>();
             // Largest horizontal FOV among the accepted levels; that widest step ends up with
             // magnification 1.
             double maxFoV = 0;
@@ -373,7 +373,7 @@ namespace Brimeto.Sally.Common.Vision
                         if (zoomLevel.ZoomLevel == 4 && IsValidStep(zoomLevel.BundleMode, false))
                         {
                             zoomCounter += 1;
-                            zoomDump.Add(zoomCounter, new ZoomStep(zoomLevel));
+                            zoomSteps.Add(zoomCounter, new ZoomStep(zoomLevel));
                             if (maxFoV < zoomLevel.HorizontalFov)
                                 maxFoV = zoomLevel.HorizontalFov;
                         }
@@ -386,7 +386,7 @@ namespace Brimeto.Sally.Common.Vision
                             if (IsValidStep(zoomLevel.BundleMode, false))
                             {
                                 zoomCounter += 1;
-                                zoomDump.Add(zoomCounter, new ZoomStep(zoomLevel));
+                                zoomSteps.Add(zoomCounter, new ZoomStep(zoomLevel));
                                 if (maxFoV < zoomLevel.HorizontalFov)
                                     maxFoV = zoomLevel.HorizontalFov;
                             }
@@ -396,7 +396,7 @@ namespace Brimeto.Sally.Common.Vision
                             if (IsValidStep(zoomLevel.BundleMode, true))
                             {
                                 zoomCounter += 1;
-                                zoomDump.Add(zoomCounter, new ZoomStep(zoomLevel));
+                                zoomSteps.Add(zoomCounter, new ZoomStep(zoomLevel));
                                 if (maxFoV < zoomLevel.HorizontalFov)
                                     maxFoV = zoomLevel.HorizontalFov;
                             }
@@ -407,7 +407,7 @@ namespace Brimeto.Sally.Common.Vision
                         if (IsValidStep(zoomLevel.BundleMode, false))
                         {
                             zoomCounter += 1;
-                            zoomDump.Add(zoomCounter, new ZoomStep(zoomLevel));
+                            zoomSteps.Add(zoomCounter, new ZoomStep(zoomLevel));
                             if (maxFoV < zoomLevel.HorizontalFov)
                                 maxFoV = zoomLevel.HorizontalFov;
                         }
@@ -415,7 +415,7 @@ namespace Brimeto.Sally.Common.Vision
                 }
             }
             // set the magnification
-            foreach (var zoomStep in zoomDump)
+            foreach (var zoomStep in zoomSteps)
             {
                 // The properties-based ZoomStep constructor leaves Magnification at 0, so it is
                 // filled in here once maxFoV is known. For example, FOVs of 12.69 and 6.35 give
@@ -423,7 +423,7 @@ namespace Brimeto.Sally.Common.Vision
                 zoomStep.Value.Magnification = maxFoV / zoomStep.Value.FOV;
             }
 
-            return zoomDump;
+            return zoomSteps;
         }
 
         /// <summary>
@@ -461,28 +461,28 @@ namespace Brimeto.Sally.Common.Vision
         ///     Gets a high resolution snapshot image from the desired camera.
         /// </summary>
         /// <param name="param">The capture parameter information</param>
-        /// <param name="lastCamera">Last camera information</param>
+        /// <param name="videoParameters">The live video's settings, restored after the capture</param>
         /// <param name="imageProperties">information on the image properties</param>
         /// <param name="fileName">The filename</param>
         /// <param name="stream">Stream to store the image in</param>
-        internal IRequestInfo CaptureImage(ImageCaptureParameter param, ImageCaptureParameter lastCamera, out ImgProperties2 imageProperties, out string fileName, ref BinaryWriter stream)
+        internal IRequestInfo CaptureImage(ImageCaptureParameter param, ImageCaptureParameter videoParameters, out ImgProperties2 imageProperties, out string fileName, ref BinaryWriter stream)
         {
             // The exposure settings from the capture are thrown away by this overload.
             CameraS.ExposureSettings exposureSettings;
 
-            return CaptureImage(param, lastCamera, out imageProperties, out exposureSettings, out fileName, ref stream);
+            return CaptureImage(param, videoParameters, out imageProperties, out exposureSettings, out fileName, ref stream);
         }
 
         /// <summary>
         ///     Gets a high resolution snapshot image from the desired camera.
         /// </summary>
         /// <param name="param">The capture parameter information</param>
-        /// <param name="lastCamera">Last camera information</param>
+        /// <param name="videoParameters">The live video's settings, restored after the capture</param>
         /// <param name="imageProperties">information on the image properties</param>
         /// <param name="fileName">The filename</param>
         /// <param name="exposureSettings">The current exposure settings</param>
         /// <param name="stream">Stream to store the image in</param>
-        private IRequestInfo CaptureImage(ImageCaptureParameter param, ImageCaptureParameter lastCamera, out ImgProperties2 imageProperties, out CameraS.ExposureSettings exposureSettings, out string fileName, ref BinaryWriter stream)
+        private IRequestInfo CaptureImage(ImageCaptureParameter param, ImageCaptureParameter videoParameters, out ImgProperties2 imageProperties, out CameraS.ExposureSettings exposureSettings, out string fileName, ref BinaryWriter stream)
         {
             // apply the desired parameters for this step
             ApplyParameters(param.Id, param.Brightness, param.Sharpness, param.WhiteBalanceType);
@@ -502,7 +502,7 @@ namespace Brimeto.Sally.Common.Vision
             }
             
             IResponseData rsp;
-            IRequestInfo stat = null;
+            IRequestInfo stat;
             // Auto path: the device chooses the exposure and reports it back together with the
             // image.
             if (param.AutoExposure)
@@ -560,12 +560,12 @@ namespace Brimeto.Sally.Common.Vision
             }
 
             // restore the parameters used for the live video
-            ApplyParameters(param.Id, lastCamera.Brightness, lastCamera.Sharpness, lastCamera.WhiteBalanceType);
+            ApplyParameters(param.Id, videoParameters.Brightness, videoParameters.Sharpness, videoParameters.WhiteBalanceType);
 
             // resume the live video
             if (videoIsRunning)
             {
-                // The lastCamera settings have already been restored to param.Id just above. In
+                // The live video's settings have already been restored to param.Id just above. In
                 // UDP mode resuming is a full StartVideo, whose first frame arrives with its
                 // response.
                 ResumeVideo();
@@ -760,8 +760,8 @@ namespace Brimeto.Sally.Common.Vision
             // The request constructor takes column centre, row centre and then window percentage,
             // which is a different order from this method's parameters.
             var request = new SetSpotExposure_Request(id, normalizedColumnCenter, normalizedRowCenter, percentOfWindow);
-            IResponseData rp;
-            return _deviceHandler.SendRequest(request, out rp);
+            IResponseData rsp;
+            return _deviceHandler.SendRequest(request, out rsp);
         }
 
         internal void SetTargetIllumination(IlluminationState state, bool isLabFlash = false, int frequency = 1)
@@ -920,10 +920,10 @@ namespace Brimeto.Sally.Common.Vision
         /// <summary>
         ///     Requests a move to a given position
         /// </summary>
-        /// <param name="Pos">The position to move to</param>
-        internal IRequestInfo StepperMoveToPos(TU16 Pos)
+        /// <param name="position">The position to move to</param>
+        internal IRequestInfo StepperMoveToPos(TU16 position)
         {
-            var request = new StepperMoveToPos_Request(Pos);
+            var request = new StepperMoveToPos_Request(position);
             StepperMoveToPos_Response rspData;
             StepperMoveComplete2_Event eventData;
             IRequestInfo stat =
@@ -992,9 +992,9 @@ namespace Brimeto.Sally.Common.Vision
             if (stat.IsOk)
             {
                 // The position read above is narrowed to ushort for GetFocusDistance_Request.
-                TU16 Position = new TU16((ushort)position);
+                TU16 stepperPosition = new TU16((ushort)position);
                 GetFocusDistance_Response rsp;
-                stat = _deviceHandler.SendRequest(new GetFocusDistance_Request(Position), out rsp);
+                stat = _deviceHandler.SendRequest(new GetFocusDistance_Request(stepperPosition), out rsp);
                 if (stat.IsOk)
                 {
                     distance = rsp.FocusDistance;
@@ -1399,7 +1399,6 @@ namespace Brimeto.Sally.Common.Vision
             // Empty frames are dropped without raising an event.
             if (frame.Length > 0)
             {
-                ImgProperties2 prop = imgProp;
 
                 // there's been a frame with the right quality...
                 if (_intraFramesOnly)
@@ -1407,7 +1406,7 @@ namespace Brimeto.Sally.Common.Vision
                     _intraFramesOnly = false;  // reset the flag
                 }
                 // The laser flag recorded by StartVideo is attached to every frame.
-                VideoEventArg eventArg = new VideoEventArg(id, _useLaserCamera, frame, prop, movementStatus, exposureSettings);
+                VideoEventArg eventArg = new VideoEventArg(id, _useLaserCamera, frame, imgProp, movementStatus, exposureSettings);
                 FireVideoEvent(eventArg);
             }
         }
@@ -1439,10 +1438,10 @@ namespace Brimeto.Sally.Common.Vision
                 // Integer division: frequency 2 gives 250 ms on each side of the request, about
                 // 500 ms per cycle plus the request time. Frequencies above 500 give waits of 0
                 // ms.
-                mre.WaitOne(Convert.ToInt32(500 / frequency));
+                mre.WaitOne(500 / frequency);
                 request.State = request.State == IlluminationState.On ? IlluminationState.Off : IlluminationState.On;
                 IRequestInfo stat = _deviceHandler.SendRequest(request, out IResponseData rsp);
-                mre.WaitOne(Convert.ToInt32(500 / frequency)); // Note that this should not be 0!!!
+                mre.WaitOne(500 / frequency); // Note that this should not be 0!!!
 
                 // Failures are logged and the loop keeps going.
                 if (stat.IsOk == false)
