@@ -351,11 +351,11 @@ class CapabilityV2 : DeviceValueType {
 /// </summary>
 public override void ToBinaryStream(BinaryWriter writer) {
       try {
-      CalrivoSerializeRoot.WriteEnum<CapabilityType>(type, (BinaryWriter)writer);
+      CalrivoSerializeRoot.WriteEnum<CapabilityType>(type, writer);
       this.id.ToBinaryStream(writer);
-      CalrivoSerializeRoot.WriteEnum<CapabilityStatus>(valid, (BinaryWriter)writer);
-      CalrivoSerializeRoot.WriteEnum<CapabilityStatus>(factoryCalibrated, (BinaryWriter)writer);
-      CalrivoSerializeRoot.WriteEnum<CapabilityStatus>(userCalibrated, (BinaryWriter)writer);
+      CalrivoSerializeRoot.WriteEnum<CapabilityStatus>(valid, writer);
+      CalrivoSerializeRoot.WriteEnum<CapabilityStatus>(factoryCalibrated, writer);
+      CalrivoSerializeRoot.WriteEnum<CapabilityStatus>(userCalibrated, writer);
       this.name.ToBinaryStream(writer);
       this.revision.ToBinaryStream(writer);
       this.serial.ToBinaryStream(writer);
@@ -370,11 +370,11 @@ public override void ToBinaryStream(BinaryWriter writer) {
 /// </summary>
 public override void ParseBinaryStream(BinaryReader reader, int count) {
       try {
-      this.type = (CapabilityType)CalrivoSerializeRoot.ReadEnum<CapabilityType>((BinaryReader)reader);
+      this.type = (CapabilityType)CalrivoSerializeRoot.ReadEnum<CapabilityType>(reader);
       Globals.UnPack(reader, out this.id);
-      this.valid = (CapabilityStatus)CalrivoSerializeRoot.ReadEnum<CapabilityStatus>((BinaryReader)reader);
-      this.factoryCalibrated = (CapabilityStatus)CalrivoSerializeRoot.ReadEnum<CapabilityStatus>((BinaryReader)reader);
-      this.userCalibrated = (CapabilityStatus)CalrivoSerializeRoot.ReadEnum<CapabilityStatus>((BinaryReader)reader);
+      this.valid = (CapabilityStatus)CalrivoSerializeRoot.ReadEnum<CapabilityStatus>(reader);
+      this.factoryCalibrated = (CapabilityStatus)CalrivoSerializeRoot.ReadEnum<CapabilityStatus>(reader);
+      this.userCalibrated = (CapabilityStatus)CalrivoSerializeRoot.ReadEnum<CapabilityStatus>(reader);
       Globals.UnPack(reader, out this.name);
       Globals.UnPack(reader, out this.revision);
       Globals.UnPack(reader, out this.serial);

@@ -144,8 +144,7 @@ namespace Brimeto.Core.DeviceCommon
 				Globals.UnPack(reader, out data);
 				// The status enum follows the blob on the wire, so it can only be read once the
 				// whole blob has been consumed.
-				Brimeto.Core.XnpProtocol.RequestStatus status = (Brimeto.Core.XnpProtocol.RequestStatus)CalrivoSerializeRoot.ReadEnum<Brimeto.Core.XnpProtocol.RequestStatus>(reader);
-				validationResult = status;
+				validationResult = (Brimeto.Core.XnpProtocol.RequestStatus)CalrivoSerializeRoot.ReadEnum<Brimeto.Core.XnpProtocol.RequestStatus>(reader);
 				Parsed = ParsedStatus.Complete;
 			}
 			catch (Exception)

@@ -76,7 +76,7 @@ namespace Brimeto.Core.Supervisor
         /// sees the base constant. This override is how the dispatcher gets this message's own id,
         /// 0x02. It must match the paired response.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "GetDeviceInfo";                       } }
         /// <summary>
         /// Every message in this group reports interface 255.
@@ -180,7 +180,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// The response uses the same id, 0x02, as its request so the two can be paired.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "GetDeviceInfo";                       } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }
@@ -286,7 +286,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// RegisterDevice uses id 0x03 for both the request and the response.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "RegisterDevice";                      } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }
@@ -353,7 +353,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// The response uses the same id, 0x03, as its request.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "RegisterDevice";                      } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }
@@ -455,7 +455,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// RegisterClientToDevice uses id 0x04 for both the request and the response.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "RegisterClientToDevice";              } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         /// <summary>
@@ -564,7 +564,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// The response uses the same id, 0x04, as its request.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "RegisterClientToDevice";              } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         /// <summary>
@@ -660,7 +660,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// UnregisterDevice uses id 0x05 for both the request and the response.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "UnregisterDevice";                    } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }
@@ -721,7 +721,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// The response uses the same id, 0x05, as its request.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "UnregisterDevice";                    } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }
@@ -840,7 +840,7 @@ namespace Brimeto.Core.Supervisor
         /// The id 0x07 comes after UnregisterClientFromDevice's 0x06 in the numbering, even though
         /// this region appears before it in the file.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "TraceSettings";                       } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }
@@ -914,7 +914,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// The response uses the same id, 0x07, as its request.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "TraceSettings";                       } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }
@@ -1008,7 +1008,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// UnregisterClientFromDevice uses id 0x06 for both the request and the response.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "UnregisterClientFromDevice";          } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         /// <summary>
@@ -1075,7 +1075,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// The response uses the same id, 0x06, as its request.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "UnregisterClientFromDevice";          } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 4;                     } }
@@ -1156,7 +1156,7 @@ namespace Brimeto.Core.Supervisor
         /// RegisterClientToSupervisor uses id 0x09 for both the request and the response. Both
         /// classes report IsInternal as true, while every other message here reports false.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "RegisterClientToSupervisor";          } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }
@@ -1239,7 +1239,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// The response uses the same id, 0x09, as its request.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "RegisterClientToSupervisor";          } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }
@@ -1305,7 +1305,7 @@ namespace Brimeto.Core.Supervisor
         /// UnregisterClientFromSupervisor uses id 0x0A for both the request and the response.
         /// Neither direction carries a body.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "UnregisterClientFromSupervisor";      } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }
@@ -1359,7 +1359,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary>
         /// The response uses the same id, 0x0A, as its request.
         /// </summary>
-        public override byte Func_Id                    { get { return (byte) Id;                             } }
+        public override byte Func_Id                    { get { return Id;                             } }
         public override string Func_Name                { get { return "UnregisterClientFromSupervisor";      } }
         public override byte Func_InterfaceId           { get { return 255;                                   } }
         public override TU16 DefaultTimeOut             { get { return (TU16) (ushort) 3;                     } }

@@ -90,14 +90,14 @@ namespace Brimeto.Core.SupervisorDiagnostic
 			// base.Equals.
 			if (typeof(ConsoleTarget) == obj.GetType())
 			{
-				ConsoleTarget exp = (ConsoleTarget)obj;
+				ConsoleTarget other = (ConsoleTarget)obj;
 				// The append mode is compared by enum value first, so targets with different modes
 				// are unequal whatever their file names are.
-				if (!appendMode.Equals(exp.appendMode))
+				if (!appendMode.Equals(other.appendMode))
 				{
 					return false;
 				}
-				if (!filename.Equals(exp.filename))
+				if (!filename.Equals(other.filename))
 				{
 					return false;
 				}

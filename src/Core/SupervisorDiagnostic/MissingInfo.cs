@@ -105,18 +105,18 @@ namespace Brimeto.Core.SupervisorDiagnostic
 			// type or any other object falls through to base.Equals.
 			if (typeof(MissingInfo) == obj.GetType())
 			{
-				MissingInfo exp = (MissingInfo)obj;
+				MissingInfo other = (MissingInfo)obj;
 				// Fields are compared in declaration order, and the first mismatch ends the check
 				// with false.
-				if (!name.Equals(exp.name))
+				if (!name.Equals(other.name))
 				{
 					return false;
 				}
-				if (!capabilityId.Equals(exp.capabilityId))
+				if (!capabilityId.Equals(other.capabilityId))
 				{
 					return false;
 				}
-				if (!serialNumber.Equals(exp.serialNumber))
+				if (!serialNumber.Equals(other.serialNumber))
 				{
 					return false;
 				}

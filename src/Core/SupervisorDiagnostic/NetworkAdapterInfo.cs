@@ -163,40 +163,40 @@ namespace Brimeto.Core.SupervisorDiagnostic
 			// through to base.Equals.
 			if (typeof(NetworkAdapterInfo) == obj.GetType())
 			{
-				NetworkAdapterInfo exp = (NetworkAdapterInfo)obj;
-				if (!name.Equals(exp.name))
+				NetworkAdapterInfo other = (NetworkAdapterInfo)obj;
+				if (!name.Equals(other.name))
 				{
 					return false;
 				}
-				if (!friendlyName.Equals(exp.friendlyName))
+				if (!friendlyName.Equals(other.friendlyName))
 				{
 					return false;
 				}
-				if (!description.Equals(exp.description))
+				if (!description.Equals(other.description))
 				{
 					return false;
 				}
 				// The MAC address is compared through TArray's own Equals on the stored field, not
 				// through the array that the property exposes.
-				if (!mediaAccessControl.Equals(exp.mediaAccessControl))
+				if (!mediaAccessControl.Equals(other.mediaAccessControl))
 				{
 					return false;
 				}
 				// The three address values and the flags are compared last, each with its TU32
 				// Equals, and the first difference returns false.
-				if (!tcpIpAddress.Equals(exp.tcpIpAddress))
+				if (!tcpIpAddress.Equals(other.tcpIpAddress))
 				{
 					return false;
 				}
-				if (!tcpIpMask.Equals(exp.tcpIpMask))
+				if (!tcpIpMask.Equals(other.tcpIpMask))
 				{
 					return false;
 				}
-				if (!gateway.Equals(exp.gateway))
+				if (!gateway.Equals(other.gateway))
 				{
 					return false;
 				}
-				if (!flags.Equals(exp.flags))
+				if (!flags.Equals(other.flags))
 				{
 					return false;
 				}

@@ -104,18 +104,18 @@ namespace Brimeto.Core.SupervisorDiagnostic
 			// through to base.Equals.
 			if (typeof(StateTransitionResult) == obj.GetType())
 			{
-				StateTransitionResult exp = (StateTransitionResult)obj;
-				if (!stateId.Equals(exp.stateId))
+				StateTransitionResult other = (StateTransitionResult)obj;
+				if (!stateId.Equals(other.stateId))
 				{
 					return false;
 				}
-				if (!requestStatus.Equals(exp.requestStatus))
+				if (!requestStatus.Equals(other.requestStatus))
 				{
 					return false;
 				}
 				// The error details are compared through GenericError's own Equals, so two results
 				// with the same state and status still differ when their errors differ.
-				if (!genericError.Equals(exp.genericError))
+				if (!genericError.Equals(other.genericError))
 				{
 					return false;
 				}

@@ -103,17 +103,17 @@ namespace Brimeto.Core.SupervisorDiagnostic
 			// base.Equals.
 			if (typeof(TestModeInfo) == obj.GetType())
 			{
-				TestModeInfo exp = (TestModeInfo)obj;
+				TestModeInfo other = (TestModeInfo)obj;
 				// The check stops at the first field that differs, starting with deviceType.
-				if (!deviceType.Equals(exp.deviceType))
+				if (!deviceType.Equals(other.deviceType))
 				{
 					return false;
 				}
-				if (!deviceSerial.Equals(exp.deviceSerial))
+				if (!deviceSerial.Equals(other.deviceSerial))
 				{
 					return false;
 				}
-				if (!testMode.Equals(exp.testMode))
+				if (!testMode.Equals(other.testMode))
 				{
 					return false;
 				}

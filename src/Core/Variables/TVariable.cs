@@ -86,7 +86,7 @@ namespace Brimeto.Core.Variables
 		{
 			get
 			{
-				return (ushort)TypeId;
+				return TypeId;
 			}
 		}
 
@@ -114,17 +114,17 @@ namespace Brimeto.Core.Variables
 			// An object of this class can be set to an object
 			if (obj.GetType() == typeof(TVariable))
 			{
-				TVariable therhs = (TVariable)obj;
+				TVariable other = (TVariable)obj;
 
-				if (!this.interfaceId.Equals(therhs.interfaceId))
+				if (!this.interfaceId.Equals(other.interfaceId))
 				{
 					return false;
 				}
-				if (!this.id.Equals(therhs.id))
+				if (!this.id.Equals(other.id))
 				{
 					return false;
 				}
-				if (!this.data.Equals(therhs.data))
+				if (!this.data.Equals(other.data))
 				{
 					return false;
 				}

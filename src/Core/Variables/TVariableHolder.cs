@@ -70,7 +70,7 @@ namespace Brimeto.Core.Variables
 		{
 			get
 			{
-				return (ushort)TypeId;
+				return TypeId;
 			}
 		}
 
@@ -98,15 +98,15 @@ namespace Brimeto.Core.Variables
 			// An object of this class can be set to an object
 			if (obj.GetType() == typeof(TVariableHolder))
 			{
-				TVariableHolder therhs = (TVariableHolder)obj;
+				TVariableHolder other = (TVariableHolder)obj;
 
 				// Each nested Equals compares its own three fields, so two holders are equal only
 				// when all six fields match.
-				if (!this.varInfo.Equals(therhs.varInfo))
+				if (!this.varInfo.Equals(other.varInfo))
 				{
 					return false;
 				}
-				if (!this.var.Equals(therhs.var))
+				if (!this.var.Equals(other.var))
 				{
 					return false;
 				}

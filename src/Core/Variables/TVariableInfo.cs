@@ -78,7 +78,7 @@ namespace Brimeto.Core.Variables
 		{
 			get
 			{
-				return (ushort)TypeId;
+				return TypeId;
 			}
 		}
 
@@ -105,19 +105,19 @@ namespace Brimeto.Core.Variables
 			// An object of this class can be set to an object
 			if (obj.GetType() == typeof(TVariableInfo))
 			{
-				TVariableInfo therhs = (TVariableInfo)obj;
+				TVariableInfo other = (TVariableInfo)obj;
 
 				// Checks stop at the first differing field, in the order category, storage time,
 				// checksum.
-				if (!this.category.Equals(therhs.category))
+				if (!this.category.Equals(other.category))
 				{
 					return false;
 				}
-				if (!this.storageTime.Equals(therhs.storageTime))
+				if (!this.storageTime.Equals(other.storageTime))
 				{
 					return false;
 				}
-				if (!this.checkSum.Equals(therhs.checkSum))
+				if (!this.checkSum.Equals(other.checkSum))
 				{
 					return false;
 				}

@@ -40,7 +40,7 @@ namespace Brimeto.Core.WirelessNetworking
 
         public Brimeto.Core.Supervisor.LinkTypeInstance Adapter
         {
-            set { adapter = (Brimeto.Core.Supervisor.LinkTypeInstance)value; }
+            set { adapter = value; }
             get { return adapter; }
         }
 

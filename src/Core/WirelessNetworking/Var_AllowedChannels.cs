@@ -64,7 +64,7 @@ namespace Brimeto.Core.WirelessNetworking
 
         public RegulatoryDomain RegulatoryDomain
         {
-            set { regulatoryDomain = (RegulatoryDomain)value; }
+            set { regulatoryDomain = value; }
             get { return regulatoryDomain; }
         }
 

@@ -51,7 +51,7 @@ namespace Brimeto.Core.WirelessNetworking
 
         public RadioFrequency Frequency
         {
-            set { frequency = (RadioFrequency)value; }
+            set { frequency = value; }
             get { return frequency; }
         }
 
@@ -67,7 +67,7 @@ namespace Brimeto.Core.WirelessNetworking
 
         public TU16 ServerChannel
         {
-            set { serverChannel = (TU16)value; }
+            set { serverChannel = value; }
             get { return serverChannel; }
         }
 

@@ -53,7 +53,7 @@ namespace Brimeto.Core.WirelessNetworking
 
         public TU8 LockoutKey
         {
-            set { lockoutKey = (TU8)value; }
+            set { lockoutKey = value; }
             get { return lockoutKey; }
         }
 

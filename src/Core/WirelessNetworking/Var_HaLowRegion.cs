@@ -39,7 +39,7 @@ namespace Brimeto.Core.WirelessNetworking
         /// </summary>
         public RegulatoryDomain Region
         {
-            set { region = (RegulatoryDomain)value; }
+            set { region = value; }
             get { return region; }
         }
 

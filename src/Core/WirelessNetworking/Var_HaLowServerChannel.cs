@@ -39,7 +39,7 @@ namespace Brimeto.Core.WirelessNetworking
 
         public TU16 ServerChannel
         {
-            set { serverChannel = (TU16)value; }
+            set { serverChannel = value; }
             get { return serverChannel; }
         }
 

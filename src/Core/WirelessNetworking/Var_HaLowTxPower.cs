@@ -38,7 +38,7 @@ namespace Brimeto.Core.WirelessNetworking
 
         public TU16 TxPower
         {
-            set { txPower = (TU16)value; }
+            set { txPower = value; }
             get { return txPower; }
         }
 

@@ -45,7 +45,7 @@ namespace Brimeto.Core.WirelessNetworking
 
         public HalowConfiguration Configuration
         {
-            set { configuration = (HalowConfiguration)value; }
+            set { configuration = value; }
             get { return configuration; }
         }
 

@@ -72,7 +72,7 @@ Version = new Brimeto.Core.CommonTypes.VersionNumber();
         /// </summary>
         public override int GetHashCode()
         {
-return (int)(0);}
+return 0;}
         public override bool Equals(Object obj)
         {
 // Only an exact FirmwarePart is compared field by field. For example, parts with equal names but

@@ -72,7 +72,7 @@ UnitDescription = new Brimeto.Types.TStringA();
         /// </summary>
         public override int GetHashCode()
         {
-return (int)(0);}
+return 0;}
         public override bool Equals(Object obj)
         {
 // Only an exact UnitSyncTime is compared by fields. A match in time but not in status returns

@@ -114,7 +114,7 @@ DataOffset = new Brimeto.Types.TU8((byte)0);
         /// </summary>
         public override int GetHashCode()
         {
-return (int)(0);}
+return 0;}
         public override bool Equals(Object obj)
         {
 // The type test is exact, so a subclass instance goes to base.Equals instead. For example, headers

@@ -62,7 +62,7 @@ ErrorString = new Brimeto.Types.TStringA();
         /// </summary>
         public override int GetHashCode()
         {
-return (int)(0);}
+return 0;}
         public override bool Equals(Object obj)
         {
 // Only an exact GenericError is compared field by field, with the code checked before the text.

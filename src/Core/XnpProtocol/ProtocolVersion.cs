@@ -64,7 +64,7 @@ VersionNumberId = new Brimeto.Types.TU16();
         /// </summary>
         public override int GetHashCode()
         {
-return (int)(0);}
+return 0;}
         public override bool Equals(Object obj)
         {
 // The type check is exact. Two versions with the same tag but different ids fail at the second

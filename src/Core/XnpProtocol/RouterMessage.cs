@@ -72,7 +72,7 @@ SubAddress = new Brimeto.Types.TU8((byte)0);
         /// </summary>
         public override int GetHashCode()
         {
-return (int)(0);}
+return 0;}
         public override bool Equals(Object obj)
         {
 // Fields are compared in order and stop at the first mismatch. An object of another exact type

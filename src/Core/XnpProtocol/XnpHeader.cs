@@ -115,7 +115,7 @@ Checksum = new Brimeto.Types.TU32((UInt32)0);
         /// </summary>
         public override int GetHashCode()
         {
-return (int)(0);}
+return 0;}
         public override bool Equals(Object obj)
         {
 // Only an object of exactly this type is compared field by field, and a derived or unrelated type
