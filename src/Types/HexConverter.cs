@@ -102,9 +102,8 @@ namespace Brimeto.Types
             }
 
             var hexString = new StringBuilder();
-            // The original position is saved but never restored, so the stream is left after the
-            // last byte read.
-            var streamPos = stream.Position;
+            // The original position is not restored, so the stream is left after the last byte
+            // read.
             stream.Seek(index, SeekOrigin.Begin);
 
             for (int i = 0; i < count; i++)
@@ -148,13 +147,13 @@ namespace Brimeto.Types
                 {
                     // a single input in normal bin format 
                     Int32 numBytes = input.Length / 2;
-                    Byte[] recipeBytes = new Byte[numBytes];
+                    Byte[] bytes = new Byte[numBytes];
                     for (Int32 x = 0; x < numBytes; ++x)
                     {
                         String temp = input.Substring(x * 2, 2);
-                        recipeBytes[x] = Convert.ToByte(temp, 16);
+                        bytes[x] = Convert.ToByte(temp, 16);
                     }
-                    return recipeBytes;
+                    return bytes;
                 }
 
                 Byte[] data = new Byte[hexBytes.Length];

@@ -112,18 +112,18 @@ namespace Brimeto.Types
         ///   Can be used to add an item to the appropriate collection
         /// </summary>
         /// <param name="item"> </param>
-        /// <param name="modifyer"> </param>
-        public virtual void Add(T item, InsertModifyer modifyer)
+        /// <param name="modifier"> </param>
+        public virtual void Add(T item, InsertModifier modifier)
         {
-            // The item is in the list before the modifyer runs, so the callback can see it in its
+            // The item is in the list before the modifier runs, so the callback can see it in its
             // position.
             theList.Add(item);
 
             SetParent(item);
 
-            if (modifyer != null)
+            if (modifier != null)
             {
-                modifyer(this, item);
+                modifier(this, item);
             }
         }
 
@@ -131,8 +131,8 @@ namespace Brimeto.Types
         ///   Can be used to add an item to the appropriate collection
         /// </summary>
         /// <param name="collection"> </param>
-        /// <param name="modifyer"> </param>
-        public virtual void AddRange(IEnumerable<T> collection, InsertModifyer modifyer)
+        /// <param name="modifier"> </param>
+        public virtual void AddRange(IEnumerable<T> collection, InsertModifier modifier)
         {
             // The collection is enumerated twice, so a one-shot enumerable would be added but get
             // no parent links or callbacks.
@@ -141,9 +141,9 @@ namespace Brimeto.Types
             {
                 SetParent(item);
 
-                if (modifyer != null)
+                if (modifier != null)
                 {
-                    modifyer(this, item);
+                    modifier(this, item);
                 }
             }
         }
@@ -153,16 +153,16 @@ namespace Brimeto.Types
         /// </summary>
         /// <param name="index"> </param>
         /// <param name="item"> </param>
-        /// <param name="modifyer"> </param>
-        public virtual void Insert(Int32 index, T item, InsertModifyer modifyer)
+        /// <param name="modifier"> </param>
+        public virtual void Insert(Int32 index, T item, InsertModifier modifier)
         {
             theList.Insert(index, item);
 
             SetParent(item);
 
-            if (modifyer != null)
+            if (modifier != null)
             {
-                modifyer(this, item);
+                modifier(this, item);
             }
         }
 
@@ -171,8 +171,8 @@ namespace Brimeto.Types
         /// </summary>
         /// <param name="index"> </param>
         /// <param name="collection"> </param>
-        /// <param name="modifyer"> </param>
-        public virtual void InsertRange(Int32 index, IEnumerable<T> collection, InsertModifyer modifyer)
+        /// <param name="modifier"> </param>
+        public virtual void InsertRange(Int32 index, IEnumerable<T> collection, InsertModifier modifier)
         {
             theList.InsertRange(index, collection);
 
@@ -180,9 +180,9 @@ namespace Brimeto.Types
             {
                 SetParent(item);
 
-                if (modifyer != null)
+                if (modifier != null)
                 {
-                    modifyer(this, item);
+                    modifier(this, item);
                 }
             }
         }
@@ -299,14 +299,12 @@ namespace Brimeto.Types
 
         public IEnumerator<T> GetEnumerator()
         {
-            IEnumerator<T> e = theList.GetEnumerator();
-            return e;
+            return theList.GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            IEnumerator e = theList.GetEnumerator();
-            return e;
+            return theList.GetEnumerator();
         }
 
         public Int32 IndexOf(T item)
@@ -360,7 +358,7 @@ namespace Brimeto.Types
         ///   The owner should only perform those steps which are necessary WRT to
         ///   settings in the map, not the map themselves.
         /// </remarks>
-        internal delegate void InsertModifyer(object sender, object item);
+        internal delegate void InsertModifier(object sender, object item);
 
         #endregion
 

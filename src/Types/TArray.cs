@@ -93,18 +93,18 @@ namespace Brimeto.Types
         {
             try
             {
-                TU32 temp32 = new TU32();
-                temp32.ParseBinaryStream(reader, 1);
+                TU32 itemCount = new TU32();
+                itemCount.ParseBinaryStream(reader, 1);
 
                 // A zero count is a complete, empty array; items are appended to any already
                 // present.
-                if (temp32 == 0)
+                if (itemCount == 0)
                 {
                     this.Parsed = ParsedStatus.Complete;
                     return;
                 }
 
-                T[] items = UnArray(reader, temp32);
+                T[] items = UnArray(reader, itemCount);
 
                 if (items != null && items.Length > 0)
                 {
@@ -123,7 +123,7 @@ namespace Brimeto.Types
         public void ToBinaryStream(BinaryWriter writer)
         {
             // Writes the count as the 32-bit prefix that ParseBinaryStream reads back.
-            writer.Write((Int32)(TU32)this.Count);
+            writer.Write(this.Count);
             if (this.Count == 0)
             {
                 return;

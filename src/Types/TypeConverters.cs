@@ -172,7 +172,7 @@ namespace Brimeto.Types
                 return null;
             }
 
-            private byte BitwizeOp(bool bActive, byte a)
+            private byte BitwiseOp(bool bActive, byte a)
             {
                 if (bActive)
                 {
@@ -187,7 +187,7 @@ namespace Brimeto.Types
             /// <summary>
             /// The bit operation on a short gives an int result.
             /// </summary>
-            private int BitwizeOp(bool bActive, short a)
+            private int BitwiseOp(bool bActive, short a)
             {
                 if (bActive)
                 {
@@ -200,7 +200,7 @@ namespace Brimeto.Types
             }
 
 
-            private int BitwizeOp(bool bActive, int a)
+            private int BitwiseOp(bool bActive, int a)
             {
                 if (bActive)
                 {
@@ -212,7 +212,7 @@ namespace Brimeto.Types
                 }
             }
 
-            private long BitwizeOp(bool bActive, long a)
+            private long BitwiseOp(bool bActive, long a)
             {
                 if (bActive)
                 {
@@ -223,7 +223,7 @@ namespace Brimeto.Types
                     return (a & ~GetEnumFlagValue<long>());
                 }
             }
-            private ushort BitwizeOp(bool bActive, ushort a)
+            private ushort BitwiseOp(bool bActive, ushort a)
             {
                 if (bActive)
                 {
@@ -235,7 +235,7 @@ namespace Brimeto.Types
                 }
             }
 
-            private uint BitwizeOp(bool bActive, uint a)
+            private uint BitwiseOp(bool bActive, uint a)
             {
                 if (bActive)
                 {
@@ -248,7 +248,7 @@ namespace Brimeto.Types
             }
 
 
-            private ulong BitwizeOp(bool bActive, ulong a)
+            private ulong BitwiseOp(bool bActive, ulong a)
             {
                 if (bActive)
                 {
@@ -272,32 +272,32 @@ namespace Brimeto.Types
 
                 if (enumBaseType == typeof(byte))
                 {
-                    valuefield.SetValue(component, BitwizeOp(bActive, (byte)component));
+                    valuefield.SetValue(component, BitwiseOp(bActive, (byte)component));
                 }
                 if (enumBaseType == typeof(short))
                 {
-                    valuefield.SetValue(component, (short)BitwizeOp(bActive, (short)component));
+                    valuefield.SetValue(component, (short)BitwiseOp(bActive, (short)component));
                 }
                 if (enumBaseType == typeof(ushort))
                 {
-                    valuefield.SetValue(component, BitwizeOp(bActive, (ushort)component));
+                    valuefield.SetValue(component, BitwiseOp(bActive, (ushort)component));
 
                 }
                 if (enumBaseType == typeof(int))
                 {
-                    valuefield.SetValue(component, BitwizeOp(bActive, (int)component));
+                    valuefield.SetValue(component, BitwiseOp(bActive, (int)component));
                 }
                 if (enumBaseType == typeof(uint))
                 {
-                    valuefield.SetValue(component, BitwizeOp(bActive, (uint)component));
+                    valuefield.SetValue(component, BitwiseOp(bActive, (uint)component));
                 }
                 if (enumBaseType == typeof(long))
                 {
-                    valuefield.SetValue(component, BitwizeOp(bActive, (long)component));
+                    valuefield.SetValue(component, BitwiseOp(bActive, (long)component));
                 }
                 if (enumBaseType == typeof(ulong))
                 {
-                    valuefield.SetValue(component, BitwizeOp(bActive, (ulong)component));
+                    valuefield.SetValue(component, BitwiseOp(bActive, (ulong)component));
                 }
                 // Without this assignment the change would stay in the boxed copy and never reach
                 // the edited object.
@@ -338,7 +338,7 @@ namespace Brimeto.Types
 
             public override Boolean ShouldSerializeValue(Object component)
             {
-                return ((Boolean)GetValue(component) != (Boolean)GetDefaultValueFromProperty());
+                return ((Boolean)GetValue(component) != GetDefaultValueFromProperty());
             }
 
             public override void ResetValue(Object component)
