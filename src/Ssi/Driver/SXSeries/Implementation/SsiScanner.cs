@@ -154,21 +154,13 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
         }
 
         /// <summary>
-        /// An empty path closes any writer left open from an earlier scan; a non-empty path closes
-        /// a previous writer and opens a new one.
+        /// Closes any writer left open from an earlier scan; a non-empty path then opens a new one.
         /// </summary>
         private void InitiateScanFile(string scanFilePath)
         {
-            if (string.IsNullOrEmpty(scanFilePath))
+            DisposeRWCXCloudWriter();
+            if (!string.IsNullOrEmpty(scanFilePath))
             {
-                if (_rwcxCloudWriter != null)
-                {
-                    DisposeRWCXCloudWriter();
-                }
-            }
-            else
-            {
-                DisposeRWCXCloudWriter();
                 CreateRWCXCloudWriter(scanFilePath);
             }
         }
