@@ -335,7 +335,8 @@ namespace Brimeto.Xnp.Wrapper
                 // with serial 0.
                 if (!_requestedDevices.Exists(matcher.IsMatchingDevice))
                 {
-                    _requestedDevices.Add(new DeviceInstance(deviceType, serialNumber));
+                    var requested = new DeviceInstance(deviceType, serialNumber);
+                    _requestedDevices.Add(requested);
                     // When connected, the device is registered at once and its handler is kept.
                     // Otherwise, the entry waits for the next prepare and Ok is returned.
                     if (IsConnected)
@@ -349,11 +350,7 @@ namespace Brimeto.Xnp.Wrapper
                         }
                         else
                         {
-                            int added = _requestedDevices.FindIndex(matcher.IsMatchingDevice);
-                            if (added >= 0)
-                            {
-                                _requestedDevices.RemoveAt(added);
-                            }
+                            _requestedDevices.Remove(requested);
                         }
                     }
                     else
