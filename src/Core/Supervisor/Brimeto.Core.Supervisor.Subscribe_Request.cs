@@ -100,7 +100,6 @@ namespace Brimeto.Core.Supervisor
 		/// <summary>
 		/// Meta Category: The target client address to subscribe or filter. (Address - 0x0001 to 0xFFFE(COSMOS DO NOT USE - FIELDWORKS MAY USE), Broadcast - 0xFFFF)
 		/// </summary>
-		[Brimeto.Types.Mapping("MyClientTargetSerial")]
 		public Brimeto.Types.TU16 FilterDeviceAddress
 		{
 			get
@@ -116,6 +115,7 @@ namespace Brimeto.Core.Supervisor
 		/// <summary>
 		/// Meta Category: If client address is set to broadcast, then the serial number must be set to zero
 		/// </summary>
+		[Brimeto.Types.Mapping("MyClientTargetSerial")]
 		public Brimeto.Types.TU32 FilterDeviceSerial
 		{
 			get

@@ -398,7 +398,7 @@ namespace Brimeto.Core.Supervisor
         /// <summary> Function Id. </summary>
         public new const byte                       Id = 0x04;
         /// <summary>
-        /// TargetDeviceActorType and TargetDeviceAddress carry Mapping attributes, and the class
+        /// TargetDeviceActorType and TargetDeviceSerial carry Mapping attributes, and the class
         /// carries UsesMapping. Renaming these properties or changing their attributes can change
         /// which values are tied to them.
         /// </summary>
@@ -435,12 +435,12 @@ namespace Brimeto.Core.Supervisor
             get { return targetDeviceActorType; }
             set { targetDeviceActorType = value; }
         }
-        [Brimeto.Types.Mapping("MyClientTargetSerial")]
         public TU16 TargetDeviceAddress
         {
             get { return targetDeviceAddress; }
             set { targetDeviceAddress = value; }
         }
+        [Brimeto.Types.Mapping("MyClientTargetSerial")]
         public TU32 TargetDeviceSerial
         {
             get { return targetDeviceSerial; }
