@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Net;
+using System.Reflection;
 using Brimeto.Core.FileTransfer;
 using Brimeto.Core.Supervisor;
 using Brimeto.Core.XnpProtocol;
@@ -56,6 +58,15 @@ namespace Brimeto.Tests
             var info = _client.Connect(link, (level, seed) => seed, null);
             Assert.False(info.IsOk);
             Assert.Equal(XnpConnectionState.Disconnected, _client.ConnectionState);
+        }
+
+        [Fact]
+        public void ClientAddressZeroFailsTheConnectAndClosesTheLink()
+        {
+            // The instrument's address counter wraps, so the next client is given address 0.
+            typeof(InstrumentServer).GetField("_nextClientAddress", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_server, 0xFFFF);
+            Assert.False(Connect().IsOk);
+            Assert.True(DriverHarness.WaitFor(() => _server.Sessions.All(session => session.ClientGone), 2000));
         }
 
         [Fact]

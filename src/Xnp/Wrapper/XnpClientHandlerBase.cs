@@ -1505,7 +1505,7 @@ namespace Brimeto.Xnp.Wrapper
             // Check if the active link call succeeded
             if (oldAddress == 0)
             {
-                LinkHandle = 0;
+                DisconnectLink();
 
                 string message = $"XnpClientApi.XnpActivateLink call returned client address: {oldAddress}";
 
