@@ -1275,8 +1275,10 @@ namespace Brimeto.Sally.Common.Vision
                     if (frameNumber != _lastFrameNumber)
                     {
                         // A later fragment normally carries the same frame number as fragment 1. A
-                        // different number is logged only when it is not the next frame, and the
-                        // fragment is still appended.
+                        // different number means fragment 1 of this frame was lost: the buffer is
+                        // dropped, so nothing is appended until the next fragment 1. It is logged
+                        // only when it is not the next frame.
+                        _frame = null;
                         if (_lastFrameNumber != 0)
                         {
                             if (frameNumber != _lastFrameNumber + 1)
