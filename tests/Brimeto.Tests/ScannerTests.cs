@@ -259,6 +259,12 @@ namespace Brimeto.Tests
                 Assert.Throws<ArgumentException>(() => scanner.StartScan(limited));
                 Assert.Equal(ScanState.Idle, scanner.ScanningState);
 
+                // A scan to be saved in a folder that does not exist is refused, not run without a file.
+                var unsaved = RectangleAt1Mrad(scanner);
+                ((IManagementExternalStorage)unsaved.Manager).ScanFileFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                Assert.Throws<DirectoryNotFoundException>(() => scanner.StartScan(unsaved));
+                Assert.Equal(ScanState.Idle, scanner.ScanningState);
+
                 scanner.StartScan(RectangleAt1Mrad(scanner));
                 Assert.Throws<SensorBusyException>(() => scanner.StartScan(RectangleAt1Mrad(scanner)));
             }

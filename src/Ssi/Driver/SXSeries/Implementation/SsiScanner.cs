@@ -112,8 +112,8 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
         }
 
         /// <summary>
-        /// Any failure while opening the writer is swallowed, leaving _rwcxCloudWriter null so the
-        /// scan runs without a file.
+        /// A failure while opening the writer is passed on, so StartScan fails rather than running
+        /// without the file that was asked for.
         /// </summary>
         private void CreateRWCXCloudWriter(string scanFilePath)
         {
@@ -127,6 +127,7 @@ namespace Brimeto.Ssi.Driver.SXSeries.Implementation
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
